@@ -1,0 +1,9 @@
+namespace USER_API
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    internal class ThreadParameter
+    {
+    }
+}
