@@ -16,15 +16,14 @@ namespace renteNex
         #region file 입출력
         /// <summary>
         /// Writes tObj as XML, replacing any existing file. A relative name is placed under the
-        /// data directory, while a name whose second character is ':' is used as a full path. The
+        /// data directory, while a drive-letter or rooted name is used as a full path. The
         /// name must therefore be at least two characters long.
         /// </summary>
         public static void XmlSerializeToFile<T>(string strFileName, T tObj)
         {
             string strFull = ZalnoRel.GetData2Dir() + strFileName;
-            // Only a drive-letter path such as "C:\a.xml" passes this test. A UNC path or a rooted
-            // path without a drive letter is still prefixed with the data directory.
-            if (strFileName[1] == ':')
+            // A drive-letter path such as "C:\a.xml" or a rooted path is used as it is.
+            if (strFileName[1] == ':' || Path.IsPathRooted(strFileName))
                 strFull = strFileName;
             
             XmlSerializer serializer = new XmlSerializer(typeof(T));
@@ -78,7 +77,7 @@ namespace renteNex
                 string xmlFileName = ZalnoRel.GetData2Dir() + strFileName;
                 // Uses the same drive-letter rule as XmlSerializeToFile, so both resolve a name to
                 // the same path.
-                if (strFileName[1] == ':')
+                if (strFileName[1] == ':' || Path.IsPathRooted(strFileName))
                     xmlFileName = strFileName;
 
                 if (!File.Exists(xmlFileName))

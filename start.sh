@@ -1,0 +1,18 @@
+#!/usr/bin/env bash
+# Starts PrireMex under Mono (under Xvfb when there is no display) with a local FTP server for tries:
+# pyftpdlib on 127.0.0.1:2121, user "demo", password "demo", serving ./try-ftp.
+set -u
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build 005_USERAPI/PrireMex.csproj -c Release -nologo -v q || exit 1
+mkdir -p try-ftp
+/usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d try-ftp -u demo -P demo >/dev/null 2>&1 & ftp_pid=$!
+xvfb_pid=
+if [ -z "${DISPLAY:-}" ]; then
+  export DISPLAY=:88
+  Xvfb :88 -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb_pid=$!
+  sleep 2
+fi
+(cd 005_USERAPI/bin/Release/net48 && mono PrireMex.exe)
+kill "$ftp_pid"; [ -n "$xvfb_pid" ] && kill "$xvfb_pid"
+exit 0

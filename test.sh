@@ -1,0 +1,25 @@
+#!/usr/bin/env bash
+# Builds every part and runs all tests under Mono; ends with a line "N passed, N failed".
+set -u
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build PrireMex.slnx -c Release -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
+xvfb_pid=
+if [ -z "${DISPLAY:-}" ]; then
+  export DISPLAY=:87
+  Xvfb :87 -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb_pid=$!
+  sleep 2
+fi
+runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+passed=0; failed=0
+for dll in tests/*/bin/Release/net48/*.Tests.dll; do
+  out=$(mono "$runner" "$dll" -parallel none 2>&1); echo "$out"
+  line=$(echo "$out" | grep -E 'Total: [0-9]+' | tail -1)
+  if [ -z "$line" ]; then failed=$((failed + 1)); continue; fi
+  num() { echo "$line" | grep -oE "$1: [0-9]+" | grep -oE '[0-9]+' || echo 0; }
+  t=$(num Total); e=$(num Errors); f=$(num Failed); s=$(num Skipped)
+  passed=$((passed + t - f - s)); failed=$((failed + f + e))
+done
+[ -n "$xvfb_pid" ] && kill "$xvfb_pid"
+echo "$passed passed, $failed failed"
+[ "$failed" -eq 0 ] && [ "$passed" -gt 0 ]
