@@ -10,11 +10,9 @@ using System.Data;
 
 using USER_API;
 using UI_API;
-using FTPSYSTEM;
 
 using Dart.PowerTCP.Ftp;
 
-using FileBrowser;
 
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;

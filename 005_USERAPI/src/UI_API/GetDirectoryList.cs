@@ -549,7 +549,7 @@ namespace UI_API
             IntPtr desktopFolderPtr;
             ShellAPI.SHGetDesktopFolder(out desktopFolderPtr);
             IntPtr pSHellfolder = desktopFolderPtr;
-            IShellFolder sellFolder = (IShellFolder)Marshal.GetTypedObjectForIUnknown(pSHellfolder, typeof(IShellFolder));
+            IShellFolder sellFolder = (IShellFolder)Marshal.GetObjectForIUnknown(pSHellfolder);
             IntPtr folderFileEnumPtr = IntPtr.Zero;
             IntPtr pEnumIDList = IntPtr.Zero;
             IEnumIDList folderFileEnum = null;
@@ -568,13 +568,13 @@ namespace UI_API
 
                 StringBuilder strPath = new StringBuilder(256);
 
-                if (sellFolder.EnumObjects(IntPtr.Zero, fillterForder, ref pEnumIDList) == 0)
+                if (sellFolder.EnumObjects(IntPtr.Zero, fillterForder, out pEnumIDList) == 0)
                 {
-                    iNumid = (IEnumIDList)Marshal.GetTypedObjectForIUnknown(pEnumIDList, typeof(IEnumIDList));
+                    iNumid = (IEnumIDList)Marshal.GetObjectForIUnknown(pEnumIDList);
 
                     // Fetches one child at a time. Stops when Next stops returning 0, or when no
                     // item was returned.
-                    while (iNumid.Next(1, ref itemIdList, ref itemFetched) == 0 && itemFetched == 1)
+                    while (iNumid.Next(1, out itemIdList, out itemFetched) == 0 && itemFetched == 1)
                     {
                         ShellAPI.SHGetFileInfo(itemIdList, 0, ref info,
                                                        ShellAPI.cbFileInfo,
@@ -620,11 +620,11 @@ namespace UI_API
                     }
                 }
 
-                if (sellFolder.EnumObjects(IntPtr.Zero, fillter, ref folderFileEnumPtr) == 0)
+                if (sellFolder.EnumObjects(IntPtr.Zero, fillter, out folderFileEnumPtr) == 0)
                 {
-                    folderFileEnum = (IEnumIDList)Marshal.GetTypedObjectForIUnknown(folderFileEnumPtr, typeof(IEnumIDList));
+                    folderFileEnum = (IEnumIDList)Marshal.GetObjectForIUnknown(folderFileEnumPtr);
 
-                    while (folderFileEnum.Next(1, ref itemIdList, ref itemFetched) == 0 && itemFetched == 1)
+                    while (folderFileEnum.Next(1, out itemIdList, out itemFetched) == 0 && itemFetched == 1)
                     {
                         ShellAPI.SHGetFileInfo(itemIdList, 0, ref info,
                                 ShellAPI.cbFileInfo,
@@ -695,13 +695,11 @@ namespace UI_API
             {
                 if (iNumid != null)
                 {
-                    Marshal.ReleaseComObject(iNumid);
                     Marshal.Release(pEnumIDList);
                 }
 
                 if (folderFileEnum != null)
                 {
-                    Marshal.ReleaseComObject(folderFileEnum);
                     Marshal.Release(folderFileEnumPtr);
                 }
             }
@@ -715,7 +713,7 @@ namespace UI_API
         {
             IntPtr pProgramfilesSF = _GetISellFolder(myComputerFolderText);
 
-            IShellFolder progiramfileShell = (IShellFolder)Marshal.GetTypedObjectForIUnknown(pProgramfilesSF, typeof(IShellFolder));
+            IShellFolder progiramfileShell = (IShellFolder)Marshal.GetObjectForIUnknown(pProgramfilesSF);
 
             IntPtr folderFileEnumPtr = IntPtr.Zero;
             IEnumIDList folderFileEnum = null;
@@ -734,10 +732,10 @@ namespace UI_API
                 string date = string.Empty;
                 int iImageIdx = 0;
 
-                if (progiramfileShell.EnumObjects(IntPtr.Zero, fillter, ref folderFileEnumPtr) == 0)
+                if (progiramfileShell.EnumObjects(IntPtr.Zero, fillter, out folderFileEnumPtr) == 0)
                 {
-                    folderFileEnum = (IEnumIDList)Marshal.GetTypedObjectForIUnknown(folderFileEnumPtr, typeof(IEnumIDList));
-                    while (folderFileEnum.Next(1, ref itemIdList, ref itemFetched) == 0 && itemFetched == 1)
+                    folderFileEnum = (IEnumIDList)Marshal.GetObjectForIUnknown(folderFileEnumPtr);
+                    while (folderFileEnum.Next(1, out itemIdList, out itemFetched) == 0 && itemFetched == 1)
                     {
                         displayfileName = _GetText(progiramfileShell, itemIdList);
                         path = _GetPath(progiramfileShell, itemIdList);
@@ -796,7 +794,6 @@ namespace UI_API
             {
                 if (folderFileEnum != null)
                 {
-                    Marshal.ReleaseComObject(folderFileEnum);
                     Marshal.Release(folderFileEnumPtr);
                 }
             }
@@ -874,7 +871,7 @@ namespace UI_API
             IntPtr desktopFolderPtr;
             ShellAPI.SHGetDesktopFolder(out desktopFolderPtr);
             IntPtr pSHellfolder = desktopFolderPtr;
-            IShellFolder sellFolder = (IShellFolder)Marshal.GetTypedObjectForIUnknown(pSHellfolder, typeof(IShellFolder));
+            IShellFolder sellFolder = (IShellFolder)Marshal.GetObjectForIUnknown(pSHellfolder);
             IntPtr folderFileEnumPtr = IntPtr.Zero;
             IEnumIDList folderFileEnum = null;
             IntPtr itemIdList = IntPtr.Zero;
@@ -886,11 +883,11 @@ namespace UI_API
             {
                 ShellAPI.SHFILEINFO infoInfo = new ShellAPI.SHFILEINFO();
 
-                if (sellFolder.EnumObjects(IntPtr.Zero, fillter, ref folderFileEnumPtr) == 0)
+                if (sellFolder.EnumObjects(IntPtr.Zero, fillter, out folderFileEnumPtr) == 0)
                 {
-                    folderFileEnum = (IEnumIDList)Marshal.GetTypedObjectForIUnknown(folderFileEnumPtr, typeof(IEnumIDList));
+                    folderFileEnum = (IEnumIDList)Marshal.GetObjectForIUnknown(folderFileEnumPtr);
 
-                    while (folderFileEnum.Next(1, ref itemIdList, ref itemFetched) == 0 && itemFetched == 1)
+                    while (folderFileEnum.Next(1, out itemIdList, out itemFetched) == 0 && itemFetched == 1)
                     {
                         ShellAPI.SHGetFileInfo(itemIdList, 0, ref infoInfo,
                                                         ShellAPI.cbFileInfo,
@@ -900,7 +897,7 @@ namespace UI_API
 
                         if (infoInfo.szDisplayName == folderText)
                         {
-                            if (sellFolder.BindToObject(itemIdList, IntPtr.Zero, ref ShellAPI.IID_IShellFolder, ref child) == 0)
+                            if (sellFolder.BindToObject(itemIdList, IntPtr.Zero, ref ShellAPI.IID_IShellFolder, out child) == 0)
                             {
                                 return child;
                             }
@@ -912,7 +909,6 @@ namespace UI_API
             }
             finally
             {
-                Marshal.ReleaseComObject(folderFileEnum);
                 Marshal.Release(folderFileEnumPtr);
             }
         }

@@ -247,12 +247,12 @@ namespace UI_API
         private void _GetLocalDiskList(UltraTreeNode parentNode)
         {
             // Resolves My Computer by display name; if no desktop child matches, an IntPtr.Zero
-            // pointer is passed to GetTypedObjectForIUnknown.
+            // pointer is passed to GetObjectForIUnknown.
             IntPtr pidlMyComputer = _GetISellFolder(m_myComputerName);
 
             IShellFolder isfMyComputer 
-                = (IShellFolder)Marshal.GetTypedObjectForIUnknown(
-                pidlMyComputer, typeof(IShellFolder));
+                = (IShellFolder)Marshal.GetObjectForIUnknown(
+                pidlMyComputer);
             IntPtr pUnknown = IntPtr.Zero;
             IEnumIDList peidl = null;
             IntPtr item;
@@ -278,7 +278,7 @@ namespace UI_API
                     == 0)
                 {
                     peidl = (IEnumIDList)
-                        Marshal.GetTypedObjectForIUnknown(pUnknown, typeof(IEnumIDList));
+                        Marshal.GetObjectForIUnknown(pUnknown);
                     while (peidl.Next(1, out item, out numItem) == 0 && numItem == 1)
                     {
                         name = this._GetText(isfMyComputer, item);
@@ -286,9 +286,9 @@ namespace UI_API
 
                         if (path != "")
                         {
-                            // Only plain drive roots such as "C:\" (length 3, ending in ":\")
-                            // become drive nodes; other My Computer items are skipped.
-                            valid = (path.Length == 3 && path.EndsWith(":\\"));
+                            // Only plain drive roots such as "C:\" or "/" (a path that is its own
+                            // root) become drive nodes; other My Computer items are skipped.
+                            valid = (path == Path.GetPathRoot(path));
 
                             if (valid)
                             {
@@ -335,7 +335,6 @@ namespace UI_API
                 // 참조된 모든 ComObject 해제
                 if (peidl != null)
                 {
-                    Marshal.ReleaseComObject(peidl);
                     // pUnknown is released only when the enumerator was created, since both are
                     // set together.
                     Marshal.Release(pUnknown);
@@ -353,8 +352,8 @@ namespace UI_API
             IntPtr pidlMyComputer = _GetISellFolder(m_myComputerName);
 
             IShellFolder isfMyComputer 
-                = (IShellFolder)Marshal.GetTypedObjectForIUnknown(
-                pidlMyComputer, typeof(IShellFolder));
+                = (IShellFolder)Marshal.GetObjectForIUnknown(
+                pidlMyComputer);
             IntPtr pUnknown = IntPtr.Zero;
             IEnumIDList peidl = null;
             IntPtr item;
@@ -387,7 +386,7 @@ namespace UI_API
                 if (isfMyComputer.EnumObjects(IntPtr.Zero, shFlags, out pUnknown)
                     == 0)
                 {
-                    peidl = (IEnumIDList)Marshal.GetTypedObjectForIUnknown(pUnknown, typeof(IEnumIDList));
+                    peidl = (IEnumIDList)Marshal.GetObjectForIUnknown(pUnknown);
                     while (peidl.Next(1, out item, out numItem) == 0 && numItem == 1)
                     {
                         name = this._GetText(isfMyComputer, item);
@@ -395,7 +394,7 @@ namespace UI_API
 
                         if (path != "")
                         {
-                            valid = (path.Length == 3 && path.EndsWith(":\\"));
+                            valid = (path == Path.GetPathRoot(path));
 
                             if (valid)
                             {
@@ -471,7 +470,6 @@ namespace UI_API
                 // 참조된 모든 ComObject 해제
                 if (peidl != null)
                 {
-                    Marshal.ReleaseComObject(peidl);
                     Marshal.Release(pUnknown);
                 }
             }
@@ -492,7 +490,7 @@ namespace UI_API
 
             //Get the desktop's IShellFolder
             IShellFolder isfDesktop 
-                = (IShellFolder)Marshal.GetTypedObjectForIUnknown(pidlDesktop, typeof(IShellFolder));
+                = (IShellFolder)Marshal.GetObjectForIUnknown(pidlDesktop);
             IntPtr pUnknown1 = IntPtr.Zero;
             IEnumIDList peidl1 = null;
             IntPtr item;
@@ -507,7 +505,7 @@ namespace UI_API
                 if (isfDesktop.EnumObjects(IntPtr.Zero, shFlags, out pUnknown1)
                     == 0)
                 {
-                    peidl1 = (IEnumIDList)Marshal.GetTypedObjectForIUnknown(pUnknown1, typeof(IEnumIDList));
+                    peidl1 = (IEnumIDList)Marshal.GetObjectForIUnknown(pUnknown1);
 
                     //Loop Until we get the folder
                     while (peidl1.Next(1, out item, out numItem) == 0 && numItem == 1)
@@ -539,7 +537,6 @@ namespace UI_API
             finally
             {
                 // 참조된 모든 ComObject 해제
-                Marshal.ReleaseComObject(peidl1);
                 Marshal.Release(pUnknown1);
             }
         }    
@@ -958,9 +955,8 @@ namespace UI_API
         {
             UltraTreeNode startNode = null;
 
-            // The first three characters are taken as the drive root, so localPath must be at
-            // least 3 characters, such as "C:\".
-            string driveLetter = localPath.Substring(0, 3);
+            // The path's root is taken as the drive, such as "C:\" or "/".
+            string driveLetter = Path.GetPathRoot(localPath);
         
             //Lookup the drive in the My Computer Node and select the children too.
             foreach (UltraTreeNode node in m_myComputerNode.Nodes)
