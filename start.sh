@@ -9,8 +9,9 @@ mkdir -p try-ftp
 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d try-ftp -u demo -P demo >/dev/null 2>&1 & ftp_pid=$!
 xvfb_pid=
 if [ -z "${DISPLAY:-}" ]; then
-  export DISPLAY=:88
-  Xvfb :88 -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb_pid=$!
+  n=88; while [ -e /tmp/.X$n-lock ]; do n=$((n + 1)); done
+  export DISPLAY=:$n
+  Xvfb :$n -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb_pid=$!
   sleep 2
 fi
 (cd 005_USERAPI/bin/Release/net48 && mono PrireMex.exe)

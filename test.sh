@@ -6,8 +6,9 @@ export MONO_IOMAP=all
 dotnet build PrireMex.slnx -c Release -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
 xvfb_pid=
 if [ -z "${DISPLAY:-}" ]; then
-  export DISPLAY=:87
-  Xvfb :87 -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb_pid=$!
+  n=87; while [ -e /tmp/.X$n-lock ]; do n=$((n + 1)); done
+  export DISPLAY=:$n
+  Xvfb :$n -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb_pid=$!
   sleep 2
 fi
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
