@@ -51,7 +51,7 @@ namespace UpdaterImp
 
 		//xml 파일의 근간
 		private bool m_isUserCheckVer;
-		private List<UpdateFileInfo> m_listUFI;
+		private List<UpdateFileInfo> m_listUFI = new List<UpdateFileInfo>();
 
 		//#endregion : member
 
@@ -107,8 +107,7 @@ namespace UpdaterImp
 			m_exedFileNameFilters = ExedFileName.Split(';');
 			m_exExExtentionsFilter = ExExtensions.Split(';');
 
-			// ListUFI must already be non-null here. The inventory is rebuilt from scratch on each
-			// read.
+			// The inventory is rebuilt from scratch on each read.
 			this.ListUFI.Clear();
 
 

@@ -870,9 +870,9 @@ namespace zalveren
 		public static void XmlSerializeToFile<T>(string strFileName, T tObj)
 		{
 			string tPath = ZalnoRel.GetData2Dir() + strFileName;
-			// A name with a drive letter such as "c:" is used as given; anything else goes under
-			// the data folder. A name shorter than 2 characters throws here.
-			if (strFileName[1] == ':') // c:
+			// A name with a drive letter such as "c:" or a rooted name is used as given; anything
+			// else goes under the data folder. A name shorter than 2 characters throws here.
+			if (strFileName[1] == ':' || Path.IsPathRooted(strFileName)) // c:
 			{
 				tPath = strFileName;
 			}
@@ -914,7 +914,7 @@ namespace zalveren
 			try
 			{
 				string tPath = ZalnoRel.GetData2Dir() + strFileName;
-				if (strFileName[1] == ':') // c:
+				if (strFileName[1] == ':' || Path.IsPathRooted(strFileName)) // c:
 				{
 					tPath = strFileName;
 				}

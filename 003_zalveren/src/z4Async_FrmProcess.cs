@@ -128,7 +128,9 @@ namespace zalveren
                     if (m_blockParam.isEnd)
                     {
                         timer1.Enabled = false;
-                        Close();
+                        // DialogResult ends the modal loop like Close; under Mono, Close is lost
+                        // while another thread shows a modal form (the hidden z4Async_FrmHide).
+                        DialogResult = DialogResult.OK;
                     }
                 }
                 else
@@ -142,7 +144,7 @@ namespace zalveren
                 if (m_blockParam.isEnd)
                 {
                     timer1.Enabled = false;
-                    Close();
+                    DialogResult = DialogResult.OK;
                 }
             }
 

@@ -75,19 +75,19 @@ namespace zalveren
     /// </summary>
     public enum e_CL_STARTMGR
     {
-        [renteNex.GEI(renteNex.e_ss.s381)]
+        [renteNex.GEI(renteNex.e_ss.MGRS_OrderMgr)]
         OrderMgr = 0,
-        [renteNex.GEI(renteNex.e_ss.s382)]
+        [renteNex.GEI(renteNex.e_ss.MGRS_QNAMgr)]
         QNAMgr = 1,
-        [renteNex.GEI(renteNex.e_ss.s383)]
+        [renteNex.GEI(renteNex.e_ss.MGRS_CSMgr)]
         CSMgr = 2,
-        [renteNex.GEI(renteNex.e_ss.s384)]
+        [renteNex.GEI(renteNex.e_ss.MGRS_TaskMgr)]
         TaskMgr = 3,
-        [renteNex.GEI(renteNex.e_ss.s385)]
+        [renteNex.GEI(renteNex.e_ss.MGRS_SellingItemsMgr)]
         SellingItemsMgr = 4,
-        [renteNex.GEI(renteNex.e_ss.s386)]
+        [renteNex.GEI(renteNex.e_ss.MGRS_DashBoard)]
         DashBoard = 5,
-        [renteNex.GEI(renteNex.e_ss.s387)]
+        [renteNex.GEI(renteNex.e_ss.MGRS_SettleMentMgr)]
         SettleMentMgr = 6,
     }
     /// <summary>

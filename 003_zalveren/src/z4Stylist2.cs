@@ -23,9 +23,9 @@ namespace zalveren
                 ze.Desc = ezStylist.ToString();
                 list.Add(ze);                
             }
-            // A second character other than ':' counts as a relative name and is put under the exe
-            // folder; a name shorter than two characters throws IndexOutOfRangeException.
-            if (p_fileName[1] != ':')
+            // A name without a drive letter that is not rooted counts as relative and is put under
+            // the exe folder; a name shorter than two characters throws IndexOutOfRangeException.
+            if (p_fileName[1] != ':' && !System.IO.Path.IsPathRooted(p_fileName))
                 p_fileName = ZalnoRel.GetExeDir() + p_fileName;
             Z4Utility.XmlSerializeToFile<List<Z4SE2>>(p_fileName, list);
         }
@@ -43,7 +43,7 @@ namespace zalveren
             String strfn = "static public void LoadIni(String p_fileName)";
             try
             {
-                if (p_fileName[1] != ':')
+                if (p_fileName[1] != ':' && !System.IO.Path.IsPathRooted(p_fileName))
                     p_fileName = ZalnoRel.GetExeDir() + p_fileName;
                 
 

@@ -99,6 +99,8 @@ namespace renteNex
         CheckServerTime,
         EmergencyCheckServerTime,
         HTTPFail,
+        NOT_FIND_FILE,
+        errFormat_DescError,
 
     }
 }

@@ -115,6 +115,8 @@ namespace renteNex
         FailModifyAnswerSiteError,
         [z4error(e_se.FailCancelAnswerSiteError, e_Z4ErrorSolution.Retry)]
         FailCancelAnswerSiteError,
+        [z4error(e_se.GenericEx, e_Z4ErrorSolution.Nothig)]
+        UnknownError,
     }
     /// <summary>
     /// Bit flags that can be combined. NONE is 0, and each other member occupies its own bit.

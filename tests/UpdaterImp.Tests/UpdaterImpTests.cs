@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Linq;
+using renteNex;
+using Xunit;
+
+namespace UpdaterImp.Tests
+{
+    public class UpdaterImpTests : IDisposable
+    {
+        readonly string m_dir = Path.Combine(Path.GetTempPath(), "z4u" + Guid.NewGuid().ToString("N"));
+        readonly string m_src;
+
+        public UpdaterImpTests()
+        {
+            ZalnoRel.m_strDirExe = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
+            m_src = Path.Combine(m_dir, "src");
+            foreach (string f in new[] { "main.exe.config", "sub/renteNex.dll", "sub/app.pdb", "sub/exed311.dat", "myobj/x.txt", "Updater/u.txt" })
+                Write(Path.Combine(m_src, f), "x");
+            File.Copy(typeof(ZalnoRel).Assembly.Location, Path.Combine(m_src, "sub/renteNex.dll"), true);
+        }
+
+        public void Dispose() { Directory.Delete(m_dir, true); }
+
+        static void Write(string path, string text)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+        }
+
+        UpdaterImpCS Inventory()
+        {
+            var u = new UpdaterImpCS { SourcePath = m_src, ExFolders = "obj", ExedFileName = "exed", ExExtensions = "pdb", IsUserCheckVer = true, ProjectVer = "1" };
+            u.ReadSource();
+            return u;
+        }
+
+        // L2: filters drop folders, names and extensions (and any "updater" folder); versions come with each file.
+        [Fact]
+        public void L2_ReadSourceInventoriesTheFolderWithFilters()
+        {
+            UpdaterImpCS u = Inventory();
+            Assert.Equal(new[] { "main.exe.config", "renteNex.dll" }, u.ListUFI.Select(f => f.FileName).OrderBy(n => n).ToArray());
+            UpdateFileInfo dll = u.ListUFI.Single(f => f.FileName == "renteNex.dll");
+            Assert.Equal(Path.DirectorySeparatorChar + "sub", dll.Folder);
+            Assert.Equal("", u.ListUFI.Single(f => f.FileName == "main.exe.config").Folder);
+            Assert.Equal(typeof(ZalnoRel).Assembly.GetName().Version.ToString(), dll.AsmVer);
+            Assert.Equal("", u.ListUFI.Single(f => f.FileName == "main.exe.config").AsmVer);
+        }
+
+        // L3: the inventory is saved to ProjectPath (its folder made) and loaded back; no file gives null.
+        [Fact]
+        public void L3_SaveAndLoadTheUpdateInfoXml()
+        {
+            UpdaterImpCS u = Inventory();
+            u.ProjectPath = Path.Combine(m_dir, "new", UpdaterImpCS.UpdateXMLNameOnLocal);
+            u.Save();
+            UpdaterImpCS back = UpdaterImpCS.Load(u.ProjectPath);
+            Assert.Equal("1", back.ProjectVer);
+            Assert.Equal(u.ListUFI.Select(f => f.FileName + f.Folder + f.TimeMOD.Ticks), back.ListUFI.Select(f => f.FileName + f.Folder + f.TimeMOD.Ticks));
+            Assert.Null(UpdaterImpCS.Load(Path.Combine(m_dir, "none.xml")));
+        }
+
+        // L4: changed and new files are uploaded; files missing or changed under the main exe's folder are downloaded.
+        [Fact]
+        public void L4_ComparesInventoriesForUploadDownloadAndReinstall()
+        {
+            UpdaterImpCS server = Inventory();
+            File.SetLastWriteTime(Path.Combine(m_src, "main.exe.config"), DateTime.Now.AddDays(1));
+            Write(Path.Combine(m_src, "new.txt"), "n");
+            UpdaterImpCS local = Inventory();
+            Assert.Equal(new[] { "main.exe.config", "new.txt" }, local.CompareForUpload(server).Select(f => f.FileName).OrderBy(n => n).ToArray());
+
+            Assert.Equal(new[] { "main.exe.config", "new.txt" }, server.CompareForDownload(local, m_src).Select(f => f.FileName).OrderBy(n => n).ToArray());
+            File.Delete(Path.Combine(m_src, "sub/renteNex.dll"));
+            Assert.Contains("renteNex.dll", server.CompareForDownload(local, m_src).Select(f => f.FileName));
+
+            Assert.False(local.IsNeedReinstall(server));
+            server.ProjectVer = "2";
+            Assert.True(local.IsNeedReinstall(server));
+        }
+    }
+}
