@@ -435,7 +435,7 @@ namespace PrireMex
 			// in Tag. Both lists must keep those column counts for this cast to work.
 			ListViewConst.ListViewItemType itemType = (ListViewConst.ListViewItemType)InfoItemHit.Item.SubItems[6].Tag;
 
-			if( itemType ==  ListViewConst.ListViewItemType.PARENT_TYPE )
+			if( itemType ==  ListViewConst.ListViewItemType.UP_ITEM )
 			{
 				this._MoveParentNode();
 			}
@@ -462,7 +462,7 @@ namespace PrireMex
 			if ( InfoItemHit.Item == null) return;
 
 			ListViewConst.ListViewItemType itemType = (ListViewConst.ListViewItemType)InfoItemHit.Item.SubItems[9].Tag;
-			if( itemType ==  ListViewConst.ListViewItemType.PARENT_TYPE )
+			if( itemType ==  ListViewConst.ListViewItemType.UP_ITEM )
 			{
 				this._MoveFtpParentNode();
 			}
@@ -845,7 +845,7 @@ namespace PrireMex
 				// The parent ("..") row can never stay selected, so it is left out of any
 				// multi-select transfer. If the column or Tag is missing, the exception is
 				// swallowed.
-				if( (ListViewConst.ListViewItemType)e.Item.SubItems[subIndex].Tag == ListViewConst.ListViewItemType.PARENT_TYPE )
+				if( (ListViewConst.ListViewItemType)e.Item.SubItems[subIndex].Tag == ListViewConst.ListViewItemType.UP_ITEM )
 				{
 					e.Item.Selected = false;
 				}
@@ -858,7 +858,7 @@ namespace PrireMex
 			try
 			{
 				int subIndex = 9;
-				if( (ListViewConst.ListViewItemType)e.Item.SubItems[subIndex].Tag == ListViewConst.ListViewItemType.PARENT_TYPE )
+				if( (ListViewConst.ListViewItemType)e.Item.SubItems[subIndex].Tag == ListViewConst.ListViewItemType.UP_ITEM )
 				{
 					e.Item.Selected = false;
 				}

@@ -18,9 +18,9 @@ using Infragistics.Win.UltraWinStatusBar;
 
 using Dart.PowerTCP.Ftp;
 
-using PrireMex.USER_API;
-using PrireMex.FTP_API;
-using PrireMex.UI_API;
+using USER_API;
+using FTP_API;
+using UI_API;
 
 
 namespace PrireMex
@@ -609,7 +609,7 @@ namespace PrireMex
             try
             {
                 //썸네일 워크여부 확인
-                bool notExistsQueue = new PrireMex.SUB_FORM.frm_ConnectionClose ()
+                bool notExistsQueue = new SUB_FORM.frm_ConnectionClose ()
                 {
                      CloseMode = SUB_FORM.CLOSEMODE.THUMBNAIL_CLOSE ,
                      ThumbNailQueue = m_ftpThumbTable

@@ -2,6 +2,24 @@ namespace PrireMex
 {
     partial class frm_FTPMain
     {
+        /// <summary>
+        /// 필수 디자이너 변수입니다.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 사용 중인 모든 리소스를 정리합니다.
+        /// </summary>
+        /// <param name="disposing">관리되는 리소스를 삭제해야 하면 true이고, 그렇지 않으면 false입니다.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         #region Windows Form Designer generated code
 
         /// <summary>
@@ -1138,5 +1156,62 @@ namespace PrireMex
 
         }
         #endregion
+
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl TabPageControl_Grid;
+        private Infragistics.Win.UltraWinListView.UltraListView lsv_transfer;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl TabPageControl_Log;
+        private System.Windows.Forms.ListBox listBox_Msg;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl TabPageControl_imageHost;
+        private Infragistics.Win.Misc.UltraGroupBox GroupBox_HostInfo;
+        private Infragistics.Win.Misc.UltraLabel lbl_OverCost;
+        private Infragistics.Win.Misc.UltraLabel lbl_OverTraffic;
+        private Infragistics.Win.Misc.UltraLabel lbl_UseTraffic;
+        private Infragistics.Win.Misc.UltraLabel lbl_UseHardDisk;
+        private Infragistics.Win.Misc.UltraLabel lbl_RefreshTime;
+        private Infragistics.Win.Misc.UltraButton cmd_RefreshHostInfo;
+        private Infragistics.Win.Misc.UltraLabel lbl_EndDate;
+        private Infragistics.Win.Misc.UltraLabel lbl_ServiceName;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel5;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel4;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel3;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel2;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel1;
+        private Infragistics.Win.UltraWinProgressBar.UltraProgressBar ProgressBar_Traffic;
+        private Infragistics.Win.UltraWinProgressBar.UltraProgressBar ProgressBar_Hard;
+        private System.Windows.Forms.ImageList imageList_FTP;
+        private Infragistics.Win.UltraWinStatusBar.UltraStatusBar StatusBar_Main;
+        private System.Windows.Forms.ImageList imageList_QueueWork;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _frm_FTPMain_Toolbars_Dock_Area_Left;
+        private System.Windows.Forms.ImageList imageList_SubTool;
+        private System.Windows.Forms.ImageList imageList_MainToolbar;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _frm_FTPMain_Toolbars_Dock_Area_Right;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _frm_FTPMain_Toolbars_Dock_Area_Top;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _frm_FTPMain_Toolbars_Dock_Area_Bottom;
+        private Infragistics.Win.UltraWinDock.UltraDockManager DockManager_Main;
+        private Infragistics.Win.UltraWinDock.UnpinnedTabArea _frm_FTPMainUnpinnedTabAreaLeft;
+        private Infragistics.Win.UltraWinDock.UnpinnedTabArea _frm_FTPMainUnpinnedTabAreaRight;
+        private Infragistics.Win.UltraWinDock.UnpinnedTabArea _frm_FTPMainUnpinnedTabAreaTop;
+        private Infragistics.Win.UltraWinDock.UnpinnedTabArea _frm_FTPMainUnpinnedTabAreaBottom;
+        private Infragistics.Win.UltraWinDock.AutoHideControl _frm_FTPMainAutoHideControl;
+        private System.Windows.Forms.Panel Panel_LocalTree;
+        private Infragistics.Win.UltraWinTree.UltraTree Tree_Local;
+        private Infragistics.Win.Misc.UltraNavigationBar NavigationBar_Local;
+        private Infragistics.Win.UltraWinTabControl.UltraTabControl TabControl_Log;
+        private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage1;
+        private System.Windows.Forms.Timer timer_connectionKeep;
+        private System.Windows.Forms.Panel Panel_ServerTree;
+        private Infragistics.Win.UltraWinTree.UltraTree Tree_Server;
+        private Infragistics.Win.UltraWinEditors.UltraComboEditor cbo_FtpHistory;
+        private Infragistics.Win.AppStyling.Runtime.AppStylistRuntime appStylistRuntime1;
+        private System.Windows.Forms.ListView lsv_Local;
+        private System.Windows.Forms.ListView lsv_Server;
+        private System.Windows.Forms.Panel pan_Wait;
+        private System.Windows.Forms.Label lbl_WatiMsg;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label1;
+        private Infragistics.Win.UltraWinEditors.UltraPictureBox ultraPictureBox1;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager_Main;
     }
 }

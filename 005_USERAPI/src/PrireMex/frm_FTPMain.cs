@@ -46,6 +46,20 @@ namespace PrireMex
         private LocalListViewColumnSorter m_lsvSortforLocal = new LocalListViewColumnSorter();
         private ServerListViewColumnSorter m_lsvSortforServer = new ServerListViewColumnSorter();
         private ThumbNailThreadManager m_thumNailThread = ThumbNailThreadManager.Instance;
+        private DataTable m_ftpQueueTable;
+        private DataTable m_ftpThumbTable;
+        private DragDropManager m_dragDropEvent;
+        private ItemLabelEditEventManager m_itemLabelEditEvent;
+        private Thread m_CreateWorkSessionThread;
+
+        // Set in _SetEvent; worker threads and the drag-drop manager call them through Invoke.
+        public DelegateCreateWorkSessionFinished m_delegateCreateWorkSessionFinished;
+        public DelegateWorkSessionComplete m_delegateWorkSessionComplete;
+        public DelegateThumbnailSessionComplete m_delegateThumbnailSessionComplete;
+        public DelegateThumbNailProgressUpdate m_delegateThumbNailProgressUpdate;
+        public DelegateFtpTreeDrop m_delegateFtpTreeDropEvent;
+        public DelegateLocalListViewDrop m_delegateLocalListViewDropEvent;
+        public DelegateLocalServerViewDrop m_delegateServerListViewDropEvent;
 
 
         //메인 폼 생성자
@@ -55,7 +69,7 @@ namespace PrireMex
             // culture below.
             m_envConfig.LoadEnvirmentConfig();
 
-            if (m_envConfig.language == LANGUAGEPACK.KR)
+            if (m_envConfig.language == LANGUAGEPACK.KOR)
             {
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("ko-KR");
             }

@@ -78,7 +78,7 @@ namespace SUB_FORM
 
             // Only the thumbnail mode does work here; any other mode leaves the dialog open with
             // no result set.
-            if (m_closeMode == CLOSEMODE.THUMB_NAIL_CLOSE)
+            if (m_closeMode == CLOSEMODE.THUMBNAIL_CLOSE)
             {
                 _CloseThumbNailSession();
             }

@@ -27,7 +27,7 @@ namespace SUB_FORM
         private ListView m_listView;
 
         /// <summary>
-        /// MODE_CREATE turns on the duplicate-name check and picks the label text; every other mode
+        /// NEW_FOLDER turns on the duplicate-name check and picks the label text; every other mode
         /// skips the check.
         /// </summary>
         private DIALOG_MODE m_dlgMode;
@@ -173,7 +173,7 @@ namespace SUB_FORM
                 return;
             }
             // 생성일 경우 처리
-            if (m_dlgMode == DIALOG_MODE.MODE_CREATE)
+            if (m_dlgMode == DIALOG_MODE.NEW_FOLDER)
             {
                 // Both sides are upper-cased, so the match ignores case: "Docs" clashes with
                 // "DOCS".
@@ -264,7 +264,7 @@ namespace SUB_FORM
             // ESC Key를 Cancel 버튼에 적용
             this.CancelButton = cmd_Cancel;
 
-            if (m_dlgMode == DIALOG_MODE.MODE_CREATE)
+            if (m_dlgMode == DIALOG_MODE.NEW_FOLDER)
             {
                 lbl_title.Text = m_Resource.GetString("UI_NEWFOLDER_INPUT_MSG");
             }

@@ -242,14 +242,14 @@ namespace UI_API
             // lookup.
             string headerNmMain = ListViewConst.LocalListViewHeader.COL_TYPE.ToString();
 
-            // Returns false when nothing is selected or when every selected item is TYPE_NONE,
-            // such as a parent-folder row.
+            // Returns false when nothing is selected or when every selected item is UP_ITEM,
+            // the parent-folder row.
             foreach (Infragistics.Win.UltraWinListView.UltraListViewItem uItem in sender.SelectedItems)
             {
                 // Throws if the Tag is null or not a ListViewItemType, and nothing here catches
                 // it.
                 ListViewConst.ListViewItemType iByte = (ListViewConst.ListViewItemType)uItem.SubItems[headerNmMain].Tag;
-                if (iByte != ListViewConst.ListViewItemType.TYPE_NONE)
+                if (iByte != ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     return true;                   //하나라도 체크했으면 바로 끝냄
                 }
@@ -278,7 +278,7 @@ namespace UI_API
             foreach (System.Windows.Forms.ListViewItem item in sender.SelectedItems)
             {
                 ListViewConst.ListViewItemType items = (ListViewConst.ListViewItemType)item.SubItems[subItemIdx].Tag;
-                if (items != ListViewConst.ListViewItemType.TYPE_NONE)
+                if (items != ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     return true;
                 }

@@ -38,6 +38,7 @@ namespace UI_API
 		Folder = 10,
 		DeskTop = 11,
 		MyComputer = 12,
+		Floppy = 13,
 	}
 
 	internal enum ERRORGRIDHEADER

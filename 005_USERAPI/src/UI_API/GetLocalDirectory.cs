@@ -100,7 +100,7 @@ namespace UI_API
                 // Node tags carry a DriveType. Desktop and computer roots are not listed and
                 // uploading is disabled for them.
                 DriveType __driveType = (DriveType)m_selectedNode.Override.Tag;
-                if (__driveType == DriveType.DeskTop || __driveType == DriveType.MyComputer || __driveType == DriveType.Computer)
+                if (__driveType == DriveType.DeskTop || __driveType == DriveType.MyComputer || __driveType == DriveType.Unknown)
                 {//내 컴퓨터
 
                     _SetUpLoad(false);

@@ -163,7 +163,7 @@ namespace UI_API
                 {
                     _ShowLog("캐쉬에서 읽었습니다");
                 }
-                else if (cacheState == FTP_API.CacheState.CACHE_EXISTS_DATA)
+                else if (cacheState == FTP_API.CacheState.CACHE_EXISTS)
                 {
                     //캐쉬에서 가져오도록 한다.
                     ArrayList folderList = m_ftpCache.GetSubItemList(m_connectedftp.Server, m_ftpPath);

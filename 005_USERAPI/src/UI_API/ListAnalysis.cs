@@ -134,7 +134,7 @@ namespace UI_API
                 ListViewConst.ListViewItemType typeX = (ListViewConst.ListViewItemType)itemx.SubItems[ItemTypeColumn].Tag;
                 ListViewConst.ListViewItemType typeY = (ListViewConst.ListViewItemType)itemy.SubItems[ItemTypeColumn].Tag;
 
-                if (typeX == ListViewConst.ListViewItemType.TOP_FOLDER)
+                if (typeX == ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     // The parent gets a different key for each direction because Compare negates
                     // the result for Descending. TOP_POSITION_ASC has to sort before every
@@ -154,7 +154,7 @@ namespace UI_API
                     stringx = CommonFunc.IsEnglish(stringx) ? CommonConst.FILE_ENGLISH_STEP + stringx : CommonConst.FILE_HANGUL_STEP + stringx;
                 }
 
-                if (typeY == ListViewConst.ListViewItemType.TOP_FOLDER)
+                if (typeY == ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     stringy = (this.OrderOfSort == System.Windows.Forms.SortOrder.Ascending) ? CommonConst.TOP_POSITION_ASC : CommonConst.TOP_POSITION_DESC;
                 }
@@ -218,18 +218,18 @@ namespace UI_API
                 ListViewConst.ListViewItemType typeX = (ListViewConst.ListViewItemType)itemx.SubItems[ItemTypeColumn].Tag;
                 ListViewConst.ListViewItemType typeY = (ListViewConst.ListViewItemType)itemy.SubItems[ItemTypeColumn].Tag;
 
-                if (typeX == ListViewConst.ListViewItemType.TOP_FOLDER && typeY == ListViewConst.ListViewItemType.TOP_FOLDER)
+                if (typeX == ListViewConst.ListViewItemType.UP_ITEM && typeY == ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     return 0;
                 }
-                else if (typeX == ListViewConst.ListViewItemType.TOP_FOLDER)
+                else if (typeX == ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     // Compare negates this result for Descending, so the parent always ends up at
                     // -1 and stays first in both directions. Ascending returns -1, which is kept;
                     // descending returns 1, which is negated to -1.
                     return (this.OrderOfSort == System.Windows.Forms.SortOrder.Ascending) ? -1 : 1;
                 }
-                else if (typeY == ListViewConst.ListViewItemType.TOP_FOLDER)
+                else if (typeY == ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     return (this.OrderOfSort == System.Windows.Forms.SortOrder.Ascending) ? 1 : -1;
                 }
@@ -299,12 +299,12 @@ namespace UI_API
 
             // This runs after the prefixes, so the parent key replaces anything set above for the
             // date and other columns.
-            if ((ListViewConst.ListViewItemType)itemx.SubItems[ItemTypeColumn].Tag == ListViewConst.ListViewItemType.TOP_FOLDER)
+            if ((ListViewConst.ListViewItemType)itemx.SubItems[ItemTypeColumn].Tag == ListViewConst.ListViewItemType.UP_ITEM)
             {
                 stringx = (this.OrderOfSort == System.Windows.Forms.SortOrder.Ascending) ? CommonConst.TOP_POSITION_ASC : CommonConst.TOP_POSITION_DESC;
             }
 
-            if ((ListViewConst.ListViewItemType)itemy.SubItems[ItemTypeColumn].Tag == ListViewConst.ListViewItemType.TOP_FOLDER)
+            if ((ListViewConst.ListViewItemType)itemy.SubItems[ItemTypeColumn].Tag == ListViewConst.ListViewItemType.UP_ITEM)
             {
                 stringy = (this.OrderOfSort == System.Windows.Forms.SortOrder.Ascending) ? CommonConst.TOP_POSITION_ASC : CommonConst.TOP_POSITION_DESC;
             }

@@ -46,7 +46,8 @@ namespace UI_API
             /// </summary>
             COL_SORT,
             COL_PATH,
-            COL_TYPE
+            COL_TYPE,
+            COL_MAX
         };
 
         /// <summary>

@@ -60,7 +60,7 @@ namespace UI_API
 
             // The up row's text is replaced by a direction-dependent constant so it stays first in
             // both ascending and descending order.
-            if (xItemType == ListViewConst.ListViewItemType.BLANK_ITEM)
+            if (xItemType == ListViewConst.ListViewItemType.UP_ITEM)
             {
                 str = column.Sorting == Sorting.Ascending ? CommonConst.TOP_POSITION_ASC :
                                                            CommonConst.TOP_POSITION_DESC;
@@ -77,7 +77,7 @@ namespace UI_API
                 str = CommonFunc.IsEnglish(str) ? CommonConst.FILE_ENGLISH_STEP + str : CommonConst.FILE_HANGUL_STEP + str;
             }
 
-            if (yItemType == ListViewConst.ListViewItemType.BLANK_ITEM)
+            if (yItemType == ListViewConst.ListViewItemType.UP_ITEM)
             {
                 str2 = column.Sorting == Sorting.Ascending ? CommonConst.TOP_POSITION_ASC : CommonConst.TOP_POSITION_DESC;
             }
@@ -163,11 +163,11 @@ namespace UI_API
 
                 // Blank rows are forced first by returning -1 or 1 according to the sort
                 // direction. Two blank rows are equal.
-                if (xItemType == ListViewConst.ListViewItemType.BLANK_ITEM && yItemType == ListViewConst.ListViewItemType.BLANK_ITEM)
+                if (xItemType == ListViewConst.ListViewItemType.UP_ITEM && yItemType == ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     return 0;
                 }
-                else if (xItemType == ListViewConst.ListViewItemType.BLANK_ITEM)
+                else if (xItemType == ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     if (column.Sorting == Sorting.Ascending)
                     {
@@ -178,7 +178,7 @@ namespace UI_API
                         return 1;
                     }
                 }
-                else if (yItemType == ListViewConst.ListViewItemType.BLANK_ITEM)
+                else if (yItemType == ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     if (column.Sorting == Sorting.Ascending)
                     {
@@ -244,12 +244,12 @@ namespace UI_API
             }
 
             // The blank override runs after prefixing, so the up row ignores its own text.
-            if ((ListViewConst.ListViewItemType)xItem.SubItems[subItemIndex].Tag == ListViewConst.ListViewItemType.BLANK_ITEM)
+            if ((ListViewConst.ListViewItemType)xItem.SubItems[subItemIndex].Tag == ListViewConst.ListViewItemType.UP_ITEM)
             {
                 str = column.Sorting == Sorting.Ascending ? CommonConst.TOP_POSITION_ASC : CommonConst.TOP_POSITION_DESC;
             }
 
-            if ((ListViewConst.ListViewItemType)yItem.SubItems[subItemIndex].Tag == ListViewConst.ListViewItemType.BLANK_ITEM)
+            if ((ListViewConst.ListViewItemType)yItem.SubItems[subItemIndex].Tag == ListViewConst.ListViewItemType.UP_ITEM)
             {
                 str2 = column.Sorting == Sorting.Ascending ? CommonConst.TOP_POSITION_ASC : CommonConst.TOP_POSITION_DESC;
             }
@@ -326,11 +326,11 @@ namespace UI_API
                 ListViewConst.ListViewItemType xItemType = (ListViewConst.ListViewItemType)xItem.SubItems[subItemIndex].Tag;
                 ListViewConst.ListViewItemType yItemType = (ListViewConst.ListViewItemType)yItem.SubItems[subItemIndex].Tag;
 
-                if(xItemType == ListViewConst.ListViewItemType.BLANK_ITEM && yItemType == ListViewConst.ListViewItemType.BLANK_ITEM)
+                if(xItemType == ListViewConst.ListViewItemType.UP_ITEM && yItemType == ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     return 0;
                 }
-                else if(xItemType == ListViewConst.ListViewItemType.BLANK_ITEM)
+                else if(xItemType == ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     if(this.column.Sorting == Sorting.Ascending)
                     {
@@ -341,7 +341,7 @@ namespace UI_API
                         return 1;
                     }
                 }
-                else if(yItemType == ListViewConst.ListViewItemType.BLANK_ITEM)
+                else if(yItemType == ListViewConst.ListViewItemType.UP_ITEM)
                 {
                     if(this.column.Sorting == Sorting.Ascending)
                     {
@@ -403,12 +403,12 @@ namespace UI_API
             }
 
             // The up row is pinned after prefixing, using the direction-dependent top constants.
-            if((ListViewConst.ListViewItemType)xItem.SubItems[subItemIndex].Tag == ListViewConst.ListViewItemType.BLANK_ITEM)
+            if((ListViewConst.ListViewItemType)xItem.SubItems[subItemIndex].Tag == ListViewConst.ListViewItemType.UP_ITEM)
             {
                 str = this.column.Sorting == Sorting.Ascending ? CommonConst.TOP_POSITION_ASC : CommonConst.TOP_POSITION_DESC;
             }
 
-            if((ListViewConst.ListViewItemType)yItem.SubItems[subItemIndex].Tag == ListViewConst.ListViewItemType.BLANK_ITEM)
+            if((ListViewConst.ListViewItemType)yItem.SubItems[subItemIndex].Tag == ListViewConst.ListViewItemType.UP_ITEM)
             {
                 str2 = this.column.Sorting == Sorting.Ascending ? CommonConst.TOP_POSITION_ASC : CommonConst.TOP_POSITION_DESC;
             }

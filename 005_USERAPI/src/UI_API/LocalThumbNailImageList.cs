@@ -62,7 +62,7 @@ namespace UI_API
             }
             catch(Exception err)
             {
-                AppEventLog.WriteLog(LOGMSG_TYPE.MSG_ERROR, typeof(LocalThumbNail), err.Message);
+                AppEventLog.WriteLog(LOGMSG_TYPE.MSG_ERROR, typeof(LocalThumbNailImageList), err.Message);
             }
         }
 
@@ -292,7 +292,7 @@ namespace UI_API
             }
             catch(Exception err)
             {
-                AppEventLog.WriteLog(LOGMSG_TYPE.MSG_ERROR, typeof(LocalThumbNail), err.Message);
+                AppEventLog.WriteLog(LOGMSG_TYPE.MSG_ERROR, typeof(LocalThumbNailImageList), err.Message);
             }
         }
 	
@@ -341,7 +341,7 @@ namespace UI_API
             }
             catch(Exception err)
             {
-                AppEventLog.WriteLog(LOGMSG_TYPE.MSG_ERROR, typeof(LocalThumbNail), err.Message);
+                AppEventLog.WriteLog(LOGMSG_TYPE.MSG_ERROR, typeof(LocalThumbNailImageList), err.Message);
                 return false;
             }
             finally

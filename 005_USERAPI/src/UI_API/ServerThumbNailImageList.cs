@@ -64,7 +64,7 @@ namespace UI_API
             }
             catch (Exception ex )
             {
-                AppEventLog.WriteLog( LOGMSG_TYPE.MSG_ERROR, typeof( LocalThumbNail ),
+                AppEventLog.WriteLog( LOGMSG_TYPE.MSG_ERROR, typeof( ServerThumbNailImageList ),
                      ex.Message );
             }
            
@@ -97,7 +97,7 @@ namespace UI_API
             }
             catch (Exception ex)
             {
-                AppEventLog.WriteLog( LOGMSG_TYPE.MSG_ERROR, typeof( LocalThumbNail ),
+                AppEventLog.WriteLog( LOGMSG_TYPE.MSG_ERROR, typeof( ServerThumbNailImageList ),
                     ex.Message );
             }
         }

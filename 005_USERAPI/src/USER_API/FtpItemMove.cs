@@ -184,7 +184,7 @@ namespace USER_API
 
                 #region --> 이동작업
 
-                // Sub-item 9 carries the row's item type in its Tag. BLANK_ITEM rows are skipped,
+                // Sub-item 9 carries the row's item type in its Tag. UP_ITEM rows are skipped,
                 // so they are never sent to the server.
                 int subItemIndex = 9;
 
@@ -194,7 +194,7 @@ namespace USER_API
                     {
                         ListViewConst.ListViewItemType itemType = (ListViewConst.ListViewItemType)item.SubItems[subItemIndex].Tag;
 							
-                        if(itemType == ListViewConst.ListViewItemType.BLANK_ITEM)
+                        if(itemType == ListViewConst.ListViewItemType.UP_ITEM)
                         {
                             continue;
                         }

@@ -409,7 +409,7 @@ namespace USER_API
 						if( targetFullPath == typeFullPath)
 							continue;
 					
-						if(item.EditMode == EDITMODE.COPY)
+						if(item.EditMode == EDITMODE.FILE_COPY)
 						{
 							// Copy
 							if(manager.FileCopy(typeFullPath, targetFullPath) == true)

@@ -53,7 +53,7 @@ namespace USER_API
                     if(item.IsSelected == true)
                     {
                         ListViewConst.ListViewItemType listViewType = (ListViewConst.ListViewItemType)item.SubItems[ListViewConst.LocalListViewHeader.COL_TYPE.ToString()].Tag;
-                        if(listViewType != ListViewConst.ListViewItemType.ENUM_FOLDER_UP)
+                        if(listViewType != ListViewConst.ListViewItemType.UP_ITEM)
                         {
                             strCurrentContent = localPath + @"\" + item.Text;
                             DeleteLocalFileSystem(strCurrentContent);
@@ -84,7 +84,7 @@ namespace USER_API
                     if (item.Selected == true)
                     {
                         ListViewConst.ListViewItemType listViewType = (ListViewConst.ListViewItemType)item.SubItems[iTypeIndex].Tag;
-                        if (listViewType != ListViewConst.ListViewItemType.ENUM_FOLDER_UP)
+                        if (listViewType != ListViewConst.ListViewItemType.UP_ITEM)
                         {
                             strCurrentContent = localPath + @"\" + item.Text;
                             DeleteLocalFileSystem(strCurrentContent);
@@ -121,11 +121,11 @@ namespace USER_API
         /// Local File Delete
         /// </summary>
         /// <param name="filePath">삭제할 로컬 파일의 경로</param>
-        /// <param name="delMode">Send_Recyycle_Bin, Not_Send_Recyyle_Bin</param>
+        /// <param name="delMode">DELETE_SEND_RECYLEBIN, DELETE_NOTSEND_RECYLEBIN</param>
         public bool DeleteLocalFileSystem(string filePath, FILEDELETEMODE delMode)
         {
             // Any mode other than the recycle-bin mode deletes permanently.
-            if (delMode != FILEDELETEMODE.Send_Recyycle_Bin)
+            if (delMode != FILEDELETEMODE.DELETE_SEND_RECYLEBIN)
             {
                 return _Remove_NotSend_RecycleBin(filePath);
             }
