@@ -12,9 +12,11 @@ if [ -z "${DISPLAY:-}" ]; then
   sleep 2
 fi
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
+# The program saves its settings under $HOME: the tests get a home of their own.
+test_home=$(mktemp -d)
 passed=0; failed=0
 for dll in tests/*/bin/Release/net48/*.Tests.dll; do
-  out=$(mono "$runner" "$dll" -parallel none 2>&1); echo "$out"
+  out=$(HOME=$test_home mono "$runner" "$dll" -parallel none 2>&1 | grep -v '^SendMessage ('); echo "$out"
   line=$(echo "$out" | grep -E 'Total: [0-9]+' | tail -1)
   if [ -z "$line" ]; then failed=$((failed + 1)); continue; fi
   num() { echo "$line" | grep -oE "$1: [0-9]+" | grep -oE '[0-9]+' || echo 0; }
@@ -22,5 +24,6 @@ for dll in tests/*/bin/Release/net48/*.Tests.dll; do
   passed=$((passed + t - f - s)); failed=$((failed + f + e))
 done
 [ -n "$xvfb_pid" ] && kill "$xvfb_pid"
+rm -rf "$test_home"
 echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ] && [ "$passed" -gt 0 ]

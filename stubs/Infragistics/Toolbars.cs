@@ -94,6 +94,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 item.Click += delegate { tool.OnUserClick(); };
             }
 
+            item.Name = tool.Key;
             SharedProps props = root.SharedProps;
             EventHandler update = delegate
             {
