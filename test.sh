@@ -16,7 +16,10 @@ runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.ex
 test_home=$(mktemp -d)
 passed=0; failed=0
 for dll in tests/*/bin/Release/net48/*.Tests.dll; do
-  out=$(HOME=$test_home mono "$runner" "$dll" -parallel none 2>&1 | grep -v '^SendMessage ('); echo "$out"
+  run() { HOME=$test_home mono "$runner" "$dll" -parallel none 2>&1 | grep -v '^SendMessage ('; }
+  out=$(run); echo "$out"
+  # Mono's drawing library now and then crashes the runner itself (SIGSEGV): run that assembly once more.
+  if echo "$out" | grep -q 'Native Crash Reporting'; then out=$(run); echo "$out"; fi
   line=$(echo "$out" | grep -E 'Total: [0-9]+' | tail -1)
   if [ -z "$line" ]; then failed=$((failed + 1)); continue; fi
   num() { echo "$line" | grep -oE "$1: [0-9]+" | grep -oE '[0-9]+' || echo 0; }
