@@ -11,13 +11,6 @@ namespace UI_API
     public class ServerListViewColumnSorter : System.Collections.IComparer
     {
         /// <summary>
-        /// StrCmpLogicalW is the Windows shell's natural-order string comparison. It is used below
-        /// for the size column.
-        /// </summary>
-        [System.Runtime.InteropServices.DllImport("shlwapi.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode, ExactSpelling = true)]
-        private extern static int StrCmpLogicalW(String x, String y);
-
-        /// <summary>
         /// Specifies the column to be sorted
         /// </summary>
         private int ColumnToSort;
@@ -234,10 +227,9 @@ namespace UI_API
                     return (this.OrderOfSort == System.Windows.Forms.SortOrder.Ascending) ? 1 : -1;
                 }
 
-                // Natural ordering compares the digit strings by numeric value, so "9" sorts
-                // before "10", where String.Compare would put "10" first. Folders and files are
+                // The sizes are compared by value, so 9 sorts before 10. Folders and files are
                 // not grouped by size; only the parent is pinned.
-                result = StrCmpLogicalW(nx.ToString(), ny.ToString());
+                result = nx.CompareTo(ny);
 
                 return result;
             }

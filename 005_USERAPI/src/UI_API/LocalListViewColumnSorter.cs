@@ -17,12 +17,6 @@ namespace UI_API
     /// </summary>
     public class LocalListViewColumnSorter : IComparer
     {
-        /// <summary>
-        /// Compares digit runs by value, so "9" sorts before "10".
-        /// </summary>
-        [DllImport("shlwapi.dll", CharSet = CharSet.Unicode)]
-        private static extern int StrCmpLogicalW(string x, string y);
-
         // 정렬 기준 컬럼
         private int ColumnToSort;
         // 정렬방법
@@ -160,8 +154,7 @@ namespace UI_API
 
             if (ColumnToSort == 1)
             {
-                // The parsed values go back to text so that StrCmpLogicalW orders them by number:
-                // 9 before 100.
+                // The sizes are compared by value: 9 before 100.
                 Int64 tagX = Int64.Parse(listItemX.SubItems[ColumnToSort].Tag.ToString());
                 Int64 tagY = Int64.Parse(listItemY.SubItems[ColumnToSort].Tag.ToString());
 
@@ -185,7 +178,7 @@ namespace UI_API
                         return -1;
                 }
 
-                return StrCmpLogicalW(tagX.ToString(), tagY.ToString());
+                return tagX.CompareTo(tagY);
             }
             else if (ColumnToSort == 2)
             {

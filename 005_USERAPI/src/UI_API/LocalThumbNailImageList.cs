@@ -273,7 +273,7 @@ namespace UI_API
                     return;
                 }
 
-                Image img = Image.FromFile(filePath);
+                Image img = Image.FromFile(filePath.Replace('\\', '/')); // GDI+ opens the file itself, where Mono maps no backslashes
                 Image thumb = _GetThumbnaiImage(120,img);
 
                 if(thumb != null)

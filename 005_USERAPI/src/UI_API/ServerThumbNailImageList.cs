@@ -79,7 +79,7 @@ namespace UI_API
                 {
                     return;
                 }
-                System.Drawing.Image loadImage = System.Drawing.Image.FromFile(filePath);
+                System.Drawing.Image loadImage = System.Drawing.Image.FromFile(filePath.Replace('\\', '/')); // GDI+ opens the file itself, where Mono maps no backslashes
                 ImageUtils imageUtils = new ImageUtils();
                 // Thumbnails for the server list are made at size 120.
                 System.Drawing.Image thumbMail = imageUtils.GetThumbnaiImage(120, loadImage);

@@ -103,9 +103,8 @@ namespace USER_API
             string cache_filePath = m_thumbNailCachePath + "\\" + ImageCacheData.CACHE_FOLDER
                                                 +"\\"+m_hostName+"\\"+ImageCacheData.CACHE_FILE;
 
-            // This checks the full file path with Directory.Exists, so the write only runs when a
-            // directory carries that name.
-            if(Directory.Exists(cache_filePath))
+            // Only an index that was there is written back.
+            if(File.Exists(cache_filePath))
             m_thumbNailCacheTable.WriteXml(cache_filePath);
         }
 

@@ -175,7 +175,7 @@ namespace USER_API
 
                             // Invoke runs the progress delegate on the main form's thread and
                             // blocks until it returns. It runs only after a match.
-                            m_mainForm.Invoke(m_mainForm.m_delegateThumbNailProgressUpdate);
+                            m_mainForm.Invoke(m_mainForm.m_delegateThumbNailProgressUpdate, new object[] { true });
                             break;
                         }
                     }
@@ -252,7 +252,7 @@ namespace USER_API
                 if (System.IO.File.Exists(m_localFile) == false)
                     return;
 
-                System.Drawing.Image image = System.Drawing.Image.FromFile(m_localFile);
+                System.Drawing.Image image = System.Drawing.Image.FromFile(m_localFile.Replace('\\', '/')); // GDI+ opens the file itself, where Mono maps no backslashes
                 ImageUtils imageUtils = new ImageUtils();
                 System.Drawing.Image resizeImage = imageUtils.GetThumbnaiImage(120, image);
                 if (resizeImage != null)
