@@ -359,7 +359,8 @@ namespace Dart.PowerTCP.Ftp
                             }
                         }
                     }
-                    // FluentFTP reads the transfer's closing reply while the stream is disposed.
+                    // FluentFTP leaves the transfer's closing reply (226) to be read once the stream is closed.
+                    Check(client.GetReply());
                     Raise(Progress, new FtpProgressEventArgs(FtpFileStatus.Successful, remoteFileName, 0, 0, 0));
                 }
                 catch (Exception e)
