@@ -169,8 +169,8 @@ namespace PrireMex
 					if( m_ftpQueueTable.Rows.Count == 0 )
 					{
 
-						// Clear is only called when the transfer list already has no items.
-						if( lsv_transfer.Items.Count == 0 )
+						// Items left in the transfer list (cancelled ones) are cleared.
+						if( lsv_transfer.Items.Count != 0 )
 						{
 							lsv_transfer.Items.Clear();
 						}

@@ -123,6 +123,7 @@ namespace USER_API
                         }
                         else if( overlapMode == OVERLAPMODE.NONE_MODE )
                         {
+                            m_IsSkipDownLoad = true;
                             return true;
                         }
                     }

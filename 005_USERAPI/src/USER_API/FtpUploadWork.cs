@@ -140,7 +140,9 @@ namespace USER_API
                     else if (mode == OVERLAPMODE.NONE_MODE)
                     {
                         // NONE_MODE comes from a cancelled overlap dialog; it returns without
-                        // starting a transfer or marking the row complete.
+                        // starting a transfer, and the session asks for work again so the
+                        // cancelled queue is cleared.
+                        m_IsSkipUpLoad = true;
                         return true;
                     }
                 }

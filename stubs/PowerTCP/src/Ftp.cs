@@ -227,6 +227,7 @@ namespace Dart.PowerTCP.Ftp
                 client.Config.LogDurations = false;
                 client.Config.LogHost = false;
                 client.Config.LogUserName = true;
+                client.Config.LogPassword = true;
                 client.LegacyLogger = OnLog;
                 client.Config.DataConnectionType = Passive ? FtpDataConnectionType.PASV : FtpDataConnectionType.PORT;
                 try
