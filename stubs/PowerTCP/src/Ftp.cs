@@ -227,6 +227,7 @@ namespace Dart.PowerTCP.Ftp
                 client.Config.LogDurations = false;
                 client.Config.LogHost = false;
                 client.Config.LogUserName = true;
+                client.Config.LogPassword = true;
                 client.LegacyLogger = OnLog;
                 client.Config.DataConnectionType = Passive ? FtpDataConnectionType.PASV : FtpDataConnectionType.PORT;
                 try
@@ -359,7 +360,8 @@ namespace Dart.PowerTCP.Ftp
                             }
                         }
                     }
-                    // FluentFTP reads the transfer's closing reply while the stream is disposed.
+                    // FluentFTP leaves the transfer's closing reply (226) to be read once the stream is closed.
+                    Check(client.GetReply());
                     Raise(Progress, new FtpProgressEventArgs(FtpFileStatus.Successful, remoteFileName, 0, 0, 0));
                 }
                 catch (Exception e)
