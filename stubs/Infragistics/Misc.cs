@@ -11,6 +11,14 @@ namespace Infragistics.Win.Misc
         public Appearance Appearance { get; set; } = new Appearance();
         public UIElementBorderStyle BorderStyleInner { get; set; }
         public UIElementBorderStyle BorderStyleOuter { get; set; }
+
+        /// <summary>Mono's Label draws no line taller than itself; this draws it clipped, as the control does.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (ClientSize.Height <= Font.Height)
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.Left);
+        }
     }
 
     /// <summary>Push button; a plain Button, so it can be a form's AcceptButton / CancelButton.</summary>

@@ -17,11 +17,6 @@ namespace SUB_FORM
 	{
 		private ResourceManager m_Resource = new ResourceManager("PrireMex.Resource.Resource", Assembly.GetExecutingAssembly());
 
-		/// <summary>
-		/// FTP host of a hosting account; {0} is the user id, as in ImageHostingUserInfo's URLs.
-		/// </summary>
-		private readonly string FTP_HOST = "{0}.img.hosting.example";
-
 		private DataRow m_loginInfo;
 
 		#region windows form designer
@@ -160,14 +155,15 @@ namespace SUB_FORM
 				return;
 			}
 
+			EnvironmentConfig config = EnvironmentConfig.Instance;
 			FtpSiteManager siteMgr = new FtpSiteManager();
 			m_loginInfo = siteMgr.GetEmptySiteRow();
 			m_loginInfo[SITEACCOUNT.SITE_KEY.ToString()] = userId;
 			m_loginInfo[SITEACCOUNT.SITE_NAME.ToString()] = userId;
-			m_loginInfo[SITEACCOUNT.SITE_IP.ToString()] = string.Format( FTP_HOST, userId );
+			m_loginInfo[SITEACCOUNT.SITE_IP.ToString()] = string.Format( config.ImageHostFtpServer, userId );
 			m_loginInfo[SITEACCOUNT.USER_ID.ToString()] = userId;
 			m_loginInfo[SITEACCOUNT.USER_PASS.ToString()] = txt_UserPass.Text;
-			m_loginInfo[SITEACCOUNT.PORT_NUM.ToString()] = "21";
+			m_loginInfo[SITEACCOUNT.PORT_NUM.ToString()] = config.ImageHostFtpPort.ToString();
 			m_loginInfo[SITEACCOUNT.PASSIVE_MODE.ToString()] = true;
 			m_loginInfo[SITEACCOUNT.LIMIT_TIME.ToString()] = "30";
 			this.DialogResult = DialogResult.OK;

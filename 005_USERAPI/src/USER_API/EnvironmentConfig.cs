@@ -79,6 +79,23 @@ namespace USER_API
             set { m_lastConnectSite = value; }
         }
         private string m_lastConnectSite = string.Empty;
+
+        /// <summary>
+        /// 이미지 호스팅 FTP 서버({0}은 사용자 아이디)와 포트
+        /// </summary>
+        public string ImageHostFtpServer
+        {
+            get { return m_imageHostFtpServer; }
+            set { m_imageHostFtpServer = value; }
+        }
+        private string m_imageHostFtpServer = "{0}.img.hosting.example";
+
+        public int ImageHostFtpPort
+        {
+            get { return m_imageHostFtpPort; }
+            set { m_imageHostFtpPort = value; }
+        }
+        private int m_imageHostFtpPort = 21;
         #endregion
 
         #region EnvironmentConfig Method
@@ -552,6 +569,18 @@ namespace USER_API
             {
                 m_lastConnectSite = dataRow[ENVIRMENTFIELD.FIELD_VALUE.ToString()].ToString();
             }
+
+            // 이미지 호스팅 FTP 서버와 포트
+            dataRow = m_envDatabase.Rows.Find(ENVIRMENTKEY.IMAGEHOST_FTP_SERVER.ToString());
+            if (dataRow != null)
+            {
+                m_imageHostFtpServer = dataRow[ENVIRMENTFIELD.FIELD_VALUE.ToString()].ToString();
+            }
+            dataRow = m_envDatabase.Rows.Find(ENVIRMENTKEY.IMAGEHOST_FTP_PORT.ToString());
+            if (dataRow != null)
+            {
+                m_imageHostFtpPort = int.Parse(dataRow[ENVIRMENTFIELD.FIELD_VALUE.ToString()].ToString());
+            }
         }
 
 
@@ -629,6 +658,10 @@ namespace USER_API
 
             // 최종접속했던 Site 정보
             _AddFieldValue(ENVIRMENTKEY.LAST_SITE.ToString(), m_lastConnectSite);
+
+            // 이미지 호스팅 FTP 서버와 포트
+            _AddFieldValue(ENVIRMENTKEY.IMAGEHOST_FTP_SERVER.ToString(), m_imageHostFtpServer);
+            _AddFieldValue(ENVIRMENTKEY.IMAGEHOST_FTP_PORT.ToString(), m_imageHostFtpPort.ToString());
         }
 
         /// <summary>
