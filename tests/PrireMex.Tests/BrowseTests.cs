@@ -100,6 +100,7 @@ namespace PrireMex.Tests
                 App.Call(App.Field<object>(main, "m_localTreeBrowser"), "SelectPath", dir);
                 App.Pump(300);
                 UltraTreeNode node = App.Field<UltraTree>(main, "Tree_Local").SelectedNodes[0];
+                Assert.Empty(node.Nodes.Cast<UltraTreeNode>());
                 node.Expanded = true;
                 Assert.Equal(new[] { "docs", "pics" }, node.Nodes.Cast<UltraTreeNode>().Select(n => n.Text).OrderBy(n => n));
 
@@ -126,6 +127,7 @@ namespace PrireMex.Tests
                 try
                 {
                     UltraTreeNode docs = App.Field<UltraTree>(main, "Tree_Server").GetNodeByKey("/docs");
+                    Assert.Empty(docs.Nodes.Cast<UltraTreeNode>());
                     docs.Expanded = true;
                     Assert.True(App.WaitUntil(() => docs.Nodes.Cast<UltraTreeNode>().Any(n => n.Text == "sub")));
 
