@@ -141,12 +141,9 @@ namespace PrireMex.Tests
                     var history = App.Field<ComboBox>(main, "cbo_FtpHistory");
                     Assert.Contains("/docs", history.Items.Cast<object>().Select(i => i.ToString()));
 
-                    // The thumbnail view caches the image; its index is written on the next folder shown.
+                    // The thumbnail view caches the image.
                     Click(main, "TOOLBUTTON_THUMBNAIL_LIST");
                     Assert.True(App.WaitUntil(() => ThumbnailShown(main, "top.png")));
-                    DoubleClick(main, "lsv_Server", "docs");
-                    DoubleClick(main, "lsv_Server", "..");
-                    Assert.True(App.WaitUntil(() => Names(List(main, "lsv_Server")).Contains("top.png")));
                     string copy = Path.Combine(App.BaseDir, "tempthumbnail", "top.png");
                     File.Delete(copy);
                     DoubleClick(main, "lsv_Server", "top.png");

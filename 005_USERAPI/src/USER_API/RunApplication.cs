@@ -43,6 +43,8 @@ namespace USER_API {
 
 				ImageCacheData cacheData = new ImageCacheData();
 				cacheData.LoadCache();
+				// Thumbnails fetched since the last folder was shown are still in the log.
+				cacheData.InsertTempCacheLog();
 				// Only images already in the local cache are shown; nothing is downloaded here.
 				string existPath = cacheData.GetCachePath(fullPath);
 				if (!File.Exists(existPath)) {
