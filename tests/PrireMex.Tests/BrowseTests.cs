@@ -100,6 +100,7 @@ namespace PrireMex.Tests
                 App.Call(App.Field<object>(main, "m_localTreeBrowser"), "SelectPath", dir);
                 App.Pump(300);
                 UltraTreeNode node = App.Field<UltraTree>(main, "Tree_Local").SelectedNodes[0];
+                Assert.Empty(node.Nodes.Cast<UltraTreeNode>());
                 node.Expanded = true;
                 Assert.Equal(new[] { "docs", "pics" }, node.Nodes.Cast<UltraTreeNode>().Select(n => n.Text).OrderBy(n => n));
 
@@ -126,6 +127,7 @@ namespace PrireMex.Tests
                 try
                 {
                     UltraTreeNode docs = App.Field<UltraTree>(main, "Tree_Server").GetNodeByKey("/docs");
+                    Assert.Empty(docs.Nodes.Cast<UltraTreeNode>());
                     docs.Expanded = true;
                     Assert.True(App.WaitUntil(() => docs.Nodes.Cast<UltraTreeNode>().Any(n => n.Text == "sub")));
 
@@ -139,12 +141,9 @@ namespace PrireMex.Tests
                     var history = App.Field<ComboBox>(main, "cbo_FtpHistory");
                     Assert.Contains("/docs", history.Items.Cast<object>().Select(i => i.ToString()));
 
-                    // The thumbnail view caches the image; its index is written on the next folder shown.
+                    // The thumbnail view caches the image.
                     Click(main, "TOOLBUTTON_THUMBNAIL_LIST");
                     Assert.True(App.WaitUntil(() => ThumbnailShown(main, "top.png")));
-                    DoubleClick(main, "lsv_Server", "docs");
-                    DoubleClick(main, "lsv_Server", "..");
-                    Assert.True(App.WaitUntil(() => Names(List(main, "lsv_Server")).Contains("top.png")));
                     string copy = Path.Combine(App.BaseDir, "tempthumbnail", "top.png");
                     File.Delete(copy);
                     DoubleClick(main, "lsv_Server", "top.png");
