@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using SUB_FORM;
@@ -46,6 +48,83 @@ namespace PrireMex.Tests
                 }
                 finally { main.Close(); }
             }
+        }
+
+        // P28: settings chosen in the dialog are saved, come back after a restart and take effect.
+        [Fact]
+        public void SettingsAreSavedAndApplied()
+        {
+            string dir = Path.Combine(App.BaseDir, "p28");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, ".hidden"), "h");
+            File.WriteAllText(Path.Combine(dir, "shown.txt"), "s");
+            App.Settings(c => { c.HiddenFileShow = false; c.UiLayout = USER_API.FTPUILAYOUT.LAYOUT_VERTICAL; });
+            frm_FTPMain main = App.StartMain();
+            try
+            {
+                Assert.Equal(new[] { "shown.txt" }, LocalList(main, dir));
+                Assert.False(ListsStacked(main));
+                App.Modal<frm_Envirment, int>(() => { MenuItem(main, "MAINMENU_CONFIG", "MAINMENU_CONFIG_ENVIROMENT").PerformClick(); return 0; }, f =>
+                {
+                    App.Field<CheckBox>(f, "chk_ShowHiddenFile").Checked = true;
+                    App.Field<CheckBox>(f, "chk_SiteMapShow").Checked = true;
+                    App.Field<UltraOptionSet>(f, "opt_uilayout").CheckedIndex = 1;
+                    App.Field<TabControl>(f, "Tab_Envirment").SelectedIndex = 1;
+                    App.Field<ComboBox>(f, "cbo_SessionCount").SelectedIndex = 3;
+                    App.Modal<frm_CommonInput, int>(() => { App.Field<Button>(f, "cmd_Add").PerformClick(); return 0; }, i =>
+                    {
+                        App.Field<TextBox>(i, "txt_Input").Text = "md";
+                        App.Field<Button>(i, "cmd_OK").PerformClick();
+                    });
+                    App.Field<Button>(f, "cmd_OK").PerformClick();
+                });
+                Assert.True(ListsStacked(main));
+            }
+            finally { main.Close(); }
+            string xml = File.ReadAllText(Path.Combine(App.BaseDir, "LocalDB", "envirmentConfig.xml"));
+            Assert.Contains("/.MD<", xml);
+
+            // The next start shows the site manager first, then the hidden file and the layout.
+            typeof(USER_API.EnvironmentConfig).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            main = new frm_FTPMain();
+            bool siteManager = App.Modal<frm_SiteManager, bool>(() => { main.Show(); return App.WaitUntil(() => main.Visible); },
+                m => App.Field<Button>(m, "cmd_Close").PerformClick());
+            try
+            {
+                Assert.True(App.WaitUntil(() => Application.OpenForms.OfType<frm_SiteManager>().Count() == 0));
+                Assert.Equal(new[] { ".hidden", "shown.txt" }, LocalList(main, dir));
+                Assert.Equal(4, USER_API.EnvironmentConfig.Instance.SessionCount);
+                Assert.True(ListsStacked(main));
+            }
+            finally
+            {
+                main.Close();
+                File.Delete(Path.Combine(App.BaseDir, "LocalDB", "envirmentConfig.xml"));
+            }
+        }
+
+        /// <summary>Horizontal layout: the server pane above the local one, their lists one over the other.</summary>
+        static bool ListsStacked(frm_FTPMain main)
+        {
+            Point local = App.Field<Control>(main, "lsv_Local").PointToScreen(Point.Empty);
+            Point server = App.Field<Control>(main, "lsv_Server").PointToScreen(Point.Empty);
+            return local.X == server.X && local.Y > server.Y;
+        }
+
+        static string[] LocalList(frm_FTPMain main, string dir)
+        {
+            App.Call(App.Field<object>(main, "m_localTreeBrowser"), "SelectPath", dir);
+            App.Pump(300);
+            return App.Field<ListView>(main, "lsv_Local").Items.Cast<ListViewItem>().Select(i => i.Text).Where(t => t != "..").OrderBy(t => t).ToArray();
+        }
+
+        /// <summary>The item of a main menu, with the menu opened as a user opens it.</summary>
+        static ToolStripItem MenuItem(frm_FTPMain main, string menu, string key)
+        {
+            var top = (ToolStripMenuItem)main.MainMenuStrip.Items[menu];
+            top.ShowDropDown();
+            top.HideDropDown();
+            return top.DropDownItems[key];
         }
 
         /// <summary>Answers OK to each message box while the timer runs.</summary>
