@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -100,6 +101,36 @@ namespace PrireMex.Tests
             {
                 main.Close();
                 File.Delete(Path.Combine(App.BaseDir, "LocalDB", "envirmentConfig.xml"));
+            }
+        }
+
+        // P29: About shows the program's name; a Help link is handed to the system's opener.
+        [Fact]
+        public void AboutShowsAndHelpLinkGoesToTheOpener()
+        {
+            string bin = Path.Combine(App.BaseDir, "fake-opener"), got = Path.Combine(bin, "url");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + got + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            frm_FTPMain main = App.StartMain();
+            try
+            {
+                App.Modal<frm_about, object>(() => { MenuItem(main, "MAINMENU_HELF", "MAINMENU_HELF_ABOUT").PerformClick(); return null; }, f =>
+                {
+                    Assert.Contains("2.0", App.Field<Label>(f, "lbl_title").Text);
+                    App.Field<Button>(f, "cmd_OK").PerformClick();
+                });
+                MenuItem(main, "MAINMENU_HELF", "MAINMENU_HELF_GO_BLOG").PerformClick();
+                Assert.True(App.WaitUntil(() => File.Exists(got) && File.ReadAllText(got) != ""));
+                Assert.Equal("http://www.product-blog.example", File.ReadAllText(got).Trim());
+            }
+            finally
+            {
+                main.Close();
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(bin, true);
             }
         }
 

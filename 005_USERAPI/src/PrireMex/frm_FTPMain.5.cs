@@ -321,11 +321,11 @@ namespace PrireMex
 			}
 			else if (e.Tool.Key == "MAINMENU_HELF_GO_SYNELIN")
 			{
-				System.Diagnostics.Process.Start("IExplore", "http://www.vendor-home.example");
+				System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer", "http://www.vendor-home.example");
 			}
 			else if (e.Tool.Key == "MAINMENU_HELF_GO_BLOG")
 			{
-				System.Diagnostics.Process.Start("IExplore", "http://www.product-blog.example");
+				System.Diagnostics.Process.Start(Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer", "http://www.product-blog.example");
 			}
 			// COMMONPOPUPITEM.TOOLBUTTON_COPYTAG
 			else if(e.Tool.Key == COMMONPOPUPITEM.TOOLBUTTON_COPYTAG.ToString())
