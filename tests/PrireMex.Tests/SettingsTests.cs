@@ -14,7 +14,7 @@ namespace PrireMex.Tests
 {
     public class SettingsTests
     {
-        // P27: the server list's right-click menu follows the connection and the selection.
+        // P27: the server list's right-click menu and the File menu follow the connection and the selection.
         [Fact]
         public void ServerMenuItemsFollowConnectionAndSelection()
         {
@@ -28,6 +28,7 @@ namespace PrireMex.Tests
                     ListView list = App.Field<ListView>(main, "lsv_Server");
                     Assert.False(Popup(main, list, "TOOLBUTTON_FTP_DOWNLOAD").Enabled);
                     Assert.False(Popup(main, list, "TOOLBUTTON_NEWFOLDER").Enabled);
+                    Assert.False(MenuItem(main, "MAINMENU_FILE", "MAINMENU_FILE_CLOSE").Enabled);
 
                     App.Modal<frm_ConnectSite, int>(() => { App.ClickTool(main, "BUTTONTOOL_FTPCONNECT"); return 0; }, d =>
                     {
@@ -40,6 +41,7 @@ namespace PrireMex.Tests
                     Assert.True(App.WaitUntil(() => list.Items.Cast<ListViewItem>().Any(i => i.Text == "a.txt")));
                     Assert.False(Popup(main, list, "TOOLBUTTON_FTP_DOWNLOAD").Enabled);
                     Assert.True(Popup(main, list, "TOOLBUTTON_NEWFOLDER").Enabled);
+                    Assert.True(MenuItem(main, "MAINMENU_FILE", "MAINMENU_FILE_CLOSE").Enabled);
 
                     list.Items.Cast<ListViewItem>().First(i => i.Text == "a.txt").Selected = true;
                     foreach (string key in new[] { "TOOLBUTTON_FTP_DOWNLOAD", "TOOLBUTTON_DELETE", "TOOLBUTTON_RENAME" })
@@ -88,11 +90,12 @@ namespace PrireMex.Tests
             // The next start shows the site manager first, then the hidden file and the layout.
             typeof(USER_API.EnvironmentConfig).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             main = new frm_FTPMain();
-            bool siteManager = App.Modal<frm_SiteManager, bool>(() => { main.Show(); return App.WaitUntil(() => main.Visible); },
-                m => App.Field<Button>(m, "cmd_Close").PerformClick());
+            bool siteManager = false;
+            App.Modal<frm_SiteManager, bool>(() => { main.Show(); return App.WaitUntil(() => siteManager); },
+                m => { siteManager = true; App.Field<Button>(m, "cmd_Close").PerformClick(); });
             try
             {
-                Assert.True(App.WaitUntil(() => Application.OpenForms.OfType<frm_SiteManager>().Count() == 0));
+                Assert.True(siteManager);
                 Assert.Equal(new[] { ".hidden", "shown.txt" }, LocalList(main, dir));
                 Assert.Equal(4, USER_API.EnvironmentConfig.Instance.SessionCount);
                 Assert.True(ListsStacked(main));
@@ -117,11 +120,13 @@ namespace PrireMex.Tests
             frm_FTPMain main = App.StartMain();
             try
             {
+                string title = null;
                 App.Modal<frm_about, object>(() => { MenuItem(main, "MAINMENU_HELF", "MAINMENU_HELF_ABOUT").PerformClick(); return null; }, f =>
                 {
-                    Assert.Contains("2.0", App.Field<Label>(f, "lbl_title").Text);
+                    title = App.Field<Label>(f, "lbl_title").Text;
                     App.Field<Button>(f, "cmd_OK").PerformClick();
                 });
+                Assert.EndsWith(" 2.0", title);
                 MenuItem(main, "MAINMENU_HELF", "MAINMENU_HELF_GO_BLOG").PerformClick();
                 Assert.True(App.WaitUntil(() => File.Exists(got) && File.ReadAllText(got) != ""));
                 Assert.Equal("http://www.product-blog.example", File.ReadAllText(got).Trim());
@@ -132,6 +137,71 @@ namespace PrireMex.Tests
                 Environment.SetEnvironmentVariable("PATH", path);
                 Directory.Delete(bin, true);
             }
+        }
+
+        // P31: a start deletes logs older than three days; with "write log" on, an error (here a
+        // settings value that doesn't parse) is written to today's log, and the load falls back to
+        // defaults from that value on.
+        [Fact]
+        public void ErrorsAreLoggedAndOldLogsDeleted()
+        {
+            string logs = Path.Combine(App.BaseDir, "APPLOG"), today = Path.Combine(logs, "LOG" + DateTime.Now.ToString("yyyyMMdd") + ".LOG");
+            Directory.CreateDirectory(logs);
+            string old = Path.Combine(logs, "LOG20200101.LOG"), recent = Path.Combine(logs, "LOG20200105.LOG");
+            File.WriteAllText(old, "old");
+            File.WriteAllText(recent, "recent");
+            File.SetLastWriteTime(old, DateTime.Now.AddDays(-5));
+            File.SetLastWriteTime(recent, DateTime.Now.AddDays(-2));
+            File.Delete(today);
+            BadSettings(true);
+            frm_FTPMain main = Start();
+            try
+            {
+                Assert.True(App.WaitUntil(() => !File.Exists(old)));
+                Assert.True(File.Exists(recent));
+                Assert.Contains("[MSG_ERROR] EnvironmentConfig: [LoadEnvirmentConfig]", File.ReadAllText(today));
+                USER_API.EnvironmentConfig config = USER_API.EnvironmentConfig.Instance;
+                Assert.True(config.HiddenFileShow);
+                Assert.Equal(7, config.SaveThumbNailPeriod);
+                Assert.Equal(2, config.SessionCount);
+            }
+            finally
+            {
+                main.Close();
+                File.Delete(Path.Combine(App.BaseDir, "LocalDB", "envirmentConfig.xml"));
+                Directory.Delete(logs, true);
+            }
+        }
+
+        // With "write log" off the same error leaves no log.
+        [Fact]
+        public void NoLogWhenTheSettingIsOff()
+        {
+            string logs = Path.Combine(App.BaseDir, "APPLOG");
+            if (Directory.Exists(logs)) Directory.Delete(logs, true);
+            BadSettings(false);
+            frm_FTPMain main = Start();
+            main.Close();
+            File.Delete(Path.Combine(App.BaseDir, "LocalDB", "envirmentConfig.xml"));
+            Assert.False(Directory.Exists(logs) && Directory.GetFiles(logs).Length > 0);
+        }
+
+        /// <summary>Saved settings whose thumbnail days don't parse, with the sessions after them set to 5.</summary>
+        static void BadSettings(bool writeLog)
+        {
+            App.Settings(c => { c.WriteLog = writeLog; c.HiddenFileShow = true; c.SessionCount = 5; c.FirstShowSiteMap = false; });
+            string file = Path.Combine(App.BaseDir, "LocalDB", "envirmentConfig.xml");
+            File.WriteAllText(file, File.ReadAllText(file).Replace("<FIELD_VALUE>7</FIELD_VALUE>", "<FIELD_VALUE>seven</FIELD_VALUE>"));
+        }
+
+        /// <summary>Opens the main window as Program.Main does, with the saved settings as they are.</summary>
+        static frm_FTPMain Start()
+        {
+            typeof(USER_API.EnvironmentConfig).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            var main = new frm_FTPMain();
+            main.Show();
+            App.Pump(500);
+            return main;
         }
 
         /// <summary>Horizontal layout: the server pane above the local one, their lists one over the other.</summary>

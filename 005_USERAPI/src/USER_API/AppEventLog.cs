@@ -53,8 +53,8 @@ namespace USER_API
 
         public static void WriteLog(LOGMSG_TYPE msgType, System.Type sourceName, string writeMsg)
         {
-       
-
+            if (EnvironmentConfig.Instance.WriteLog)
+                Log(string.Format("[{0}] {1}: {2}", msgType, sourceName.Name, writeMsg));
         }
     }
 }
