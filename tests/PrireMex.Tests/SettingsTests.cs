@@ -141,7 +141,8 @@ namespace PrireMex.Tests
 
         // P31: a start deletes logs older than three days; with "write log" on, an error (here a
         // settings value that doesn't parse) is written to today's log, and the load falls back to
-        // defaults from that value on.
+        // defaults from that value on. (Old logs go through LocalFileSystemManager's SHFileOperation,
+        // which issue-9a joins to the ShellDll stand-in.)
         [Fact]
         public void ErrorsAreLoggedAndOldLogsDeleted()
         {
