@@ -387,10 +387,10 @@ namespace USER_API
         {
             try
             {
-                // Both paths get one trailing "\" so that "C:\dl" does not match "C:\dl2\x". The
+                // Both paths get one trailing separator so that "C:\dl" does not match "C:\dl2\x". The
                 // comparison ignores case, as Windows paths do.
-                string _base = Path.GetFullPath( string.IsNullOrEmpty( m_localPath ) ? "\\" : m_localPath ).TrimEnd( '\\' ) + "\\";
-                string _full = Path.GetFullPath( path ).TrimEnd( '\\' ) + "\\";
+                string _base = Path.GetFullPath( string.IsNullOrEmpty( m_localPath ) ? "\\" : m_localPath ).TrimEnd( Path.DirectorySeparatorChar ) + Path.DirectorySeparatorChar;
+                string _full = Path.GetFullPath( path ).TrimEnd( Path.DirectorySeparatorChar ) + Path.DirectorySeparatorChar;
                 return _full.StartsWith( _base, StringComparison.OrdinalIgnoreCase );
             }
             catch ( Exception )

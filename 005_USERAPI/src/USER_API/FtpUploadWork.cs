@@ -264,6 +264,12 @@ namespace USER_API
                 {
                     result = CHECKFILERESULT.FILE_EXISTS;
                 }
+                else
+                {
+                    // No such file: a folder the server cannot enter is made before the upload.
+                    try { m_connectedFtp.Invoke(FtpCommand.Cwd, serverPath.Substring(0, serverPath.LastIndexOf('/') + 1)); }
+                    catch { result = CHECKFILERESULT.DIR_NOTEXISTS; }
+                }
 
                 return result;
             }

@@ -1,0 +1,214 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinTree;
+using SUB_FORM;
+using Xunit;
+
+namespace PrireMex.Tests
+{
+    public class TransferTests
+    {
+        // P13: the selected local files go up through the toolbar's upload button, in one session.
+        [Fact]
+        public void UploadSelection()
+        {
+            App.Settings(c => c.SessionCount = 0);
+            using (var ftp = new FtpServer())
+            {
+                string local = LocalFolder("up", "a.dat", "b.bin", "c.zip");
+                frm_FTPMain main = Connect(ftp, local);
+                try
+                {
+                    var list = App.Field<ListView>(main, "lsv_Local");
+                    foreach (ListViewItem i in list.Items) i.Selected = i.Text == "a.dat" || i.Text == "b.bin";
+                    list.Focus();
+                    App.ClickTool(main, "BUTTONTOOL_FILE_UPLOAD");
+                    Done(main);
+                    Same(Path.Combine(local, "a.dat"), Path.Combine(ftp.Dir, "a.dat"));
+                    Same(Path.Combine(local, "b.bin"), Path.Combine(ftp.Dir, "b.bin"));
+                    Assert.False(File.Exists(Path.Combine(ftp.Dir, "c.zip")));
+                }
+                finally { Close(main); }
+            }
+        }
+
+        // P13: a whole local folder goes up from the local tree's right-click menu, in three sessions.
+        [Fact]
+        public void UploadFolderInParallelSessions()
+        {
+            App.Settings(c => c.SessionCount = 3);
+            using (var ftp = new FtpServer())
+            {
+                string parent = LocalFolder("upf");
+                string folder = LocalFolder(Path.Combine(Path.GetFileName(parent), "f"), "1.dat", "2.dat", "3.dat", "4.dat", "5.dat", "6.dat");
+                folder = Path.Combine(parent, Path.GetFileName(folder));
+                frm_FTPMain main = Connect(ftp, folder);
+                try
+                {
+                    int most = 0;
+                    App.Field<Control>(main, "Tree_Local").Focus();
+                    main.ShowCommonPopupMenu("Tree_Local");
+                    Popup(main).Items.Find("TOOLBUTTON_FTP_UPLOAD", true)[0].PerformClick();
+                    Done(main, () => most = Math.Max(most, App.Field<System.Collections.ArrayList>(FTP_API.FTPSessionManager.Instance, "m_subFtpSessionList").Count));
+                    Assert.Equal(3, most);
+                    foreach (string f in Directory.GetFiles(folder))
+                        Same(f, Path.Combine(ftp.Dir, Path.GetFileName(folder), Path.GetFileName(f)));
+                }
+                finally { Close(main); }
+            }
+        }
+
+        // P14: the selected server files come down through the main menu into the local folder.
+        [Fact]
+        public void DownloadSelection()
+        {
+            using (var ftp = new FtpServer())
+            {
+                string remote = LocalFolder("srv", "a.dat", "b.bin");
+                foreach (string f in Directory.GetFiles(remote)) File.Copy(f, Path.Combine(ftp.Dir, Path.GetFileName(f)));
+                string local = LocalFolder("down");
+                frm_FTPMain main = Connect(ftp, local);
+                try
+                {
+                    var list = App.Field<ListView>(main, "lsv_Server");
+                    Assert.True(App.WaitUntil(() => list.Items.Count >= 2));
+                    foreach (ListViewItem i in list.Items) i.Selected = i.Text == "a.dat" || i.Text == "b.bin";
+                    list.Focus();
+                    Menu(main, "MAINMENU_TOOL_DOWNLOAD");
+                    Done(main);
+                    Same(Path.Combine(remote, "a.dat"), Path.Combine(local, "a.dat"));
+                    Same(Path.Combine(remote, "b.bin"), Path.Combine(local, "b.bin"));
+                }
+                finally { Close(main); }
+            }
+        }
+
+        // P14: a whole server folder comes down from the server tree by the toolbar.
+        [Fact]
+        public void DownloadFolder()
+        {
+            using (var ftp = new FtpServer())
+            {
+                string remote = LocalFolder("srv", "1.dat", "2.dat", "3.dat");
+                Directory.Move(remote, Path.Combine(ftp.Dir, "pics"));
+                remote = Path.Combine(ftp.Dir, "pics");
+                string local = LocalFolder("downf");
+                frm_FTPMain main = Connect(ftp, local);
+                try
+                {
+                    var tree = App.Field<UltraTree>(main, "Tree_Server");
+                    UltraTreeNode root = tree.Nodes[0];
+                    root.Expanded = true;
+                    Assert.True(App.WaitUntil(() => root.Nodes.Count > 0 && root.Nodes[0].Text == "pics"));
+                    root.Nodes[0].Selected = true;
+                    App.Pump(500);
+                    tree.Focus();
+                    App.ClickTool(main, "BUTTONTOOL_FILE_DOWNLOAD");
+                    Done(main);
+                    foreach (string f in Directory.GetFiles(remote))
+                        Same(f, Path.Combine(local, "pics", Path.GetFileName(f)));
+                }
+                finally { Close(main); }
+            }
+        }
+
+        static string LocalFolder(string name, params string[] files)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), name + Guid.NewGuid().ToString("N").Substring(0, 6));
+            Directory.CreateDirectory(dir);
+            var rnd = new Random(files.Length);
+            foreach (string f in files)
+            {
+                var bytes = new byte[70000 + rnd.Next(1000)];
+                rnd.NextBytes(bytes);
+                File.WriteAllBytes(Path.Combine(dir, f), bytes);
+            }
+            return dir;
+        }
+
+        /// <summary>Waits until the transfer queue has run empty.</summary>
+        static void Done(frm_FTPMain main, Action watch = null)
+        {
+            var queue = App.Field<System.Data.DataTable>(main, "m_ftpQueueTable");
+            Assert.True(App.WaitUntil(() => { if (watch != null) watch(); return queue.Rows.Count > 0; }, 5000));
+            Assert.True(App.WaitUntil(() => { if (watch != null) watch(); return queue.Rows.Count == 0; }, 30000));
+            App.Pump(500);
+        }
+
+        /// <summary>Opens the main menu that holds the item, as a user would, and clicks the item.</summary>
+        static void Menu(frm_FTPMain main, string key)
+        {
+            foreach (ToolStripMenuItem top in main.MainMenuStrip.Items.OfType<ToolStripMenuItem>())
+            {
+                ToolStripItem item = top.DropDownItems.Cast<ToolStripItem>().FirstOrDefault(i => i.Name == key);
+                if (item == null) continue;
+                top.ShowDropDown();
+                App.Pump(100);
+                item.PerformClick();
+                return;
+            }
+            throw new ArgumentException(key);
+        }
+
+        static ContextMenuStrip Popup(frm_FTPMain main)
+        {
+            var tools = App.Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(main, "ToolbarsManager_Main");
+            return App.Field<ContextMenuStrip>(tools.Tools["POPUPTOOL_COMMON_UI"], "m_contextMenu");
+        }
+
+        static void Same(string a, string b)
+        {
+            Assert.True(File.Exists(b), b);
+            Assert.Equal(File.ReadAllBytes(a), File.ReadAllBytes(b));
+        }
+
+        /// <summary>Opens the main window on a local folder and connects by the quick-connect dialog.</summary>
+        static frm_FTPMain Connect(FtpServer ftp, string local)
+        {
+            frm_FTPMain main = App.StartMain();
+            App.Call(App.Field<object>(main, "m_localTreeBrowser"), "SelectPath", local);
+            // The quick-connect dialog caps its port at 100; connect as it does, with the row it builds.
+            var site = new UI_API.FtpSiteManager().GetEmptySiteRow();
+            site["SITE_NAME"] = site["SITE_IP"] = "127.0.0.1";
+            site["USER_ID"] = FtpServer.User;
+            site["USER_PASS"] = FtpServer.Pass;
+            site["PORT_NUM"] = ftp.Port.ToString();
+            site["PASSIVE_MODE"] = true;
+            var wait = new frm_ConnectionWait { ConnectionRow = site };
+            Assert.Equal(DialogResult.OK, wait.ShowDialog());
+            Boxes(() => App.Call(main, "_ConnectFTPSite", site, wait.FtpResult));
+            App.Pump(1000);
+            return main;
+        }
+
+        /// <summary>Runs open, closing each message box it shows; gives their texts.</summary>
+        static string Boxes(Action open)
+        {
+            string texts = "";
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        texts += string.Join(" ", App.AllControls(box).Select(c => c.Text)) + box.Text + "\n";
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                open();
+            }
+            return texts;
+        }
+
+        static void Close(frm_FTPMain main)
+        {
+            App.ClickTool(main, "BUTTONTOOL_FTPCLOSE");
+            App.Pump(300);
+            main.Close();
+        }
+    }
+}
