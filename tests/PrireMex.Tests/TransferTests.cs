@@ -115,6 +115,91 @@ namespace PrireMex.Tests
             }
         }
 
+        // P15: local items dragged onto the server tree and files dropped from outside onto the
+        // server list go up; a server item dragged onto the local list comes down.
+        [Fact]
+        public void DragAndDropTransfers()
+        {
+            using (var ftp = new FtpServer())
+            {
+                string local = LocalFolder("dnd", "a.dat", "b.bin");
+                string outside = LocalFolder("desk", "c.zip");
+                string remote = LocalFolder("srv", "d.dat");
+                File.Copy(Path.Combine(remote, "d.dat"), Path.Combine(ftp.Dir, "d.dat"));
+                frm_FTPMain main = Connect(ftp, local);
+                try
+                {
+                    var localList = App.Field<ListView>(main, "lsv_Local");
+                    var serverList = App.Field<ListView>(main, "lsv_Server");
+                    var tree = App.Field<UltraTree>(main, "Tree_Server");
+                    foreach (ListViewItem i in localList.Items) i.Selected = i.Text == "a.dat";
+                    Drop(tree, new DataObject("lsv_Local"), Center(tree.Nodes[0].Bounds));
+                    Done(main);
+                    Same(Path.Combine(local, "a.dat"), Path.Combine(ftp.Dir, "a.dat"));
+
+                    var files = new DataObject(DataFormats.FileDrop, new[] { Path.Combine(outside, "c.zip") });
+                    Drop(serverList, files, new System.Drawing.Point(5, serverList.ClientSize.Height - 5));
+                    Done(main);
+                    Same(Path.Combine(outside, "c.zip"), Path.Combine(ftp.Dir, "c.zip"));
+
+                    Assert.True(App.WaitUntil(() => serverList.Items.Cast<ListViewItem>().Any(i => i.Text == "d.dat")));
+                    foreach (ListViewItem i in serverList.Items) i.Selected = i.Text == "d.dat";
+                    Drop(localList, new DataObject("lsv_Server"), new System.Drawing.Point(5, localList.ClientSize.Height - 5));
+                    Done(main);
+                    Same(Path.Combine(remote, "d.dat"), Path.Combine(local, "d.dat"));
+                }
+                finally { Close(main); }
+            }
+        }
+
+        // P15: an item dragged onto a folder of its own pane moves there, on the server and locally.
+        [Fact]
+        public void DragOntoFolderMoves()
+        {
+            using (var ftp = new FtpServer())
+            {
+                string local = LocalFolder("mv", "a.dat");
+                Directory.CreateDirectory(Path.Combine(local, "sub"));
+                Directory.CreateDirectory(Path.Combine(ftp.Dir, "box"));
+                File.WriteAllText(Path.Combine(ftp.Dir, "e.dat"), "e");
+                frm_FTPMain main = Connect(ftp, local);
+                try
+                {
+                    var serverList = App.Field<ListView>(main, "lsv_Server");
+                    Assert.True(App.WaitUntil(() => serverList.Items.Count >= 2));
+                    foreach (ListViewItem i in serverList.Items) i.Selected = i.Text == "e.dat";
+                    ListViewItem box = serverList.Items.Cast<ListViewItem>().First(i => i.Text == "box");
+                    Drop(serverList, new DataObject("lsv_Server"), Center(box.Bounds));
+                    Assert.True(App.WaitUntil(() => File.Exists(Path.Combine(ftp.Dir, "box", "e.dat"))));
+                    Assert.False(File.Exists(Path.Combine(ftp.Dir, "e.dat")));
+
+                    var localList = App.Field<ListView>(main, "lsv_Local");
+                    foreach (ListViewItem i in localList.Items) i.Selected = i.Text == "a.dat";
+                    ListViewItem sub = localList.Items.Cast<ListViewItem>().First(i => i.Text == "sub");
+                    Drop(localList, new DataObject("lsv_Local"), Center(sub.Bounds));
+                    Assert.True(App.WaitUntil(() => File.Exists(Path.Combine(local, "sub", "a.dat"))));
+                    Assert.False(File.Exists(Path.Combine(local, "a.dat")));
+                }
+                finally { Close(main); }
+            }
+        }
+
+        /// <summary>Drags data over a control and drops it at a point, as WinForms delivers a drag.</summary>
+        static void Drop(Control target, DataObject data, System.Drawing.Point at)
+        {
+            at = target.PointToScreen(at);
+            var e = new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.All, DragDropEffects.None);
+            App.Call(target, "OnDragEnter", e);
+            App.Call(target, "OnDragOver", e);
+            Assert.NotEqual(DragDropEffects.None, e.Effect);
+            App.Call(target, "OnDragDrop", e);
+        }
+
+        static System.Drawing.Point Center(System.Drawing.Rectangle r)
+        {
+            return new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+        }
+
         static string LocalFolder(string name, params string[] files)
         {
             string dir = Path.Combine(Path.GetTempPath(), name + Guid.NewGuid().ToString("N").Substring(0, 6));

@@ -353,8 +353,7 @@ namespace PrireMex
 		
 		/// <summary>
 		/// For a drop on a server folder item, the folder name is appended to the current path. At
-		/// the root this gives "/"+name. Elsewhere the name is concatenated with no separator, for
-		/// example "/a" + "b" gives "/ab".
+		/// the root this gives "/"+name, elsewhere "/a" + "b" gives "/a/b".
 		/// </summary>
 		private void ServerListView_DragDrop(string folderName,IDataObject sender)
 		{ 
@@ -362,7 +361,7 @@ namespace PrireMex
 
 			if(folderName != "")
 			{
-				fullPath =fullPath == "/" ? "/"+folderName  : fullPath + folderName;
+				fullPath =fullPath == "/" ? "/"+folderName  : fullPath + "/" + folderName;
 			}
 
 			if(sender.GetDataPresent(DataFormats.FileDrop))

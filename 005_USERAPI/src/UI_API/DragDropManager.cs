@@ -454,7 +454,7 @@ namespace UI_API
 
             Object existSourceString = dataObject.GetData(typeof(string));
 
-            if (existSourceString.ToString() == BASIC_LOCAL_LISTVIEW_NAME)
+            if (_IsDropableInServerList(BASIC_LOCAL_LISTVIEW_NAME, dataObject))
             {
                 e.Effect = DragDropEffects.Move;
             }
@@ -552,7 +552,7 @@ namespace UI_API
             IDataObject idataObject = e.Data;
             Object existSourceString = idataObject.GetData(typeof(string));
 
-            if (existSourceString.ToString() == BASIC_LOCAL_LISTVIEW_NAME)
+            if (_IsDropableInServerList(BASIC_LOCAL_LISTVIEW_NAME, idataObject))
             {
                 e.Effect = DragDropEffects.Move;
 
@@ -691,7 +691,7 @@ namespace UI_API
 
                 if (dropItem != null)
                 {
-                    string itemType = dropItem.SubItems[6].Text;
+                    string itemType = dropItem.SubItems[9].Text;
                     if (itemType == ListViewConst.ListViewItemType.FOLDER_ITEM.ToString())
                     {
                         itemName = dropItem.Text;

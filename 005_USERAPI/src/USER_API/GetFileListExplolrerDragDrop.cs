@@ -90,6 +90,7 @@ namespace USER_API {
 			uploadList.CurrentFtpPath = m_serverPath;
 			uploadList.CurrentLocalPath = m_localPath;
 			uploadList.WriteTable = m_ftpQueueTable;
+			uploadList.StatusImage = ((PrireMex.frm_FTPMain)Application.OpenForms["frm_FTPMain"]).GetQueueListView().ViewSettingsDetails.ImageList;
 			uploadList.UpLoadList = m_uploadItems;
 			// The queue table is filled here, before the work mode is switched to upload.
 			uploadList.GetUpLoadList();
