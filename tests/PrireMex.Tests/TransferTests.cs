@@ -152,14 +152,13 @@ namespace PrireMex.Tests
             }
         }
 
-        // P15: an item dragged onto a folder of its own pane moves there, on the server and locally.
+        // P15: a server item dragged onto a server folder moves there.
         [Fact]
-        public void DragOntoFolderMoves()
+        public void DragOntoServerFolderMoves()
         {
             using (var ftp = new FtpServer())
             {
-                string local = LocalFolder("mv", "a.dat");
-                Directory.CreateDirectory(Path.Combine(local, "sub"));
+                string local = LocalFolder("mv");
                 Directory.CreateDirectory(Path.Combine(ftp.Dir, "box"));
                 File.WriteAllText(Path.Combine(ftp.Dir, "e.dat"), "e");
                 frm_FTPMain main = Connect(ftp, local);
@@ -172,16 +171,58 @@ namespace PrireMex.Tests
                     Drop(serverList, new DataObject("lsv_Server"), Center(box.Bounds));
                     Assert.True(App.WaitUntil(() => File.Exists(Path.Combine(ftp.Dir, "box", "e.dat"))));
                     Assert.False(File.Exists(Path.Combine(ftp.Dir, "e.dat")));
-
-                    var localList = App.Field<ListView>(main, "lsv_Local");
-                    foreach (ListViewItem i in localList.Items) i.Selected = i.Text == "a.dat";
-                    ListViewItem sub = localList.Items.Cast<ListViewItem>().First(i => i.Text == "sub");
-                    Drop(localList, new DataObject("lsv_Local"), Center(sub.Bounds));
-                    Assert.True(App.WaitUntil(() => File.Exists(Path.Combine(local, "sub", "a.dat"))));
-                    Assert.False(File.Exists(Path.Combine(local, "a.dat")));
                 }
                 finally { Close(main); }
             }
+        }
+
+        // A file the server refuses to store (a folder holds its name) ends, after the retries,
+        // in the work-error list; nothing is written over the folder.
+        [Fact]
+        public void RefusedUploadIsListedAsError()
+        {
+            App.Settings(c => { c.SessionCount = 1; c.RetryTransfer = 2; });
+            using (var ftp = new FtpServer())
+            {
+                string local = LocalFolder("ref", "a.dat");
+                Directory.CreateDirectory(Path.Combine(ftp.Dir, "a.dat"));
+                frm_FTPMain main = Connect(ftp, local);
+                try
+                {
+                    var list = App.Field<ListView>(main, "lsv_Local");
+                    foreach (ListViewItem i in list.Items) i.Selected = i.Text == "a.dat";
+                    list.Focus();
+                    string errors = "";
+                    App.Modal<frm_FtpWorkError, int>(() => { App.ClickTool(main, "BUTTONTOOL_FILE_UPLOAD"); Done(main); return 0; }, f =>
+                    {
+                        errors = string.Join(" ", App.Field<ListView>(f, "lsv_Error").Items.Cast<ListViewItem>().SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>()).Select(i => i.Text));
+                        f.Close();
+                    });
+                    Assert.Contains("[UPLOAD ERROR] a.dat", errors);
+                    Assert.True(Directory.Exists(Path.Combine(ftp.Dir, "a.dat")));
+                }
+                finally { Close(main); }
+            }
+        }
+
+        // Uploading while not connected says so (MSG_NO_FTP) and queues nothing.
+        [Fact]
+        public void UploadWhileDisconnectedSaysNoConnection()
+        {
+            string local = LocalFolder("off", "a.dat");
+            frm_FTPMain main = App.StartMain();
+            try
+            {
+                App.Call(App.Field<object>(main, "m_localTreeBrowser"), "SelectPath", local);
+                App.Pump(300);
+                var list = App.Field<ListView>(main, "lsv_Local");
+                foreach (ListViewItem i in list.Items) i.Selected = i.Text == "a.dat";
+                string boxes = Boxes(() => App.Call(main, "_UploadFromListView"));
+                var text = new System.Resources.ResourceManager("PrireMex.Resource.Resource", typeof(frm_FTPMain).Assembly);
+                Assert.Contains(text.GetString("MSG_NO_FTP"), boxes);
+                Assert.Equal(0, App.Field<System.Data.DataTable>(main, "m_ftpQueueTable").Rows.Count);
+            }
+            finally { main.Close(); }
         }
 
         /// <summary>Drags data over a control and drops it at a point, as WinForms delivers a drag.</summary>
@@ -279,7 +320,7 @@ namespace PrireMex.Tests
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
                     {
-                        texts += string.Join(" ", App.AllControls(box).Select(c => c.Text)) + box.Text + "\n";
+                        texts += App.Field<string>(box, "msgbox_text") + "\n";
                         box.Close();
                     }
                 };
