@@ -107,10 +107,7 @@ namespace SUB_FORM
                 FTPSessionManager sessionManager = FTPSessionManager.Instance;
 
                 int count = 0;
-                // Starting at 1 with "count < RetryConnection" gives RetryConnection - 1 attempts,
-                // e.g. RetryConnection 3 gives attempts at count 1 and 2; a value of 1 or less
-                // makes no attempt and leaves DialogResult unset.
-                count = 1;
+                // RetryConnection attempts, e.g. 3 gives attempts at count 0, 1 and 2.
                 for (; count < env.RetryConnection; count++)
                 {
                     // 연결 취소
