@@ -110,6 +110,8 @@ namespace SUB_FORM
                 // RetryConnection attempts, e.g. 3 gives attempts at count 0, 1 and 2.
                 for (; count < env.RetryConnection; count++)
                 {
+                    // A Cancel click made during the last attempt is handled here.
+                    Application.DoEvents();
                     // 연결 취소
                     if (m_cancelConnection == true)
                     {

@@ -1229,7 +1229,7 @@ namespace SUB_FORM
 		{
 			// The node label changes only when the site manager accepts the rename, so the tree
 			// and the stored keys stay in step.
-			bool result = m_siteManager.ChangeSiteName(siteNode.FullPath, newSiteName);
+			bool result = m_siteManager.ChangeSiteName(siteNode.Text, newSiteName);
 			if(result)
 			{
 				siteNode.Text = newSiteName;
@@ -1559,13 +1559,14 @@ namespace SUB_FORM
 				{
 					e.Cancel = true;
 				}
-				// Names are checked against node keys. A duplicate cancels the edit, but the code
-				// below still runs.
+				// Names are checked against node keys. An empty or duplicate name cancels the edit.
 				if(this.Tree_Site.GetNodeByKey(newName) != null)
 				{
 					e.Cancel = true;
 					System.Windows.Forms.MessageBox.Show(m_Resource.GetString("MSG_EXISTS_SITE"),m_Resource.GetString("APP_TITLE"),System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
 				}
+				if(e.Cancel)
+					return;
 				// Groups and sites are renamed in the site manager by their old label text, not by
 				// their full path.
 				if((UI_API.NODETYPE)e.Node.Tag == UI_API.NODETYPE.GROUP_NODE)
