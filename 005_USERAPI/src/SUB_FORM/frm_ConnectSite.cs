@@ -256,7 +256,7 @@ namespace SUB_FORM
             // txt_Port
             // 
             this.txt_Port.Location = new System.Drawing.Point(80, 145);
-            this.txt_Port.MaxValue = 100;
+            this.txt_Port.MaxValue = 65535;
             this.txt_Port.MinValue = 1;
             this.txt_Port.Name = "txt_Port";
             this.txt_Port.PromptChar = ' ';
