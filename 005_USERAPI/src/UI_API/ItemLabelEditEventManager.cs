@@ -268,17 +268,15 @@ namespace UI_API {
 				}
 
 				Infragistics.Win.UltraWinTree.UltraTreeNode parent = e.Node.Parent;
-				// The parent path is joined with no separator, so GetLocalPath must return it with
-				// a trailing backslash.
 				string localPath = m_form.GetLocalPath(parent);
-				string newPath = localPath + e.LabelEditText;
+				string newPath = Path.Combine(localPath, e.LabelEditText);
 				// A folder with the new name already existing is reported before the queue is
 				// checked.
 				if (Directory.Exists(newPath)) {
 					throw new Exception(m_Resource.GetString("MSG_EXISTS_FOLDER"));
 				}
 
-				string oldPath = localPath + e.OriginalText;
+				string oldPath = Path.Combine(localPath, e.OriginalText);
 
 				DataTable queueTable = m_form.FtpTransferQueueTable;
 				USER_API.CertChangeName curtChange = new USER_API.CertChangeName();

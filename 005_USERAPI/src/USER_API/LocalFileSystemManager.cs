@@ -33,10 +33,12 @@ namespace USER_API
         #endregion
 
         /// <summary>
-        /// shell32 file operation; a return value of 0 means the shell reported no error.
+        /// shell32 file operation (here the ShellDll stand-in on the file system); a return value of 0 means no error.
         /// </summary>
-        [DllImport("shell32.dll", CharSet = CharSet.Auto)]
-        private static extern int SHFileOperation(ref SHFILEOPSTRUCT FileOp);
+        private static int SHFileOperation(ref SHFILEOPSTRUCT FileOp)
+        {
+            return ShellDll.ShellFileOperation.SHFileOperation(FileOp.wFunc, FileOp.pFrom, FileOp.pTo, FileOp.fFlags);
+        }
 
         /// <summary>
         /// ListView에서 선택된 항목을 삭제한다
