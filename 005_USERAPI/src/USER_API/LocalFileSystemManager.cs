@@ -33,11 +33,11 @@ namespace USER_API
         #endregion
 
         /// <summary>
-        /// shell32 file operation (its stand-in); a return value of 0 means the shell reported no error.
+        /// shell32 file operation (here the ShellDll stand-in on the file system); a return value of 0 means no error.
         /// </summary>
         private static int SHFileOperation(ref SHFILEOPSTRUCT FileOp)
         {
-            return ShellDll.Shell32.SHFileOperation(FileOp.wFunc, FileOp.pFrom, FileOp.pTo);
+            return ShellDll.ShellFileOperation.SHFileOperation(FileOp.wFunc, FileOp.pFrom, FileOp.pTo, FileOp.fFlags);
         }
 
         /// <summary>
