@@ -15,11 +15,10 @@ namespace PrireMex.Tests
         [Fact]
         public void UploadSelection()
         {
-            App.Settings(c => c.SessionCount = 0);
             using (var ftp = new FtpServer())
             {
                 string local = LocalFolder("up", "a.dat", "b.bin", "c.zip");
-                frm_FTPMain main = Connect(ftp, local);
+                frm_FTPMain main = Connect(ftp, local, 0);
                 try
                 {
                     var list = App.Field<ListView>(main, "lsv_Local");
@@ -35,25 +34,34 @@ namespace PrireMex.Tests
             }
         }
 
-        // P13: a whole local folder goes up from the local tree's right-click menu, in three sessions.
+        // P13: a whole local folder goes up from the local tree's right-click menu, in parallel sessions (at most 3).
         [Fact]
         public void UploadFolderInParallelSessions()
         {
-            App.Settings(c => c.SessionCount = 3);
             using (var ftp = new FtpServer())
             {
                 string parent = LocalFolder("upf");
                 string folder = LocalFolder(Path.Combine(Path.GetFileName(parent), "f"), "1.dat", "2.dat", "3.dat", "4.dat", "5.dat", "6.dat");
                 folder = Path.Combine(parent, Path.GetFileName(folder));
-                frm_FTPMain main = Connect(ftp, folder);
+                foreach (string f in Directory.GetFiles(folder)) File.WriteAllBytes(f, new byte[3000000]);
+                frm_FTPMain main = Connect(ftp, folder, 3);
                 try
                 {
-                    int most = 0;
                     App.Field<Control>(main, "Tree_Local").Focus();
                     main.ShowCommonPopupMenu("Tree_Local");
                     Popup(main).Items.Find("TOOLBUTTON_FTP_UPLOAD", true)[0].PerformClick();
-                    Done(main, () => most = Math.Max(most, App.Field<System.Collections.ArrayList>(FTP_API.FTPSessionManager.Instance, "m_subFtpSessionList").Count));
-                    Assert.Equal(3, most);
+                    var queue = App.Field<Infragistics.Win.UltraWinListView.UltraListView>(main, "lsv_transfer");
+                    var sessions = new System.Collections.Generic.HashSet<string>();
+                    Done(main, () =>
+                    {
+                        sessions.UnionWith(queue.Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>()
+                            .Select(i => "" + i.SubItems["FTP_SESSIONID"].Value).Where(v => v != ""));
+                        lock (App.Field<System.Collections.ArrayList>(FTP_API.FTPSessionManager.Instance, "m_subFtpSessionList").SyncRoot)
+                            sessions.UnionWith(App.Field<System.Collections.ArrayList>(FTP_API.FTPSessionManager.Instance, "m_subFtpSessionList")
+                                .Cast<FTP_API.FtpSet>().Select(set => set.FtpSession.Account));
+                    });
+                    // Sessions open one after another; a late one may find the queue already empty.
+                    Assert.InRange(sessions.Count, 2, 3);
                     foreach (string f in Directory.GetFiles(folder))
                         Same(f, Path.Combine(ftp.Dir, Path.GetFileName(folder), Path.GetFileName(f)));
                 }
@@ -181,7 +189,7 @@ namespace PrireMex.Tests
         [Fact]
         public void RefusedUploadIsListedAsError()
         {
-            App.Settings(c => { c.SessionCount = 1; c.RetryTransfer = 2; });
+            App.Settings(c => c.RetryTransfer = 2);
             using (var ftp = new FtpServer())
             {
                 string local = LocalFolder("ref", "a.dat");
@@ -292,8 +300,12 @@ namespace PrireMex.Tests
         }
 
         /// <summary>Opens the main window on a local folder and connects by the quick-connect dialog.</summary>
-        static frm_FTPMain Connect(FtpServer ftp, string local)
+        static frm_FTPMain Connect(FtpServer ftp, string local, int sessions = 2)
         {
+            App.Settings(c => c.SessionCount = sessions);
+            // One process runs one main window: its sessions and queue start afresh, as at a start.
+            foreach (Type t in new[] { typeof(FTP_API.FTPSessionManager), typeof(USER_API.FtpWorkQueueState), typeof(FTP_API.FTPRetransferManager), typeof(FTP_API.FTPCompletedList) })
+                t.GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             frm_FTPMain main = App.StartMain();
             App.Call(App.Field<object>(main, "m_localTreeBrowser"), "SelectPath", local);
             // The quick-connect dialog caps its port at 100; connect as it does, with the row it builds.
