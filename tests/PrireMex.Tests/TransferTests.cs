@@ -303,9 +303,6 @@ namespace PrireMex.Tests
         static frm_FTPMain Connect(FtpServer ftp, string local, int sessions = 2)
         {
             App.Settings(c => c.SessionCount = sessions);
-            // One process runs one main window: its sessions and queue start afresh, as at a start.
-            foreach (Type t in new[] { typeof(FTP_API.FTPSessionManager), typeof(USER_API.FtpWorkQueueState), typeof(FTP_API.FTPRetransferManager), typeof(FTP_API.FTPCompletedList) })
-                t.GetField("m_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             frm_FTPMain main = App.StartMain();
             App.Call(App.Field<object>(main, "m_localTreeBrowser"), "SelectPath", local);
             // The quick-connect dialog caps its port at 100; connect as it does, with the row it builds.
