@@ -56,6 +56,111 @@ namespace PrireMex.Tests
             });
         }
 
+        // P23: Edit > Delete, answered Yes: server files and folders with their contents (list, then tree), local
+        // items to the trash as the setting says, and a local folder from the tree for good.
+        [Fact]
+        public void DeleteOnServerAndLocally()
+        {
+            App.Settings(c => c.FileDeleteSendRecycleBin = true);
+            Run((main, server, local) =>
+            {
+                Select(main, "lsv_Server", "f.txt", "box");
+                Delete(main);
+                Assert.Empty(Directory.GetFileSystemEntries(server.Dir));
+
+                Assert.Empty(NewFolder(main, "lsv_Server", "made"));
+                File.WriteAllText(Path.Combine(server.Dir, "made", "m.txt"), "m");
+                App.Call(main, "_MoveFtpChildNode", "made");
+                Item(main, "lsv_Server", "m.txt");
+                main.ActiveControl = Tree(main, "Tree_Server");
+                Delete(main);
+                Assert.Empty(Directory.GetFileSystemEntries(server.Dir));
+
+                Select(main, "lsv_Local", "l.txt");
+                Delete(main);
+                string trash = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Trash");
+                Assert.False(File.Exists(Path.Combine(local, "l.txt")));
+                Assert.Equal("l", File.ReadAllText(Path.Combine(trash, "files", "l.txt")));
+                Assert.Contains("Path=" + Path.Combine(local, "l.txt"), File.ReadAllText(Path.Combine(trash, "info", "l.txt.trashinfo")));
+
+                App.Settings(c => c.FileDeleteSendRecycleBin = false);
+                USER_API.EnvironmentConfig.Instance.FileDeleteSendRecycleBin = false;
+                App.Call(main, "_MoveChildNode", "sub");
+                Item(main, "lsv_Local", "in.txt");
+                main.ActiveControl = Tree(main, "Tree_Local");
+                Delete(main);
+                Assert.False(Directory.Exists(Path.Combine(local, "sub")));
+                Assert.False(File.Exists(Path.Combine(trash, "files", "in.txt")));
+            });
+        }
+
+        // P24: Edit > Copy, Cut and Paste in the local pane.
+        [Fact]
+        public void LocalCopyCutAndPaste()
+        {
+            Run((main, server, local) =>
+            {
+                Select(main, "lsv_Local", "l.txt");
+                Menu(main, "MAINMENU_EDIT_COPY");
+                App.Call(main, "_MoveChildNode", "sub");
+                Item(main, "lsv_Local", "in.txt");
+                main.ActiveControl = Lsv(main, "lsv_Local");
+                Menu(main, "MAINMENU_EDIT_PASTE");
+                Item(main, "lsv_Local", "l.txt");
+                Assert.Equal("l", File.ReadAllText(Path.Combine(local, "sub", "l.txt")));
+                Assert.True(File.Exists(Path.Combine(local, "l.txt")));
+
+                Select(main, "lsv_Local", "in.txt");
+                Menu(main, "MAINMENU_EDIT_CUT");
+                App.Call(main, "_MoveParentNode");
+                Item(main, "lsv_Local", "sub");
+                main.ActiveControl = Lsv(main, "lsv_Local");
+                Menu(main, "MAINMENU_EDIT_PASTE");
+                Item(main, "lsv_Local", "in.txt");
+                Assert.Equal("in", File.ReadAllText(Path.Combine(local, "in.txt")));
+                Assert.False(File.Exists(Path.Combine(local, "sub", "in.txt")));
+            });
+        }
+
+        // P25: Tools > Move, the server path typed in frm_NewFolderName: list items, then a folder from the tree.
+        [Fact]
+        public void MoveServerItemsToATypedPath()
+        {
+            Run((main, server, local) =>
+            {
+                Assert.Empty(NewFolder(main, "lsv_Server", "made"));
+                Select(main, "lsv_Server", "f.txt");
+                Assert.Empty(Move(main, "made/"));
+                Assert.Equal("f", File.ReadAllText(Path.Combine(server.Dir, "made", "f.txt")));
+
+                App.Call(main, "_MoveFtpChildNode", "box");
+                Item(main, "lsv_Server", "in.txt");
+                main.ActiveControl = Tree(main, "Tree_Server");
+                Assert.Empty(Move(main, "/made"));
+                Assert.True(File.Exists(Path.Combine(server.Dir, "made", "box", "deep", "d.txt")));
+                Assert.False(Directory.Exists(Path.Combine(server.Dir, "box")));
+            });
+        }
+
+        // P26: Tools > Permission on a server file: frm_PermissionSet shows its mode, the change is sent as
+        // SITE CHMOD and the server list shows the new mode.
+        [Fact]
+        public void ChangePermissions()
+        {
+            Run((main, server, local) =>
+            {
+                Assert.Empty(Chmod(main, "f.txt", f =>
+                {
+                    Assert.Equal("644", App.Field<UltraTextEditor>(f, "txt_Permission").Text);
+                    App.Field<CheckBox>(f, "chk_group_write").Checked = true;
+                    App.Field<CheckBox>(f, "chk_user_read").Checked = false;
+                }));
+                Assert.Equal("660", Mode(Path.Combine(server.Dir, "f.txt")));
+                Assert.True(App.WaitUntil(() => Item(main, "lsv_Server", "f.txt").SubItems[5].Text == "rw-"));
+                Assert.Equal("---", Item(main, "lsv_Server", "f.txt").SubItems[6].Text);
+            });
+        }
+
         static void Run(Action<frm_FTPMain, FtpServer, string> job, string user = FtpServer.User)
         {
             string local = Path.Combine(App.BaseDir, "local-" + Guid.NewGuid().ToString("N"));
@@ -109,6 +214,41 @@ namespace PrireMex.Tests
                 App.Field<Button>(f, "cmd_OK").PerformClick();
                 if (f.Visible) f.Close();
             }));
+        }
+
+        // Tools > Move with the path typed in frm_NewFolderName; returns the message boxes shown.
+        static List<string> Move(frm_FTPMain main, string path)
+        {
+            return Answering(DialogResult.OK, () => App.Modal<frm_NewFolderName, object>(() => { Menu(main, "MAINMENU_TOOL_MOVE"); return null; }, f =>
+            {
+                App.Field<UltraTextEditor>(f, "txt_NewFolder").Text = path;
+                App.Field<Button>(f, "cmd_OK").PerformClick();
+            }));
+        }
+
+        // Tools > Permission on the server file, the dialog set by act and confirmed; returns the message boxes shown.
+        static List<string> Chmod(frm_FTPMain main, string name, Action<frm_PermissionSet> act)
+        {
+            Select(main, "lsv_Server", name);
+            return Answering(DialogResult.OK, () => App.Modal<frm_PermissionSet, object>(() => { Menu(main, "MAINMENU_TOOL_PERMISSION"); return null; }, f =>
+            {
+                act(f);
+                App.Field<Button>(f, "cmd_OK").PerformClick();
+                if (f.Visible) f.Close();
+            }));
+        }
+
+        // The file's mode in octal, as stat prints it.
+        static string Mode(string path)
+        {
+            var stat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("stat", "-c %a " + path) { UseShellExecute = false, RedirectStandardOutput = true });
+            return stat.StandardOutput.ReadToEnd().Trim();
+        }
+
+        // Edit > Delete, answering Yes to the one question asked.
+        static void Delete(frm_FTPMain main)
+        {
+            Assert.Single(Answering(DialogResult.Yes, () => Menu(main, "MAINMENU_EDIT_DELETE")));
         }
 
         // Runs act, answering each message box it shows with reply; returns their texts.
