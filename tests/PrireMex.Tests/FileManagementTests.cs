@@ -161,7 +161,68 @@ namespace PrireMex.Tests
             });
         }
 
-        static void Run(Action<frm_FTPMain, FtpServer, string> job, string user = FtpServer.User)
+        // frm_NewFolderName refuses an empty name and the name of a folder already in the list (either case), on
+        // both sides, and makes nothing.
+        [Fact]
+        public void NewFolderNeedsANameNotTaken()
+        {
+            Run((main, server, local) =>
+            {
+                Assert.Equal(new[] { Text("MSG_INPUT_NAME") }, NewFolder(main, "lsv_Server", ""));
+                Assert.Equal(new[] { Text("MSG_EXISTS_FOLDER") }, NewFolder(main, "lsv_Server", "BOX"));
+                Assert.Equal(new[] { Text("MSG_EXISTS_FOLDER") }, NewFolder(main, "lsv_Local", "sub"));
+                Assert.Equal(new[] { "box", "f.txt" }, Directory.GetFileSystemEntries(server.Dir).Select(Path.GetFileName).OrderBy(n => n));
+                Assert.Equal(new[] { "l.txt", "sub" }, Directory.GetFileSystemEntries(local).Select(Path.GetFileName).OrderBy(n => n));
+            });
+        }
+
+        // A local folder is not renamed onto a name already there.
+        [Fact]
+        public void RenameOntoAnExistingFolderIsRefused()
+        {
+            Run((main, server, local) =>
+            {
+                Directory.CreateDirectory(Path.Combine(local, "taken"));
+                App.Call(main, "_MoveChildNode", "sub");
+                main.ActiveControl = Tree(main, "Tree_Local");
+                Assert.Equal(new[] { Text("MSG_EXISTS_FOLDER") }, Type(main, "MAINMENU_EDIT_RENAME", EditBox(Tree(main, "Tree_Local")), "taken"));
+                Assert.True(File.Exists(Path.Combine(local, "sub", "in.txt")));
+                Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(local, "taken")));
+            });
+        }
+
+        // A move to a server path that does not exist is refused with a message; a folder is not moved onto itself.
+        [Fact]
+        public void MoveNeedsAnExistingOtherFolder()
+        {
+            Run((main, server, local) =>
+            {
+                Select(main, "lsv_Server", "f.txt");
+                Assert.Equal(new[] { Text("MSG_NOTFOUND_FOLDER") }, Move(main, "/nowhere"));
+                Assert.True(File.Exists(Path.Combine(server.Dir, "f.txt")));
+
+                App.Call(main, "_MoveFtpChildNode", "box");
+                Item(main, "lsv_Server", "in.txt");
+                main.ActiveControl = Tree(main, "Tree_Server");
+                Move(main, "/box/");
+                Assert.True(File.Exists(Path.Combine(server.Dir, "box", "deep", "d.txt")));
+            });
+        }
+
+        // A server that refuses SITE CHMOD (pyftpdlib without -w: no 'M' permission) leaves the mode as it was.
+        [Fact]
+        public void ChmodRefusedByTheServerChangesNothing()
+        {
+            Run((main, server, local) =>
+            {
+                Assert.Equal(new[] { Text("MSG_WORK_ERROR") }, Chmod(main, "f.txt", f => App.Field<CheckBox>(f, "chk_user_write").Checked = true));
+                Assert.Equal("644", Mode(Path.Combine(server.Dir, "f.txt")));
+            }, readOnly: true);
+        }
+
+        // Opens the main window on a fresh local folder and connects it to a fresh server (read only: a second
+        // pyftpdlib on the same folder without -w); job runs, then the window is disconnected and closed.
+        static void Run(Action<frm_FTPMain, FtpServer, string> job, bool readOnly = false)
         {
             string local = Path.Combine(App.BaseDir, "local-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(local, "sub"));
@@ -174,11 +235,14 @@ namespace PrireMex.Tests
                 File.WriteAllText(Path.Combine(server.Dir, "box", "in.txt"), "in");
                 File.WriteAllText(Path.Combine(server.Dir, "box", "deep", "d.txt"), "d");
                 frm_FTPMain main = App.StartMain();
+                System.Diagnostics.Process reader = null;
                 try
                 {
                     App.Call(App.Field<object>(main, "m_localTreeBrowser"), "SelectPath", local);
                     Item(main, "lsv_Local", "l.txt");
-                    Connect(main, server, user);
+                    int port = server.Port;
+                    if (readOnly) reader = Serve(server.Dir, out port);
+                    Connect(main, port);
                     Item(main, "lsv_Server", "f.txt");
                     job(main, server, local);
                 }
@@ -187,55 +251,77 @@ namespace PrireMex.Tests
                     App.ClickTool(main, "BUTTONTOOL_FTPCLOSE");
                     main.Close();
                     Directory.Delete(local, true);
+                    if (reader != null) reader.Kill();
                 }
             }
         }
 
         // Quick connect (frm_ConnectSite) to the test server, as the toolbar's connect button does.
-        static void Connect(frm_FTPMain main, FtpServer server, string user)
+        static void Connect(frm_FTPMain main, int port)
         {
-            Answering(DialogResult.OK, () => App.Modal<frm_ConnectSite, object>(() => { App.ClickTool(main, "BUTTONTOOL_FTPCONNECT"); return null; }, f =>
+            Dialog<frm_ConnectSite>(() => App.ClickTool(main, "BUTTONTOOL_FTPCONNECT"), f =>
             {
                 App.Field<UltraTextEditor>(f, "txt_FtpIP").Text = "127.0.0.1";
-                App.Field<UltraTextEditor>(f, "txt_UserId").Text = user;
+                App.Field<UltraTextEditor>(f, "txt_UserId").Text = FtpServer.User;
                 App.Field<UltraTextEditor>(f, "txt_UserPass").Text = FtpServer.Pass;
-                App.Field<UltraNumericEditor>(f, "txt_Port").Value = server.Port;
+                App.Field<UltraNumericEditor>(f, "txt_Port").Value = port;
                 App.Field<Button>(f, "cmd_Connect").PerformClick();
-            }));
+            });
+        }
+
+        // pyftpdlib serving dir read only on a free port.
+        static System.Diagnostics.Process Serve(string dir, out int port)
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/usr/bin/python3",
+                "-m pyftpdlib -i 127.0.0.1 -p " + port + " -d " + dir + " -u " + FtpServer.User + " -P " + FtpServer.Pass) { UseShellExecute = false, RedirectStandardError = true });
+            process.ErrorDataReceived += delegate { };
+            process.BeginErrorReadLine();
+            int free = port;
+            Assert.True(App.WaitUntil(() => { try { new System.Net.Sockets.TcpClient("127.0.0.1", free).Close(); return true; } catch (System.Net.Sockets.SocketException) { return false; } }));
+            return process;
+        }
+
+        static string Text(string key)
+        {
+            return new System.Resources.ResourceManager("PrireMex.Resource.Resource", typeof(frm_FTPMain).Assembly).GetString(key);
         }
 
         // Edit > New folder in the pane, the name typed in frm_NewFolderName; returns the message boxes shown.
         static List<string> NewFolder(frm_FTPMain main, string pane, string name)
         {
             main.ActiveControl = Lsv(main, pane);
-            return Answering(DialogResult.OK, () => App.Modal<frm_NewFolderName, object>(() => { Menu(main, "MAINMENU_EDIT_NEWFOLDER"); return null; }, f =>
+            return Dialog<frm_NewFolderName>(() => Menu(main, "MAINMENU_EDIT_NEWFOLDER"), f =>
             {
                 App.Field<UltraTextEditor>(f, "txt_NewFolder").Text = name;
                 App.Field<Button>(f, "cmd_OK").PerformClick();
                 if (f.Visible) f.Close();
-            }));
+            });
         }
 
         // Tools > Move with the path typed in frm_NewFolderName; returns the message boxes shown.
         static List<string> Move(frm_FTPMain main, string path)
         {
-            return Answering(DialogResult.OK, () => App.Modal<frm_NewFolderName, object>(() => { Menu(main, "MAINMENU_TOOL_MOVE"); return null; }, f =>
+            return Dialog<frm_NewFolderName>(() => Menu(main, "MAINMENU_TOOL_MOVE"), f =>
             {
                 App.Field<UltraTextEditor>(f, "txt_NewFolder").Text = path;
                 App.Field<Button>(f, "cmd_OK").PerformClick();
-            }));
+            });
         }
 
         // Tools > Permission on the server file, the dialog set by act and confirmed; returns the message boxes shown.
         static List<string> Chmod(frm_FTPMain main, string name, Action<frm_PermissionSet> act)
         {
             Select(main, "lsv_Server", name);
-            return Answering(DialogResult.OK, () => App.Modal<frm_PermissionSet, object>(() => { Menu(main, "MAINMENU_TOOL_PERMISSION"); return null; }, f =>
+            return Dialog<frm_PermissionSet>(() => Menu(main, "MAINMENU_TOOL_PERMISSION"), f =>
             {
                 act(f);
                 App.Field<Button>(f, "cmd_OK").PerformClick();
                 if (f.Visible) f.Close();
-            }));
+            });
         }
 
         // The file's mode in octal, as stat prints it.
@@ -249,6 +335,16 @@ namespace PrireMex.Tests
         static void Delete(frm_FTPMain main)
         {
             Assert.Single(Answering(DialogResult.Yes, () => Menu(main, "MAINMENU_EDIT_DELETE")));
+        }
+
+        // Drives the dialog that open shows with act, answering OK to message boxes; the dialog is disposed here
+        // (under Mono a dialog left to the finalizer fails at unload). Returns the message boxes' texts.
+        static List<string> Dialog<TForm>(Action open, Action<TForm> act) where TForm : Form
+        {
+            TForm seen = null;
+            List<string> texts = Answering(DialogResult.OK, () => App.Modal<TForm, object>(() => { open(); return null; }, f => { seen = f; act(f); }));
+            if (seen != null) seen.Dispose();
+            return texts;
         }
 
         // Runs act, answering each message box it shows with reply; returns their texts.

@@ -211,7 +211,7 @@ namespace SUB_FORM
                 string itemType = item.SubItems[itemTypeSubIndex].Text;
                 // Files with the entered name are skipped, so only a clashing folder name is
                 // rejected.
-                if (itemType != ((int)ListViewConst.ListViewItemType.FOLDER_ITEM).ToString())
+                if (itemType != ListViewConst.ListViewItemType.FOLDER_ITEM.ToString())
                     continue;
 
                 if (folderName == item.Text.ToUpper())
