@@ -39,7 +39,7 @@ namespace PrireMex.Tests
                 Assert.True(File.Exists(Path.Combine(local, "l2.txt")));
 
                 App.Call(main, "_MoveChildNode", "sub");
-                main.ActiveControl = Tree(main, "Tree_Local");
+                Click(Tree(main, "Tree_Local"));
                 Assert.Empty(Type(main, "MAINMENU_EDIT_RENAME", EditBox(Tree(main, "Tree_Local")), "sub2"));
                 Assert.True(File.Exists(Path.Combine(local, "sub2", "in.txt")));
 
@@ -50,7 +50,7 @@ namespace PrireMex.Tests
 
                 App.Call(main, "_MoveFtpChildNode", "box");
                 Item(main, "lsv_Server", "in.txt");
-                main.ActiveControl = Tree(main, "Tree_Server");
+                Click(Tree(main, "Tree_Server"));
                 Assert.Empty(Type(main, "MAINMENU_EDIT_RENAME", EditBox(Tree(main, "Tree_Server")), "box2"));
                 Assert.True(File.Exists(Path.Combine(server.Dir, "box2", "in.txt")));
             });
@@ -72,7 +72,7 @@ namespace PrireMex.Tests
                 File.WriteAllText(Path.Combine(server.Dir, "made", "m.txt"), "m");
                 App.Call(main, "_MoveFtpChildNode", "made");
                 Item(main, "lsv_Server", "m.txt");
-                main.ActiveControl = Tree(main, "Tree_Server");
+                Click(Tree(main, "Tree_Server"));
                 Delete(main);
                 Assert.Empty(Directory.GetFileSystemEntries(server.Dir));
 
@@ -87,7 +87,7 @@ namespace PrireMex.Tests
                 USER_API.EnvironmentConfig.Instance.FileDeleteSendRecycleBin = false;
                 App.Call(main, "_MoveChildNode", "sub");
                 Item(main, "lsv_Local", "in.txt");
-                main.ActiveControl = Tree(main, "Tree_Local");
+                Click(Tree(main, "Tree_Local"));
                 Delete(main);
                 Assert.False(Directory.Exists(Path.Combine(local, "sub")));
                 Assert.False(File.Exists(Path.Combine(trash, "files", "in.txt")));
@@ -104,7 +104,7 @@ namespace PrireMex.Tests
                 Menu(main, "MAINMENU_EDIT_COPY");
                 App.Call(main, "_MoveChildNode", "sub");
                 Item(main, "lsv_Local", "in.txt");
-                main.ActiveControl = Lsv(main, "lsv_Local");
+                Click(Lsv(main, "lsv_Local"));
                 Menu(main, "MAINMENU_EDIT_PASTE");
                 Item(main, "lsv_Local", "l.txt");
                 Assert.Equal("l", File.ReadAllText(Path.Combine(local, "sub", "l.txt")));
@@ -114,7 +114,7 @@ namespace PrireMex.Tests
                 Menu(main, "MAINMENU_EDIT_CUT");
                 App.Call(main, "_MoveParentNode");
                 Item(main, "lsv_Local", "sub");
-                main.ActiveControl = Lsv(main, "lsv_Local");
+                Click(Lsv(main, "lsv_Local"));
                 Menu(main, "MAINMENU_EDIT_PASTE");
                 Item(main, "lsv_Local", "in.txt");
                 Assert.Equal("in", File.ReadAllText(Path.Combine(local, "in.txt")));
@@ -135,7 +135,7 @@ namespace PrireMex.Tests
 
                 App.Call(main, "_MoveFtpChildNode", "box");
                 Item(main, "lsv_Server", "in.txt");
-                main.ActiveControl = Tree(main, "Tree_Server");
+                Click(Tree(main, "Tree_Server"));
                 Assert.Empty(Move(main, "/made"));
                 Assert.True(File.Exists(Path.Combine(server.Dir, "made", "box", "deep", "d.txt")));
                 Assert.False(Directory.Exists(Path.Combine(server.Dir, "box")));
@@ -184,7 +184,7 @@ namespace PrireMex.Tests
             {
                 Directory.CreateDirectory(Path.Combine(local, "taken"));
                 App.Call(main, "_MoveChildNode", "sub");
-                main.ActiveControl = Tree(main, "Tree_Local");
+                Click(Tree(main, "Tree_Local"));
                 Assert.Equal(new[] { Text("MSG_EXISTS_FOLDER") }, Type(main, "MAINMENU_EDIT_RENAME", EditBox(Tree(main, "Tree_Local")), "taken"));
                 Assert.True(File.Exists(Path.Combine(local, "sub", "in.txt")));
                 Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(local, "taken")));
@@ -203,7 +203,7 @@ namespace PrireMex.Tests
 
                 App.Call(main, "_MoveFtpChildNode", "box");
                 Item(main, "lsv_Server", "in.txt");
-                main.ActiveControl = Tree(main, "Tree_Server");
+                Click(Tree(main, "Tree_Server"));
                 Move(main, "/box/");
                 Assert.True(File.Exists(Path.Combine(server.Dir, "box", "deep", "d.txt")));
             });
@@ -293,7 +293,7 @@ namespace PrireMex.Tests
         // Edit > New folder in the pane, the name typed in frm_NewFolderName; returns the message boxes shown.
         static List<string> NewFolder(frm_FTPMain main, string pane, string name)
         {
-            main.ActiveControl = Lsv(main, pane);
+            Click(Lsv(main, pane));
             return Dialog<frm_NewFolderName>(() => Menu(main, "MAINMENU_EDIT_NEWFOLDER"), f =>
             {
                 App.Field<UltraTextEditor>(f, "txt_NewFolder").Text = name;
@@ -398,12 +398,21 @@ namespace PrireMex.Tests
                                           : App.Field<TextBox>(pane, "edit_text_box");
         }
 
+        // Focuses the pane as a click does: under Mono a click in a list makes its inner item control the
+        // window's active control.
+        static void Click(Control pane)
+        {
+            if (pane is ListView) ((Form)pane.FindForm()).ActiveControl = App.Field<Control>(pane, "item_control");
+            else pane.Focus();
+            App.Pump(100);
+        }
+
         static void Select(frm_FTPMain main, string pane, params string[] names)
         {
             ListView list = Lsv(main, pane);
             list.SelectedItems.Clear();
             foreach (string name in names) Item(main, pane, name).Selected = true;
-            main.ActiveControl = list;
+            Click(list);
         }
 
         // The list's item with this name, once the list shows it.

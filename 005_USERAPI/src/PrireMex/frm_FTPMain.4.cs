@@ -578,6 +578,16 @@ namespace PrireMex
             return this.m_localTreeBrowser.GetRealLocalPath(selectedNode);
 
         }
+        /// <summary>
+        /// The focused control. Under Mono a click in a list focuses the list's inner item control: the list
+        /// stands for it, so that the menus act on the pane the user is in.
+        /// </summary>
+        public new Control ActiveControl
+        {
+            get { Control active = base.ActiveControl; return active != null && active.Parent is ListView ? active.Parent : active; }
+            set { base.ActiveControl = value; }
+        }
+
         public string GetServerPath()
         {
             // Doubled slashes from the tree's FullPath are collapsed into one. An empty string
