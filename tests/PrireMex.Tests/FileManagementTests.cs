@@ -39,7 +39,7 @@ namespace PrireMex.Tests
                 Assert.True(File.Exists(Path.Combine(local, "l2.txt")));
 
                 App.Call(main, "_MoveChildNode", "sub");
-                main.ActiveControl = Tree(main, "Tree_Local");
+                Click(Tree(main, "Tree_Local"));
                 Assert.Empty(Type(main, "MAINMENU_EDIT_RENAME", EditBox(Tree(main, "Tree_Local")), "sub2"));
                 Assert.True(File.Exists(Path.Combine(local, "sub2", "in.txt")));
 
@@ -50,13 +50,179 @@ namespace PrireMex.Tests
 
                 App.Call(main, "_MoveFtpChildNode", "box");
                 Item(main, "lsv_Server", "in.txt");
-                main.ActiveControl = Tree(main, "Tree_Server");
+                Click(Tree(main, "Tree_Server"));
                 Assert.Empty(Type(main, "MAINMENU_EDIT_RENAME", EditBox(Tree(main, "Tree_Server")), "box2"));
                 Assert.True(File.Exists(Path.Combine(server.Dir, "box2", "in.txt")));
             });
         }
 
-        static void Run(Action<frm_FTPMain, FtpServer, string> job, string user = FtpServer.User)
+        // P23: Edit > Delete, answered Yes: server files and folders with their contents (list, then tree), local
+        // items to the trash as the setting says, and a local folder from the tree for good.
+        [Fact]
+        public void DeleteOnServerAndLocally()
+        {
+            App.Settings(c => c.FileDeleteSendRecycleBin = true);
+            Run((main, server, local) =>
+            {
+                Select(main, "lsv_Server", "f.txt", "box");
+                Delete(main);
+                Assert.Empty(Directory.GetFileSystemEntries(server.Dir));
+
+                Assert.Empty(NewFolder(main, "lsv_Server", "made"));
+                File.WriteAllText(Path.Combine(server.Dir, "made", "m.txt"), "m");
+                App.Call(main, "_MoveFtpChildNode", "made");
+                Item(main, "lsv_Server", "m.txt");
+                Click(Tree(main, "Tree_Server"));
+                Delete(main);
+                Assert.Empty(Directory.GetFileSystemEntries(server.Dir));
+
+                Select(main, "lsv_Local", "l.txt");
+                Delete(main);
+                string trash = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Trash");
+                Assert.False(File.Exists(Path.Combine(local, "l.txt")));
+                Assert.Equal("l", File.ReadAllText(Path.Combine(trash, "files", "l.txt")));
+                Assert.Contains("Path=" + Path.Combine(local, "l.txt"), File.ReadAllText(Path.Combine(trash, "info", "l.txt.trashinfo")));
+
+                App.Settings(c => c.FileDeleteSendRecycleBin = false);
+                USER_API.EnvironmentConfig.Instance.FileDeleteSendRecycleBin = false;
+                App.Call(main, "_MoveChildNode", "sub");
+                Item(main, "lsv_Local", "in.txt");
+                Click(Tree(main, "Tree_Local"));
+                Delete(main);
+                Assert.False(Directory.Exists(Path.Combine(local, "sub")));
+                Assert.False(File.Exists(Path.Combine(trash, "files", "in.txt")));
+            });
+        }
+
+        // P24: Edit > Copy, Cut and Paste in the local pane.
+        [Fact]
+        public void LocalCopyCutAndPaste()
+        {
+            Run((main, server, local) =>
+            {
+                Select(main, "lsv_Local", "l.txt");
+                Menu(main, "MAINMENU_EDIT_COPY");
+                App.Call(main, "_MoveChildNode", "sub");
+                Item(main, "lsv_Local", "in.txt");
+                Click(Lsv(main, "lsv_Local"));
+                Menu(main, "MAINMENU_EDIT_PASTE");
+                Item(main, "lsv_Local", "l.txt");
+                Assert.Equal("l", File.ReadAllText(Path.Combine(local, "sub", "l.txt")));
+                Assert.True(File.Exists(Path.Combine(local, "l.txt")));
+
+                Select(main, "lsv_Local", "in.txt");
+                Menu(main, "MAINMENU_EDIT_CUT");
+                App.Call(main, "_MoveParentNode");
+                Item(main, "lsv_Local", "sub");
+                Click(Lsv(main, "lsv_Local"));
+                Menu(main, "MAINMENU_EDIT_PASTE");
+                Item(main, "lsv_Local", "in.txt");
+                Assert.Equal("in", File.ReadAllText(Path.Combine(local, "in.txt")));
+                Assert.False(File.Exists(Path.Combine(local, "sub", "in.txt")));
+            });
+        }
+
+        // P25: Tools > Move, the server path typed in frm_NewFolderName: list items, then a folder from the tree.
+        [Fact]
+        public void MoveServerItemsToATypedPath()
+        {
+            Run((main, server, local) =>
+            {
+                Assert.Empty(NewFolder(main, "lsv_Server", "made"));
+                Select(main, "lsv_Server", "f.txt");
+                Assert.Empty(Move(main, "made/"));
+                Assert.Equal("f", File.ReadAllText(Path.Combine(server.Dir, "made", "f.txt")));
+
+                App.Call(main, "_MoveFtpChildNode", "box");
+                Item(main, "lsv_Server", "in.txt");
+                Click(Tree(main, "Tree_Server"));
+                Assert.Empty(Move(main, "/made"));
+                Assert.True(File.Exists(Path.Combine(server.Dir, "made", "box", "deep", "d.txt")));
+                Assert.False(Directory.Exists(Path.Combine(server.Dir, "box")));
+            });
+        }
+
+        // P26: Tools > Permission on a server file: frm_PermissionSet shows its mode, the change is sent as
+        // SITE CHMOD and the server list shows the new mode.
+        [Fact]
+        public void ChangePermissions()
+        {
+            Run((main, server, local) =>
+            {
+                Assert.Empty(Chmod(main, "f.txt", f =>
+                {
+                    Assert.Equal("644", App.Field<UltraTextEditor>(f, "txt_Permission").Text);
+                    App.Field<CheckBox>(f, "chk_group_write").Checked = true;
+                    App.Field<CheckBox>(f, "chk_user_read").Checked = false;
+                }));
+                Assert.Equal("660", Mode(Path.Combine(server.Dir, "f.txt")));
+                Assert.True(App.WaitUntil(() => Item(main, "lsv_Server", "f.txt").SubItems[5].Text == "rw-"));
+                Assert.Equal("---", Item(main, "lsv_Server", "f.txt").SubItems[6].Text);
+            });
+        }
+
+        // frm_NewFolderName refuses an empty name and the name of a folder already in the list (either case), on
+        // both sides, and makes nothing.
+        [Fact]
+        public void NewFolderNeedsANameNotTaken()
+        {
+            Run((main, server, local) =>
+            {
+                Assert.Equal(new[] { Text("MSG_INPUT_NAME") }, NewFolder(main, "lsv_Server", ""));
+                Assert.Equal(new[] { Text("MSG_EXISTS_FOLDER") }, NewFolder(main, "lsv_Server", "BOX"));
+                Assert.Equal(new[] { Text("MSG_EXISTS_FOLDER") }, NewFolder(main, "lsv_Local", "sub"));
+                Assert.Equal(new[] { "box", "f.txt" }, Directory.GetFileSystemEntries(server.Dir).Select(Path.GetFileName).OrderBy(n => n));
+                Assert.Equal(new[] { "l.txt", "sub" }, Directory.GetFileSystemEntries(local).Select(Path.GetFileName).OrderBy(n => n));
+            });
+        }
+
+        // A local folder is not renamed onto a name already there.
+        [Fact]
+        public void RenameOntoAnExistingFolderIsRefused()
+        {
+            Run((main, server, local) =>
+            {
+                Directory.CreateDirectory(Path.Combine(local, "taken"));
+                App.Call(main, "_MoveChildNode", "sub");
+                Click(Tree(main, "Tree_Local"));
+                Assert.Equal(new[] { Text("MSG_EXISTS_FOLDER") }, Type(main, "MAINMENU_EDIT_RENAME", EditBox(Tree(main, "Tree_Local")), "taken"));
+                Assert.True(File.Exists(Path.Combine(local, "sub", "in.txt")));
+                Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(local, "taken")));
+            });
+        }
+
+        // A move to a server path that does not exist is refused with a message; a folder is not moved onto itself.
+        [Fact]
+        public void MoveNeedsAnExistingOtherFolder()
+        {
+            Run((main, server, local) =>
+            {
+                Select(main, "lsv_Server", "f.txt");
+                Assert.Equal(new[] { Text("MSG_NOTFOUND_FOLDER") }, Move(main, "/nowhere"));
+                Assert.True(File.Exists(Path.Combine(server.Dir, "f.txt")));
+
+                App.Call(main, "_MoveFtpChildNode", "box");
+                Item(main, "lsv_Server", "in.txt");
+                Click(Tree(main, "Tree_Server"));
+                Move(main, "/box/");
+                Assert.True(File.Exists(Path.Combine(server.Dir, "box", "deep", "d.txt")));
+            });
+        }
+
+        // A server that refuses SITE CHMOD (pyftpdlib without -w: no 'M' permission) leaves the mode as it was.
+        [Fact]
+        public void ChmodRefusedByTheServerChangesNothing()
+        {
+            Run((main, server, local) =>
+            {
+                Assert.Equal(new[] { Text("MSG_WORK_ERROR") }, Chmod(main, "f.txt", f => App.Field<CheckBox>(f, "chk_user_write").Checked = true));
+                Assert.Equal("644", Mode(Path.Combine(server.Dir, "f.txt")));
+            }, readOnly: true);
+        }
+
+        // Opens the main window on a fresh local folder and connects it to a fresh server (read only: a second
+        // pyftpdlib on the same folder without -w); job runs, then the window is disconnected and closed.
+        static void Run(Action<frm_FTPMain, FtpServer, string> job, bool readOnly = false)
         {
             string local = Path.Combine(App.BaseDir, "local-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(local, "sub"));
@@ -69,11 +235,14 @@ namespace PrireMex.Tests
                 File.WriteAllText(Path.Combine(server.Dir, "box", "in.txt"), "in");
                 File.WriteAllText(Path.Combine(server.Dir, "box", "deep", "d.txt"), "d");
                 frm_FTPMain main = App.StartMain();
+                System.Diagnostics.Process reader = null;
                 try
                 {
                     App.Call(App.Field<object>(main, "m_localTreeBrowser"), "SelectPath", local);
                     Item(main, "lsv_Local", "l.txt");
-                    Connect(main, server, user);
+                    int port = server.Port;
+                    if (readOnly) reader = Serve(server.Dir, out port);
+                    Connect(main, port);
                     Item(main, "lsv_Server", "f.txt");
                     job(main, server, local);
                 }
@@ -82,33 +251,100 @@ namespace PrireMex.Tests
                     App.ClickTool(main, "BUTTONTOOL_FTPCLOSE");
                     main.Close();
                     Directory.Delete(local, true);
+                    if (reader != null) reader.Kill();
                 }
             }
         }
 
         // Quick connect (frm_ConnectSite) to the test server, as the toolbar's connect button does.
-        static void Connect(frm_FTPMain main, FtpServer server, string user)
+        static void Connect(frm_FTPMain main, int port)
         {
-            Answering(DialogResult.OK, () => App.Modal<frm_ConnectSite, object>(() => { App.ClickTool(main, "BUTTONTOOL_FTPCONNECT"); return null; }, f =>
+            Dialog<frm_ConnectSite>(() => App.ClickTool(main, "BUTTONTOOL_FTPCONNECT"), f =>
             {
                 App.Field<UltraTextEditor>(f, "txt_FtpIP").Text = "127.0.0.1";
-                App.Field<UltraTextEditor>(f, "txt_UserId").Text = user;
+                App.Field<UltraTextEditor>(f, "txt_UserId").Text = FtpServer.User;
                 App.Field<UltraTextEditor>(f, "txt_UserPass").Text = FtpServer.Pass;
-                App.Field<UltraNumericEditor>(f, "txt_Port").Value = server.Port;
+                App.Field<UltraNumericEditor>(f, "txt_Port").Value = port;
                 App.Field<Button>(f, "cmd_Connect").PerformClick();
-            }));
+            });
+        }
+
+        // pyftpdlib serving dir read only on a free port.
+        static System.Diagnostics.Process Serve(string dir, out int port)
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/usr/bin/python3",
+                "-m pyftpdlib -i 127.0.0.1 -p " + port + " -d " + dir + " -u " + FtpServer.User + " -P " + FtpServer.Pass) { UseShellExecute = false, RedirectStandardError = true });
+            process.ErrorDataReceived += delegate { };
+            process.BeginErrorReadLine();
+            int free = port;
+            Assert.True(App.WaitUntil(() => { try { new System.Net.Sockets.TcpClient("127.0.0.1", free).Close(); return true; } catch (System.Net.Sockets.SocketException) { return false; } }));
+            return process;
+        }
+
+        static string Text(string key)
+        {
+            return new System.Resources.ResourceManager("PrireMex.Resource.Resource", typeof(frm_FTPMain).Assembly).GetString(key);
         }
 
         // Edit > New folder in the pane, the name typed in frm_NewFolderName; returns the message boxes shown.
         static List<string> NewFolder(frm_FTPMain main, string pane, string name)
         {
-            main.ActiveControl = Lsv(main, pane);
-            return Answering(DialogResult.OK, () => App.Modal<frm_NewFolderName, object>(() => { Menu(main, "MAINMENU_EDIT_NEWFOLDER"); return null; }, f =>
+            Click(Lsv(main, pane));
+            return Dialog<frm_NewFolderName>(() => Menu(main, "MAINMENU_EDIT_NEWFOLDER"), f =>
             {
                 App.Field<UltraTextEditor>(f, "txt_NewFolder").Text = name;
                 App.Field<Button>(f, "cmd_OK").PerformClick();
                 if (f.Visible) f.Close();
-            }));
+            });
+        }
+
+        // Tools > Move with the path typed in frm_NewFolderName; returns the message boxes shown.
+        static List<string> Move(frm_FTPMain main, string path)
+        {
+            return Dialog<frm_NewFolderName>(() => Menu(main, "MAINMENU_TOOL_MOVE"), f =>
+            {
+                App.Field<UltraTextEditor>(f, "txt_NewFolder").Text = path;
+                App.Field<Button>(f, "cmd_OK").PerformClick();
+            });
+        }
+
+        // Tools > Permission on the server file, the dialog set by act and confirmed; returns the message boxes shown.
+        static List<string> Chmod(frm_FTPMain main, string name, Action<frm_PermissionSet> act)
+        {
+            Select(main, "lsv_Server", name);
+            return Dialog<frm_PermissionSet>(() => Menu(main, "MAINMENU_TOOL_PERMISSION"), f =>
+            {
+                act(f);
+                App.Field<Button>(f, "cmd_OK").PerformClick();
+                if (f.Visible) f.Close();
+            });
+        }
+
+        // The file's mode in octal, as stat prints it.
+        static string Mode(string path)
+        {
+            var stat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("stat", "-c %a " + path) { UseShellExecute = false, RedirectStandardOutput = true });
+            return stat.StandardOutput.ReadToEnd().Trim();
+        }
+
+        // Edit > Delete, answering Yes to the one question asked.
+        static void Delete(frm_FTPMain main)
+        {
+            Assert.Single(Answering(DialogResult.Yes, () => Menu(main, "MAINMENU_EDIT_DELETE")));
+        }
+
+        // Drives the dialog that open shows with act, answering OK to message boxes; the dialog is disposed here
+        // (under Mono a dialog left to the finalizer fails at unload). Returns the message boxes' texts.
+        static List<string> Dialog<TForm>(Action open, Action<TForm> act) where TForm : Form
+        {
+            TForm seen = null;
+            List<string> texts = Answering(DialogResult.OK, () => App.Modal<TForm, object>(() => { open(); return null; }, f => { seen = f; act(f); }));
+            if (seen != null) seen.Dispose();
+            return texts;
         }
 
         // Runs act, answering each message box it shows with reply; returns their texts.
@@ -162,12 +398,21 @@ namespace PrireMex.Tests
                                           : App.Field<TextBox>(pane, "edit_text_box");
         }
 
+        // Focuses the pane as a click does: under Mono a click in a list makes its inner item control the
+        // window's active control.
+        static void Click(Control pane)
+        {
+            if (pane is ListView) ((Form)pane.FindForm()).ActiveControl = App.Field<Control>(pane, "item_control");
+            else pane.Focus();
+            App.Pump(100);
+        }
+
         static void Select(frm_FTPMain main, string pane, params string[] names)
         {
             ListView list = Lsv(main, pane);
             list.SelectedItems.Clear();
             foreach (string name in names) Item(main, pane, name).Selected = true;
-            main.ActiveControl = list;
+            Click(list);
         }
 
         // The list's item with this name, once the list shows it.
