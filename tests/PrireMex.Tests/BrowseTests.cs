@@ -120,6 +120,9 @@ namespace PrireMex.Tests
         [Fact]
         public void ServerPaneBrowsesFoldersAndOpensACachedImage()
         {
+            // The site's thumbnail cache starts empty (other tests fill it for the same site name).
+            string cacheDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ImageCache");
+            if (Directory.Exists(cacheDir)) Directory.Delete(cacheDir, true);
             using (var server = new FtpServer())
             {
                 MakeFolder(server.Dir);

@@ -21,7 +21,7 @@ namespace PrireMex.Tests
         [Fact]
         public void QueueShowsEachTransferAndRefreshesTheServerPane()
         {
-            using (FtpServer server = SlowServer(20000))
+            using (FtpServer server = FtpServer.Slow(20000))
             {
                 string local = LocalFolder("q-list", 3, 100000);
                 frm_FTPMain main = Connect(server, c => { });
@@ -49,7 +49,7 @@ namespace PrireMex.Tests
         [Fact]
         public void CancelSelectedThenAllStopsTheTransfers()
         {
-            using (FtpServer server = SlowServer(200000))
+            using (FtpServer server = FtpServer.Slow(200000))
             {
                 string source = LocalFolder("q-cancel", 3, 4000000), local = LocalFolder("q-cancel-to", 0, 0);
                 foreach (string f in Directory.GetFiles(source)) File.Copy(f, Path.Combine(server.Dir, Path.GetFileName(f)));
@@ -245,19 +245,6 @@ namespace PrireMex.Tests
                 File.WriteAllBytes(Path.Combine(dir, "f" + i + ".bin"), bytes);
             }
             return dir;
-        }
-
-        /// <summary>FtpServer whose data connections each run at about bytesPerSecond (pyftpdlib's ThrottledDTPHandler).</summary>
-        private static FtpServer SlowServer(int bytesPerSecond)
-        {
-            string dir = Path.Combine(App.BaseDir, "slow-ftp");
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "sitecustomize.py"), "from pyftpdlib import handlers as h\n" +
-                "h.ThrottledDTPHandler.read_limit = h.ThrottledDTPHandler.write_limit = " + bytesPerSecond + "\n" +
-                "h.FTPHandler.dtp_handler = h.ThrottledDTPHandler\n");
-            Environment.SetEnvironmentVariable("PYTHONPATH", dir);
-            try { return new FtpServer(); }
-            finally { Environment.SetEnvironmentVariable("PYTHONPATH", null); }
         }
 
         /// <summary>

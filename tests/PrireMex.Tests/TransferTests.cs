@@ -38,12 +38,12 @@ namespace PrireMex.Tests
         [Fact]
         public void UploadFolderInParallelSessions()
         {
-            using (var ftp = new FtpServer())
+            using (var ftp = FtpServer.Slow(200000))
             {
                 string parent = LocalFolder("upf");
                 string folder = LocalFolder(Path.Combine(Path.GetFileName(parent), "f"), "1.dat", "2.dat", "3.dat", "4.dat", "5.dat", "6.dat");
                 folder = Path.Combine(parent, Path.GetFileName(folder));
-                foreach (string f in Directory.GetFiles(folder)) File.WriteAllBytes(f, new byte[3000000]);
+                foreach (string f in Directory.GetFiles(folder)) File.WriteAllBytes(f, new byte[200000]);
                 frm_FTPMain main = Connect(ftp, folder, 3);
                 try
                 {
