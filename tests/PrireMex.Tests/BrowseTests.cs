@@ -111,6 +111,20 @@ namespace PrireMex.Tests
 
                 DoubleClick(main, "lsv_Local", "..");
                 Assert.Equal(dir, App.Unix(main.GetLocalPath()));
+
+                // An image opens with the system's opener (here a fake xdg-open that records its argument).
+                string bin = Path.Combine(dir, "bin"), got = Path.Combine(dir, "opened");
+                Directory.CreateDirectory(bin);
+                File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + got + "\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+                string path = Environment.GetEnvironmentVariable("PATH");
+                Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+                try
+                {
+                    DoubleClick(main, "lsv_Local", "top.png");
+                    Assert.True(App.WaitUntil(() => File.Exists(got) && File.ReadAllText(got).Trim() == Path.Combine(dir, "top.png")));
+                }
+                finally { Environment.SetEnvironmentVariable("PATH", path); }
             }
             finally { main.Close(); }
         }

@@ -22,7 +22,9 @@ namespace USER_API {
 					return;
 				}
 
-				// Opens the file with whatever program the shell has registered for its extension.
+				// Opens the file with whatever program the system has registered for its extension
+				// (xdg-open here: Mono does not open a document by its name).
+				if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", fullPath.Replace('\\', '/')); else
 				Process.Start(fullPath);
 			}
 			catch {
@@ -69,6 +71,7 @@ namespace USER_API {
 					}
 					// Every failure in this method is swallowed, so the user gets no message if
 					// the preview does not open.
+					if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", existFullPath.Replace('\\', '/')); else
 					Process.Start(existFullPath);
 				}
 			}
