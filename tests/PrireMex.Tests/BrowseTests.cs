@@ -113,7 +113,7 @@ namespace PrireMex.Tests
                 Assert.Equal(dir, App.Unix(main.GetLocalPath()));
 
                 // An image opens with the system's opener (here a fake xdg-open that records its argument).
-                string bin = Path.Combine(dir, "bin"), got = Path.Combine(dir, "opened");
+                string bin = Path.Combine(Path.GetTempPath(), "opener-" + Guid.NewGuid().ToString("N")), got = Path.Combine(bin, "opened");
                 Directory.CreateDirectory(bin);
                 File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + got + "\n");
                 System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
@@ -124,7 +124,7 @@ namespace PrireMex.Tests
                     DoubleClick(main, "lsv_Local", "top.png");
                     Assert.True(App.WaitUntil(() => File.Exists(got) && File.ReadAllText(got).Trim() == Path.Combine(dir, "top.png")));
                 }
-                finally { Environment.SetEnvironmentVariable("PATH", path); }
+                finally { Environment.SetEnvironmentVariable("PATH", path); Directory.Delete(bin, true); }
             }
             finally { main.Close(); }
         }
