@@ -191,6 +191,8 @@ namespace PrireMex.Tests
             using (var server = new FtpServer())
             {
                 MakeFolder(server.Dir);
+                // Made before the window opens, so the local tree finds it.
+                string dir = MakeFolder(Path.Combine(App.BaseDir, "sort-" + Guid.NewGuid().ToString("N")));
                 frm_FTPMain main = Connect(server);
                 try
                 {
@@ -202,9 +204,9 @@ namespace PrireMex.Tests
                     Assert.Equal(new[] { "..", "sub", "a.txt", "b.txt" }, Sorted(main, "lsv_Server", 0));
                     Assert.Equal(new[] { "..", "sub", "b.txt", "a.txt" }, Sorted(main, "lsv_Server", 1));
 
-                    string dir = MakeFolder(Path.Combine(App.BaseDir, "sort-" + Guid.NewGuid().ToString("N")));
                     App.Call(App.Field<object>(main, "m_localTreeBrowser"), "SelectPath", dir);
                     App.Pump(300);
+                    Assert.Equal(dir, App.Unix(main.GetLocalPath()));
                     Assert.Equal(new[] { "..", "docs", "pics", "top.png", "readme.txt" }, Sorted(main, "lsv_Local", 1));
                     Assert.Equal(new[] { "..", "readme.txt", "top.png", "docs", "pics" }, Sorted(main, "lsv_Local", 1));
                 }
