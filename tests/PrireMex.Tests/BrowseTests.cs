@@ -161,6 +161,15 @@ namespace PrireMex.Tests
                     // The thumbnail view caches the image.
                     Click(main, "TOOLBUTTON_THUMBNAIL_LIST");
                     Assert.True(App.WaitUntil(() => ThumbnailShown(main, "top.png")));
+                    // The cached copy is recorded (the thumbnail session and the completion log both
+                    // write the cache index, each in its own time).
+                    Assert.True(App.WaitUntil(() =>
+                    {
+                        var cache = new USER_API.ImageCacheData();
+                        cache.LoadCache();
+                        cache.InsertTempCacheLog();
+                        return File.Exists(cache.GetCachePath("/top.png"));
+                    }));
                     string copy = Path.Combine(App.BaseDir, "tempthumbnail", "top.png");
                     File.Delete(copy);
                     DoubleClick(main, "lsv_Server", "top.png");
