@@ -57,13 +57,10 @@ namespace PrireMex.Tests
             return main;
         }
 
-        // Clicks a toolbar or menu item, also one inside a drop-down (Mono's Find leaves those out).
+        // Clicks a toolbar or menu item and lets the window update.
         static void Click(frm_FTPMain main, string key)
         {
-            Func<ToolStripItemCollection, ToolStripItem> find = null;
-            find = items => items.Cast<ToolStripItem>().Select(i => i.Name == key ? i
-                : i is ToolStripDropDownItem ? find(((ToolStripDropDownItem)i).DropDownItems) : null).FirstOrDefault(i => i != null);
-            App.AllControls(main).OfType<ToolStrip>().Select(s => find(s.Items)).First(i => i != null).PerformClick();
+            App.ClickTool(main, key);
             App.Pump(200);
         }
 
