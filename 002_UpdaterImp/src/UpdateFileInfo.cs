@@ -37,7 +37,7 @@ namespace UpdaterImp
 			// Folder is the directory path with the source path removed, so entries are relative.
 			// Example: source "C:\app\" is trimmed to "C:\app", and directory "C:\app\bin" gives
 			// "\bin". A file in the source root gets "".
-			Folder = pFI.DirectoryName.Replace(pSourcePath.Trim('\\'), "");
+			Folder = pFI.DirectoryName.Replace(pSourcePath.TrimEnd('\\', '/'), "");
 			FileName = pFI.Name;
 			TimeCreate = pFI.CreationTime;
 			TimeMOD = pFI.LastWriteTime;

@@ -134,10 +134,9 @@ namespace UpdaterImp
 		{
 			foreach (string str in this.m_exFoldersFilter)
 			{
-				// This is a substring test against the folder's own name, lowercased. The filter
-				// is not lowercased, so only lowercase filters can match. Example: "obj" excludes
-				// "myobj".
-				if (str.Trim().Length > 0 && pFolder.ToLower().Contains(str))
+				// This is a substring test against the folder's own name, both lowercased.
+				// Example: "obj" excludes "myobj".
+				if (str.Trim().Length > 0 && pFolder.ToLower().Contains(str.Trim().ToLower()))
 				{
 					return true;
 				}
@@ -155,9 +154,8 @@ namespace UpdaterImp
 			}
 			foreach (string str in this.m_exedFileNameFilters)
 			{
-				// The filter is not lowercased, so only lowercase filters match. Example: "exed"
-				// matches "exed311.dll".
-				if (str.Trim().Length > 0 && pFileName.ToLower().Contains(str))
+				// Both are lowercased. Example: "exed" matches "exed311.dll".
+				if (str.Trim().Length > 0 && pFileName.ToLower().Contains(str.Trim().ToLower()))
 				{
 					return true;
 				}

@@ -24,10 +24,7 @@ namespace renteNex
         }
         public void Add(T pT)
         {
-            // The test is on a substring. If one member name contains another, such as "Update"
-            // and "UpdateGroupOrder", adding the shorter name is skipped once the longer one is
-            // present.
-            if (!m_strList.Contains(pT.ToString()))
+            if (!Contain(pT))
             {
                 m_strList += "," + pT.ToString();
             }
@@ -41,9 +38,9 @@ namespace renteNex
         }
         public void Remove(T pT)
         {
-            if (m_strList.Contains(pT.ToString()))
+            if (Contain(pT))
             {
-                m_strList = m_strList.Replace("," + pT.ToString(), "");
+                m_strList = (m_strList + ",").Replace("," + pT.ToString() + ",", ",").TrimEnd(',');
             }
         }
         public void Clear()
@@ -51,11 +48,11 @@ namespace renteNex
             m_strList = String.Empty;
         }
         /// <summary>
-        /// This check also matches on a substring, so it has the same name-overlap effect as Add.
+        /// Matches whole member names only.
         /// </summary>
         public bool Contain(T pT)
         {
-            return m_strList.Contains(pT.ToString());
+            return ("," + m_strList + ",").Contains("," + pT.ToString() + ",");
         }
         public int GetEnumCount()
         {

@@ -165,7 +165,7 @@ namespace renteNex
         /// </summary>
         public static string EG_Remove(string pSrc, string pENUM)
         {
-            return pSrc.Replace("," + pENUM, "");
+            return (pSrc + ",").Replace("," + pENUM + ",", ",").TrimEnd(',');
         }
 
         public static string EG_Add(string pSrc, string pENUM)
@@ -174,12 +174,11 @@ namespace renteNex
         }
 
         /// <summary>
-        /// This is a substring test, so a member whose name is contained in another member's name
-        /// also matches.
+        /// Matches whole member names only.
         /// </summary>
         public static bool EG_Is(string pSrc, string pENUM)
         {
-            return pSrc.Contains(pENUM);
+            return ("," + pSrc + ",").Contains("," + pENUM + ",");
         }
 
         /// <summary>

@@ -157,8 +157,8 @@ namespace renteNex
         }
 
         /// <summary>
-        /// Clears existing rows and keeps pDT's own columns, then fills it. Columns in the XML that
-        /// pDT lacks are not added to pDT.
+        /// Clears existing rows and keeps pDT's own columns, then fills it. pDT must hold the
+        /// columns in the XML: one it lacks is refused with an exception.
         /// </summary>
         public static void DeSerializeToDataTable(string pXml, DataTable pDT)
         {   
@@ -229,6 +229,11 @@ namespace renteNex
 
         static void VerifyColumns(DataTable pSource, DataTable pDest)
         {
+            foreach (DataColumn column in pSource.Columns)
+            {
+                if (false == pDest.Columns.Contains(column.ColumnName))
+                    throw new Exception("no column-" + column.ColumnName);
+            }
         }
 
         /// <summary>

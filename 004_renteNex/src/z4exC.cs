@@ -16,7 +16,7 @@ namespace renteNex
             this.ErrorCode    = e_Z4ErrorCode.Continue;
             this.ExForGeneric = null;
             this.ExKey = pKey;
-            // pEES is ignored here, so EeErrorSolution stays at its default value.
+            this.EeErrorSolution = pEES;
             this.StrMessage = _st._s<e_se>(pESE, pStrParams);
             this.EeStrErrorCode = pESE;
         }

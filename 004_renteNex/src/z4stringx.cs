@@ -51,11 +51,10 @@ namespace renteNex
         public void Save()
         {
             string strMsgFile = ZalnoRel.GetExeDir() + GetFileName();
-            // Saves m_listString, the list read from the file. Entries added through Add or
-            // SlString are not included.
+            // Saves what the table holds now, entries added through Add or SlString included.
             try
             {
-                z4xml.XmlSerializeToFile(strMsgFile, m_listString);
+                z4xml.XmlSerializeToFile(strMsgFile, new List<z4se<T>>(m_slString.Values));
             }
             catch (Exception e)
             {

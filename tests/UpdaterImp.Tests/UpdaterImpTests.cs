@@ -48,6 +48,17 @@ namespace UpdaterImp.Tests
             Assert.Equal("", u.ListUFI.Single(f => f.FileName == "main.exe.config").AsmVer);
         }
 
+        // L2: filters match whatever their case; a source path may end in a separator.
+        [Fact]
+        public void FiltersIgnoreCaseAndSourcePathMayEndInASeparator()
+        {
+            Write(Path.Combine(m_src, "Temp/cache.bin"), "x");
+            var u = new UpdaterImpCS { SourcePath = m_src + Path.DirectorySeparatorChar, ExFolders = "obj;Temp", ExedFileName = "EXED", ExExtensions = "pdb" };
+            u.ReadSource();
+            Assert.Equal(new[] { "main.exe.config", "renteNex.dll" }, u.ListUFI.Select(f => f.FileName).OrderBy(n => n).ToArray());
+            Assert.Equal("", u.ListUFI.Single(f => f.FileName == "main.exe.config").Folder);
+        }
+
         // L3: the inventory is saved to ProjectPath (its folder made) and loaded back; no file gives null.
         [Fact]
         public void L3_SaveAndLoadTheUpdateInfoXml()

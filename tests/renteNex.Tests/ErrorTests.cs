@@ -45,6 +45,12 @@ namespace renteNex.Tests
         }
 
         [Fact]
+        public void ExceptionKeepsItsSolution()
+        {
+            Assert.Equal(e_Z4ErrorSolution.Retry, new z4exC("k", e_Z4ErrorSolution.Retry, e_se.CantLoadFile, "a").EeErrorSolution);
+        }
+
+        [Fact]
         public void LayeredExceptionsKeepOrMarkTheLayer()
         {
             var io = new IOException("disk");

@@ -21,6 +21,16 @@ namespace renteNex.Tests
         }
 
         [Fact]
+        public void SaveKeepsTextsSetSinceLoad()
+        {
+            string text = "새 구매자 " + Guid.NewGuid();
+            _st.Set(e_sl.NewBuyer, text);
+            _st.Save<e_sl>();
+            _st.Load<e_sl>();
+            Assert.Equal(text, _st._s(e_sl.NewBuyer));
+        }
+
+        [Fact]
         public void MissingKeysTypesAndPlainText()
         {
             Assert.Equal("no string key - [code:renteNex.e_sl][value:NewOrder]-parameter:[a,1]", _st._s(e_sl.NewOrder, "a", 1));
@@ -105,6 +115,20 @@ namespace renteNex.Tests
             Assert.True(GEI.EG_IsOnly(group, e_Z4ErrorSolution.Retry, e_Z4ErrorSolution.Update));
             Assert.False(GEI.EG_IsOnly(group, e_Z4ErrorSolution.Retry));
             Assert.Equal(",NONE,Update", GEI.EG_Remove(group, "Retry"));
+        }
+
+        [Fact]
+        public void SetsMatchWholeMemberNames()
+        {
+            var set = new EnumGroupT<e_se>(",FailChangeRow,GenericEx");
+            Assert.False(set.Contain(e_se.FailChange));
+            set.Remove(e_se.FailChange);
+            set.Add(e_se.FailChange);
+            Assert.Equal(",FailChangeRow,GenericEx,FailChange", set.ToString());
+            set.Remove(e_se.FailChangeRow);
+            Assert.Equal(",GenericEx,FailChange", set.ToString());
+            Assert.False(GEI.EG_Is(",FailChangeRow", "FailChange"));
+            Assert.Equal(",FailChangeRow", GEI.EG_Remove(",FailChangeRow,FailChange", "FailChange"));
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace renteNex.Tests
@@ -90,6 +91,24 @@ namespace renteNex.Tests
             Assert.Equal(3, back.Rows.Count);
             for (int i = 0; i < 3; i++)
                 Assert.Equal(dt.Rows[i].ItemArray, back.Rows[i].ItemArray);
+        }
+
+        [Fact]
+        public void ReadingIntoATableWithoutTheColumnsIsRefused()
+        {
+            var rv = z4exResult.Create("Job25");
+            var dt = new DataTable("T25v");
+            dt.Columns.Add("I", typeof(int));
+            dt.Rows.Add(7);
+            rv.AddTable(dt);
+            // Before, such a read added empty rows for ever: wait a bounded time.
+            Task<DataTable> plain = Task.Run(() => rv.GetTable<DataTable>(0));
+            Assert.True(((IAsyncResult)plain).AsyncWaitHandle.WaitOne(5000));
+            Assert.Equal("no column-I", plain.Exception.InnerException.Message);
+            var target = new DataTable();
+            target.Columns.Add("I", typeof(int));
+            rv.GetTableOnInst(target, 0);
+            Assert.Equal(7, target.Rows[0]["I"]);
         }
     }
 }
