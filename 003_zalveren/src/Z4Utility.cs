@@ -191,10 +191,9 @@ namespace zalveren
 						pRow[pTargetCol] = iValue;
 					break;
 				case TypeCode.String:
-					// When the text is too long it is cut to MaxLength - 1 characters. Example:
-					// MaxLength 10 with 15 characters stores 9.
+					// When the text is too long it is cut to MaxLength characters.
 					if (pTargetCol.MaxLength > 0 && pTargetCol.MaxLength < pValue.Length)
-						pRow[pTargetCol] = pValue.Substring(0, pTargetCol.MaxLength - 1);
+						pRow[pTargetCol] = pValue.Substring(0, pTargetCol.MaxLength);
 					else
 						pRow[pTargetCol] = pValue;
 					break;

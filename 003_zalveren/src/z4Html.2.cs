@@ -180,6 +180,7 @@ namespace zalveren
                 z4HtmlElement2 ce = z4HtmlElement2.Create(pEls[i]);
                 i++;
                 _recursive(pEls, ce, ref i);
+                pIndex = i;
                 if (pParent == null)
                     this.listElements.Add(ce);
                 else
@@ -287,7 +288,7 @@ namespace zalveren
             int leftCount = 0;
             while (true)
             {
-                pPos = pSource.IndexOfAny(cls, pPos);
+                pPos = pSource.IndexOfAny(cls, pPos + 1);
                 if (pPos == -1)
                     return null;
                 if (pSource[pPos] == pRight)

@@ -42,17 +42,19 @@ namespace zalveren
             return GetFirstException(pEx.InnerException);
         }
         /// <summary>
-        /// Returns OK without showing any dialog.
+        /// Modal. Shows the innermost exception's message; the send button opens the details of ex.
         /// </summary>
         public static DialogResult Open(Exception ex)
         {
-            return DialogResult.OK;
+            z4exceptionSForm f = new z4exceptionSForm();
+            f.m_ex = ex;
+            f.txtErrorDesc.Text = GetFirstException(ex).Message;
+            return f.ShowDialog();
         }
 
         private void btnSendEx_Click(object sender, EventArgs e)
         {
-            // Opens another form with the stored exception. m_ex is not set in any code in this
-            // class.
+            // Opens another form with the exception given to Open.
             z4exceptionForm.Open( m_ex, "오류상세 보기");
         }
 

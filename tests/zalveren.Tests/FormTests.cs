@@ -119,8 +119,6 @@ namespace zalveren.Tests
             Assert.Equal(2, sols.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Length);
         }
 
-        class SForm : z4exceptionSForm { }
-
         // L9: the exception dialogs open; z4exResultView shows the user view unless Admin is on.
         [Fact]
         public void L9_ExceptionDialogsOpen()
@@ -135,8 +133,6 @@ namespace zalveren.Tests
             Assert.Equal("UnknownError", code);
             Assert.Contains("inner", chain);
             Env.Modal<z4exceptionStackForm>(() => z4exceptionStackForm.Open(" at a\n at b"), f => { });
-            Assert.Equal(DialogResult.OK, z4exceptionSForm.Open(err));
-            Assert.Equal(DialogResult.OK, Env.Modal<SForm>(() => new SForm().ShowDialog(), f => ((Button)f.Controls["btnOK"]).PerformClick()));
 
             z4exResult ex = z4exResult.Create("L9");
             Assert.Equal(DialogResult.OK, Env.Modal<z4exResultUserView>(() => z4exResultView.Open(ex), f => ((Form)f).AcceptButton.PerformClick()));
@@ -144,6 +140,23 @@ namespace zalveren.Tests
             string work1 = null;
             Env.Modal<z4exResultView>(() => z4exResultView.Open(ex), f => work1 = f.Controls["m_txtWork1"].Text);
             Assert.Equal(ex.R_Work1, work1);
+        }
+
+        [Fact]
+        public void L9_ExceptionSummaryShowsTheInnermostErrorAndSendsTheDetails()
+        {
+            var err = new InvalidOperationException("outer", new Exception("inner"));
+            string desc = null, sent = null;
+            DialogResult r = Env.Modal<z4exceptionSForm>(() => z4exceptionSForm.Open(err), f =>
+            {
+                desc = f.Controls["txtErrorDesc"].Text;
+                Env.Modal<z4exceptionForm>(() => { ((Button)f.Controls["btnSendEx"]).PerformClick(); return DialogResult.OK; },
+                    g => sent = g.Controls["txtErrorDesc"].Text);
+                ((Button)f.Controls["btnOK"]).PerformClick();
+            });
+            Assert.Equal(DialogResult.OK, r);
+            Assert.Equal("inner", desc);
+            Assert.Equal("outer", sent);
         }
 
         // L10: the log goes to the support FTP folder and the error is recorded with its name.

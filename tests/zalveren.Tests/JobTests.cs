@@ -86,6 +86,13 @@ namespace zalveren.Tests
             Assert.Equal("ab c", Z4Utility.RemoveHTMLTAG("<b>a</b>b <br/>c"));
         }
 
+        [Fact]
+        public void L13_Html2ParseReturnsOnAnOrdinaryPage()
+        {
+            string page = string.Concat(System.Linq.Enumerable.Repeat("<p>text</p>", 12));
+            Assert.True(System.Threading.Tasks.Task.Run(() => z4Html2.Parse(page)).Wait(10000));
+        }
+
         // L14: tables from JSON, a cell grid, tab text and an HTML table (Excel needs Jet OLEDB).
         [Fact]
         public void L14_DataTablesFromJsonGridsTabTextAndHtml()
@@ -136,6 +143,27 @@ namespace zalveren.Tests
             Assert.Equal("2", z4str.GetStrBetween(ref s, "<a>", "</a>", ref pos));
             Assert.Equal("c:\\a\\b", Z4Utility.FilePathCombine('\\', "c:\\a\\", "/b/"));
             Assert.Equal(-5, Z4Utility.GetNumberCheckMinus("x -5개", true));
+        }
+
+        [Fact]
+        public void L15_SurroundByCharReturnsANestedPair()
+        {
+            string s = "x{\"a\":{\"b\":1}}";
+            int pos = 1;
+            var t = System.Threading.Tasks.Task.Run(() => z4str.GetSurroundByChar(ref s, '{', '}', ref pos));
+            Assert.True(t.Wait(10000));
+            Assert.Equal("{\"a\":{\"b\":1}}", t.Result);
+        }
+
+        [Fact]
+        public void L15_LongTextIsCutToTheColumnsMaxLength()
+        {
+            var t = new DataTable();
+            DataColumn c = t.Columns.Add("s", typeof(string));
+            c.MaxLength = 5;
+            DataRow r = t.NewRow();
+            Z4Utility.DataRowSetByValue(r, c, "abcdefgh");
+            Assert.Equal("abcde", r["s"]);
         }
 
         // L16: XML and SOAP files in the Data folder; a rooted name is used as given.
