@@ -28,6 +28,17 @@ namespace PrireMex.Tests
             });
         }
 
+        // P21: right after connecting to a site at server path "/", New folder on the server list makes the folder.
+        [Fact]
+        public void NewFolderOnServerRightAfterConnectingAtRoot()
+        {
+            Run((main, server, local) =>
+            {
+                Assert.Empty(NewFolder(main, "lsv_Server", "made"));
+                Assert.True(Directory.Exists(Path.Combine(server.Dir, "made")));
+            }, serverPath: "/");
+        }
+
         // P22: Edit > Rename, typing the new name in place, in the local list and tree and the server list and tree.
         [Fact]
         public void RenameInPlaceInTheFourPanes()
@@ -117,6 +128,27 @@ namespace PrireMex.Tests
                 Click(Lsv(main, "lsv_Local"));
                 Menu(main, "MAINMENU_EDIT_PASTE");
                 Item(main, "lsv_Local", "in.txt");
+                Assert.Equal("in", File.ReadAllText(Path.Combine(local, "in.txt")));
+                Assert.False(File.Exists(Path.Combine(local, "sub", "in.txt")));
+            });
+        }
+
+        // P24: Copy and Cut from the right-click menu of a local file already selected (Mono starts its label edit).
+        [Fact]
+        public void LocalCopyAndCutFromTheMenuOfASelectedFile()
+        {
+            Run((main, server, local) =>
+            {
+                Popup(main, "l.txt", "TOOLBUTTON_EDIT_COPY");
+                App.Call(main, "_MoveChildNode", "sub");
+                Item(main, "lsv_Local", "in.txt");
+                Popup(main, null, "TOOLBUTTON_EDIT_PASTE");
+                Assert.Equal("l", File.ReadAllText(Path.Combine(local, "sub", "l.txt")));
+
+                Popup(main, "in.txt", "TOOLBUTTON_EDIT_CUT");
+                App.Call(main, "_MoveParentNode");
+                Item(main, "lsv_Local", "sub");
+                Popup(main, null, "TOOLBUTTON_EDIT_PASTE");
                 Assert.Equal("in", File.ReadAllText(Path.Combine(local, "in.txt")));
                 Assert.False(File.Exists(Path.Combine(local, "sub", "in.txt")));
             });
@@ -222,7 +254,7 @@ namespace PrireMex.Tests
 
         // Opens the main window on a fresh local folder and connects it to a fresh server (read only: a second
         // pyftpdlib on the same folder without -w); job runs, then the window is disconnected and closed.
-        static void Run(Action<frm_FTPMain, FtpServer, string> job, bool readOnly = false)
+        static void Run(Action<frm_FTPMain, FtpServer, string> job, bool readOnly = false, string serverPath = null)
         {
             string local = Path.Combine(App.BaseDir, "local-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(local, "sub"));
@@ -242,7 +274,8 @@ namespace PrireMex.Tests
                     Item(main, "lsv_Local", "l.txt");
                     int port = server.Port;
                     if (readOnly) reader = Serve(server.Dir, out port);
-                    Connect(main, port);
+                    if (serverPath == null) Connect(main, port);
+                    else Open(main, port, serverPath);
                     Item(main, "lsv_Server", "f.txt");
                     job(main, server, local);
                 }
@@ -267,6 +300,24 @@ namespace PrireMex.Tests
                 App.Field<UltraNumericEditor>(f, "txt_Port").Value = port;
                 App.Field<Button>(f, "cmd_Connect").PerformClick();
             });
+        }
+
+        // Connects as the site manager does once a site with this server path is chosen: the connecting dialog, then
+        // the main window's handler.
+        static void Open(frm_FTPMain main, int port, string serverPath)
+        {
+            System.Data.DataRow site = new UI_API.FtpSiteManager().GetEmptySiteRow();
+            site["SITE_NAME"] = site["SITE_IP"] = "127.0.0.1";
+            site["USER_ID"] = FtpServer.User;
+            site["USER_PASS"] = FtpServer.Pass;
+            site["PORT_NUM"] = port.ToString();
+            site["PASSIVE_MODE"] = true;
+            site["REMOTE_PATH"] = serverPath;
+            using (var wait = new frm_ConnectionWait { ConnectionRow = site })
+            {
+                Assert.Equal(DialogResult.OK, wait.ShowDialog());
+                Answering(DialogResult.OK, () => App.Call(main, "_ConnectFTPSite", site, wait.FtpResult));
+            }
         }
 
         // pyftpdlib serving dir read only on a free port.
@@ -380,6 +431,26 @@ namespace PrireMex.Tests
                 return;
             }
             throw new ArgumentException(key);
+        }
+
+        // Right-clicks the local list on the named file once it is selected (under Mono that right-click starts the
+        // item's label edit, whose box then has the focus) or, with no name, on its blank space; clicks the menu item.
+        static void Popup(frm_FTPMain main, string name, string key)
+        {
+            ListView list = Lsv(main, "lsv_Local");
+            if (name == null) Select(main, "lsv_Local");
+            else
+            {
+                Select(main, "lsv_Local", name);
+                Item(main, "lsv_Local", name).BeginEdit();
+            }
+            App.Call(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            var tools = App.Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(main, "ToolbarsManager_Main");
+            ContextMenuStrip menu = App.Field<ContextMenuStrip>(tools.Tools["POPUPTOOL_COMMON_UI"], "m_contextMenu");
+            App.Pump(100);
+            menu.Items.Find(key, false)[0].PerformClick();
+            menu.Close();
+            App.Pump(300);
         }
 
         // Clicks the tool that starts an in-place edit, then types text into the edit box and presses Enter.

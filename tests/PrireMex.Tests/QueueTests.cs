@@ -44,6 +44,24 @@ namespace PrireMex.Tests
             }
         }
 
+        // P16: connected to a site at server path "/", an upload into "/" shows the files when the batch ends.
+        [Fact]
+        public void UploadIntoRootRefreshesTheServerPane()
+        {
+            using (var server = new FtpServer())
+            {
+                string local = LocalFolder("q-root", 2, 1000);
+                frm_FTPMain main = Connect(server, c => { }, "/");
+                try
+                {
+                    Upload(main, local, "f0.bin", "f1.bin");
+                    Assert.True(Drained(main));
+                    Assert.True(App.WaitUntil(() => Names(App.Field<ListView>(main, "lsv_Server")).Contains("f1.bin"), 5000));
+                }
+                finally { Close(main); }
+            }
+        }
+
         // P17: a download cancelled from the queue's menu stops mid-way and leaves the list; "cancel all"
         // stops the rest, and nothing more arrives.
         [Fact]
@@ -249,9 +267,10 @@ namespace PrireMex.Tests
 
         /// <summary>
         /// Opens the main window with the given settings and connects it as the quick-connect button does
-        /// once its dialog is filled: the connecting dialog, then the main window's connect handler.
+        /// once its dialog is filled: the connecting dialog, then the main window's connect handler. A server path
+        /// is a saved site's (the site manager connects the same way).
         /// </summary>
-        private static frm_FTPMain Connect(FtpServer server, Action<EnvironmentConfig> settings)
+        private static frm_FTPMain Connect(FtpServer server, Action<EnvironmentConfig> settings, string serverPath = "")
         {
             App.Settings(c =>
             {
@@ -269,6 +288,7 @@ namespace PrireMex.Tests
             site["PORT_NUM"] = server.Port.ToString();
             site["PASSIVE_MODE"] = true;
             site["LIMIT_TIME"] = "30";
+            site["REMOTE_PATH"] = serverPath;
             var wait = new frm_ConnectionWait { ConnectionRow = site };
             Assert.Equal(DialogResult.OK, wait.ShowDialog());
             Answer(() => App.Call(main, "_ConnectFTPSite", site, wait.FtpResult));

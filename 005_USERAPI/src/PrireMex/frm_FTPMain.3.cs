@@ -763,7 +763,7 @@ namespace PrireMex
                     this.Tree_Server.ExpandAll();
 
                     //불러온 폴더 선택
-                    UltraTreeNode selectedNode = Tree_Server.GetNodeByKey(remotePath); ;
+                    UltraTreeNode selectedNode = Tree_Server.GetNodeByKey((remotePath == "/") ? "ROOT" : remotePath); ;
                     if (selectedNode != null)
                     {
                         selectedNode.Selected = true;
@@ -950,7 +950,7 @@ namespace PrireMex
                     this.Tree_Server.ExpandAll();
 
                     //불러온 폴더 선택
-                    UltraTreeNode selectedNode = Tree_Server.GetNodeByKey(remotePath); ;
+                    UltraTreeNode selectedNode = Tree_Server.GetNodeByKey((remotePath == "/") ? "ROOT" : remotePath); ;
                     if (selectedNode != null)
                     {
                         selectedNode.Selected = true;

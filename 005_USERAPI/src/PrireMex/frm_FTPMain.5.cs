@@ -282,9 +282,7 @@ namespace PrireMex
 			}
 			else if (e.Tool.Key == COMMONPOPUPITEM.TOOLBUTTON_EDIT_COPY.ToString())
 			{
-				// Unlike the popup commands, copy and cut go by the focused control rather than
-				// the popup Tag.
-				string activeControlKey = this.ActiveControl.Name;
+				string activeControlKey = this.ToolbarsManager_Main.Tools["POPUPTOOL_COMMON_UI"].Tag.ToString();
 				LocalClipBoard clip = LocalClipBoard.Instance;
 
 				if (activeControlKey == lsv_Local.Name)
@@ -298,7 +296,7 @@ namespace PrireMex
 			}
 			else if (e.Tool.Key == COMMONPOPUPITEM.TOOLBUTTON_EDIT_CUT.ToString())
 			{
-				string activeControlKey = this.ActiveControl.Name;
+				string activeControlKey = this.ToolbarsManager_Main.Tools["POPUPTOOL_COMMON_UI"].Tag.ToString();
 				LocalClipBoard clip = LocalClipBoard.Instance;
 
 				if (activeControlKey == lsv_Local.Name)
