@@ -110,18 +110,11 @@ namespace PrireMex.Tests
                 Assert.Equal(dir, App.Unix(main.GetLocalPath()));
 
                 // An image opens with the system's opener (here a fake xdg-open that records its argument).
-                string bin = Path.Combine(Path.GetTempPath(), "opener-" + Guid.NewGuid().ToString("N")), got = Path.Combine(bin, "opened");
-                Directory.CreateDirectory(bin);
-                File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + got + "\n");
-                System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
-                string path = Environment.GetEnvironmentVariable("PATH");
-                Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
-                try
+                using (var opener = new FakeOpener())
                 {
                     DoubleClick(main, "lsv_Local", "top.png");
-                    Assert.True(App.WaitUntil(() => File.Exists(got) && File.ReadAllText(got).Trim() == Path.Combine(dir, "top.png")));
+                    Assert.Equal(Path.Combine(dir, "top.png"), opener.Opened());
                 }
-                finally { Environment.SetEnvironmentVariable("PATH", path); Directory.Delete(bin, true); }
             }
             finally { main.Close(); }
         }
@@ -169,8 +162,12 @@ namespace PrireMex.Tests
                     }));
                     string copy = Path.Combine(App.BaseDir, "tempthumbnail", "top.png");
                     File.Delete(copy);
-                    DoubleClick(main, "lsv_Server", "top.png");
-                    Assert.True(File.Exists(copy));
+                    using (var opener = new FakeOpener())
+                    {
+                        DoubleClick(main, "lsv_Server", "top.png");
+                        Assert.True(File.Exists(copy));
+                        Assert.Equal(App.Unix(copy), opener.Opened());
+                    }
                 }
                 finally { Close(main); }
             }

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -111,12 +110,7 @@ namespace PrireMex.Tests
         [Fact]
         public void AboutShowsAndHelpLinkGoesToTheOpener()
         {
-            string bin = Path.Combine(App.BaseDir, "fake-opener"), got = Path.Combine(bin, "url");
-            Directory.CreateDirectory(bin);
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + got + "\n");
-            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            var opener = new FakeOpener();
             frm_FTPMain main = App.StartMain();
             try
             {
@@ -128,14 +122,12 @@ namespace PrireMex.Tests
                 });
                 Assert.EndsWith(" 2.0", title);
                 MenuItem(main, "MAINMENU_HELF", "MAINMENU_HELF_GO_BLOG").PerformClick();
-                Assert.True(App.WaitUntil(() => File.Exists(got) && File.ReadAllText(got) != ""));
-                Assert.Equal("http://www.product-blog.example", File.ReadAllText(got).Trim());
+                Assert.Equal("http://www.product-blog.example", opener.Opened());
             }
             finally
             {
                 main.Close();
-                Environment.SetEnvironmentVariable("PATH", path);
-                Directory.Delete(bin, true);
+                opener.Dispose();
             }
         }
 
