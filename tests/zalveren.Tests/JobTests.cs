@@ -3,7 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using renteNex;
 using Xunit;
 using GDP = zalveren.Z4Utility.e_GDP;
@@ -87,10 +89,11 @@ namespace zalveren.Tests
         }
 
         [Fact]
-        public void L13_Html2ParseReturnsOnAnOrdinaryPage()
+        public async Task L13_Html2ParseReturnsOnAnOrdinaryPage()
         {
-            string page = string.Concat(System.Linq.Enumerable.Repeat("<p>text</p>", 12));
-            Assert.True(System.Threading.Tasks.Task.Run(() => z4Html2.Parse(page)).Wait(10000));
+            string page = string.Concat(Enumerable.Repeat("<p>text</p>", 12));
+            Task t = Task.Run(() => z4Html2.Parse(page));
+            Assert.Same(t, await Task.WhenAny(t, Task.Delay(10000)));
         }
 
         // L14: tables from JSON, a cell grid, tab text and an HTML table (Excel needs Jet OLEDB).
@@ -146,13 +149,13 @@ namespace zalveren.Tests
         }
 
         [Fact]
-        public void L15_SurroundByCharReturnsANestedPair()
+        public async Task L15_SurroundByCharReturnsANestedPair()
         {
             string s = "x{\"a\":{\"b\":1}}";
             int pos = 1;
-            var t = System.Threading.Tasks.Task.Run(() => z4str.GetSurroundByChar(ref s, '{', '}', ref pos));
-            Assert.True(t.Wait(10000));
-            Assert.Equal("{\"a\":{\"b\":1}}", t.Result);
+            Task<string> t = Task.Run(() => z4str.GetSurroundByChar(ref s, '{', '}', ref pos));
+            Assert.Same(t, await Task.WhenAny(t, Task.Delay(10000)));
+            Assert.Equal("{\"a\":{\"b\":1}}", await t);
         }
 
         [Fact]
