@@ -9,7 +9,8 @@ if [ -z "${DISPLAY:-}" ]; then
   n=87; while [ -e /tmp/.X$n-lock ]; do n=$((n + 1)); done
   export DISPLAY=:$n
   Xvfb :$n -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb_pid=$!
-  sleep 2
+  # A busy machine starts it slowly: wait for its socket (a form made before it is there fails for the whole run).
+  for i in $(seq 100); do [ -e /tmp/.X11-unix/X$n ] && break; sleep 0.2; done
 fi
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 # The program saves its settings under $HOME: the tests get a home of their own.
