@@ -172,7 +172,7 @@ namespace PrireMex.Tests
                             Press(f, "cmd_SelectFolder");
                         Type(f, "txt_SiteName", "srv");
                         Press(f, "cmd_InsertAccount");
-                        SaveSite(f, "dropped", 21, "");
+                        SaveSite(f, "unwanted", 21, "");
                         Press(f, "cmd_delete");
                         App.Field<UltraTree>(f, "Tree_Site").GetNodeByKey("box").Selected = true;
                         Press(f, "cmd_Connect");
@@ -184,7 +184,7 @@ namespace PrireMex.Tests
                     Assert.Equal(down, App.Unix(main.GetLocalPath()));
                     string saved = File.ReadAllText(Path.Combine(App.BaseDir, "LocalDB", "SiteAccount.xml"));
                     Assert.DoesNotContain(FtpServer.Pass, saved);
-                    Assert.DoesNotContain("dropped", saved + File.ReadAllText(Path.Combine(App.BaseDir, "LocalDB", "GroupTree.xml")));
+                    Assert.DoesNotContain("unwanted", saved + File.ReadAllText(Path.Combine(App.BaseDir, "LocalDB", "GroupTree.xml")));
                     App.ClickTool(main, "BUTTONTOOL_FTPCLOSE");
 
                     // A new site manager reads the saved sites back, the password decrypted; a double-click connects.
