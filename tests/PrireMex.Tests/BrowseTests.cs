@@ -44,12 +44,8 @@ namespace PrireMex.Tests
         static frm_FTPMain Connect(FtpServer server)
         {
             frm_FTPMain main = App.StartMain();
-            DataRow site = new UI_API.FtpSiteManager().GetEmptySiteRow();
-            site["SITE_KEY"] = site["SITE_NAME"] = site["SITE_IP"] = "127.0.0.1";
-            site["USER_ID"] = FtpServer.User;
-            site["USER_PASS"] = FtpServer.Pass;
-            site["PORT_NUM"] = server.Port.ToString();
-            site["PASSIVE_MODE"] = true;
+            DataRow site = App.SiteRow(server.Port);
+            site["SITE_KEY"] = "127.0.0.1";
             var wait = new frm_ConnectionWait { ConnectionRow = site };
             Assert.Equal(DialogResult.OK, wait.ShowDialog());
             Answered(() => App.Call(main, "_ConnectFTPSite", site, wait.FtpResult));

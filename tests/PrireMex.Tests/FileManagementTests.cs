@@ -306,12 +306,7 @@ namespace PrireMex.Tests
         // the main window's handler.
         static void Open(frm_FTPMain main, int port, string serverPath)
         {
-            System.Data.DataRow site = new UI_API.FtpSiteManager().GetEmptySiteRow();
-            site["SITE_NAME"] = site["SITE_IP"] = "127.0.0.1";
-            site["USER_ID"] = FtpServer.User;
-            site["USER_PASS"] = FtpServer.Pass;
-            site["PORT_NUM"] = port.ToString();
-            site["PASSIVE_MODE"] = true;
+            System.Data.DataRow site = App.SiteRow(port);
             site["REMOTE_PATH"] = serverPath;
             using (var wait = new frm_ConnectionWait { ConnectionRow = site })
             {

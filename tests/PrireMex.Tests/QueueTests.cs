@@ -281,12 +281,8 @@ namespace PrireMex.Tests
                 settings(c);
             });
             frm_FTPMain main = App.StartMain();
-            DataRow site = new UI_API.FtpSiteManager().GetEmptySiteRow();
-            site["SITE_KEY"] = site["SITE_NAME"] = site["SITE_IP"] = "127.0.0.1";
-            site["USER_ID"] = FtpServer.User;
-            site["USER_PASS"] = FtpServer.Pass;
-            site["PORT_NUM"] = server.Port.ToString();
-            site["PASSIVE_MODE"] = true;
+            DataRow site = App.SiteRow(server.Port);
+            site["SITE_KEY"] = "127.0.0.1";
             site["LIMIT_TIME"] = "30";
             site["REMOTE_PATH"] = serverPath;
             var wait = new frm_ConnectionWait { ConnectionRow = site };

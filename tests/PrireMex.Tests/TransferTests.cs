@@ -306,12 +306,7 @@ namespace PrireMex.Tests
             frm_FTPMain main = App.StartMain();
             App.Call(App.Field<object>(main, "m_localTreeBrowser"), "SelectPath", local);
             // The quick-connect dialog caps its port at 100; connect as it does, with the row it builds.
-            var site = new UI_API.FtpSiteManager().GetEmptySiteRow();
-            site["SITE_NAME"] = site["SITE_IP"] = "127.0.0.1";
-            site["USER_ID"] = FtpServer.User;
-            site["USER_PASS"] = FtpServer.Pass;
-            site["PORT_NUM"] = ftp.Port.ToString();
-            site["PASSIVE_MODE"] = true;
+            var site = App.SiteRow(ftp.Port);
             var wait = new frm_ConnectionWait { ConnectionRow = site };
             Assert.Equal(DialogResult.OK, wait.ShowDialog());
             Boxes(() => App.Call(main, "_ConnectFTPSite", site, wait.FtpResult));
