@@ -289,6 +289,7 @@ namespace Infragistics.Win.UltraWinTree
             }
         }
 
+        /// <summary>Removes without select events; removing the selected node or its ancestor leaves none selected.</summary>
         public new void Remove()
         {
             UltraTree tree = Tree;
@@ -297,8 +298,16 @@ namespace Infragistics.Win.UltraWinTree
                 base.Remove();
                 return;
             }
+            TreeNode selected = tree.SelectedNode;
+            while (selected != null && selected != this)
+                selected = selected.Parent;
             tree.Quiet++;
-            try { base.Remove(); }
+            try
+            {
+                base.Remove();
+                if (selected != null)
+                    tree.SelectedNode = null;
+            }
             finally { tree.Quiet--; }
         }
 

@@ -99,7 +99,12 @@ namespace PrireMex.Tests
         static T SiteManager<T>(frm_FTPMain main, Func<frm_SiteManager, T> act)
         {
             T result = default(T);
-            App.Modal<frm_SiteManager, object>(() => { App.ClickTool(main, "BUTTONTOOL_SITEMAP"); return null; }, f => { result = act(f); });
+            // A connect that fails leaves the form open: it is closed, so that the asserts fail instead of the run waiting.
+            App.Modal<frm_SiteManager, object>(() => { App.ClickTool(main, "BUTTONTOOL_SITEMAP"); return null; }, f =>
+            {
+                result = act(f);
+                if (f.DialogResult == DialogResult.None) f.Close();
+            });
             return result;
         }
 
@@ -144,7 +149,7 @@ namespace PrireMex.Tests
         }
 
         // P2: a group and a site in it, its account saved with the password encrypted, a download folder chosen,
-        // a renamed and a deleted site; connect by button; after a restart the site comes back and a
+        // a renamed site and a deleted one sorting before it, a click on the site left; connect by button; after a restart the site comes back and a
         // double-click connects.
         [Fact]
         public void SiteManagerKeepsSitesAndConnects()
@@ -172,9 +177,12 @@ namespace PrireMex.Tests
                             Press(f, "cmd_SelectFolder");
                         Type(f, "txt_SiteName", "srv");
                         Press(f, "cmd_InsertAccount");
-                        SaveSite(f, "unwanted", 21, "");
+                        SaveSite(f, "dropped", 21, "");
                         Press(f, "cmd_delete");
-                        App.Field<UltraTree>(f, "Tree_Site").GetNodeByKey("box").Selected = true;
+                        UltraTreeNode site = App.Field<UltraTree>(f, "Tree_Site").GetNodeByKey("box");
+                        var at = new MouseEventArgs(MouseButtons.Left, 1, site.Bounds.X + 2, site.Bounds.Y + 2, 0);
+                        App.Call(site.TreeView, "OnMouseDown", at);
+                        App.Call(site.TreeView, "OnMouseUp", at);
                         Press(f, "cmd_Connect");
                         return 0;
                     });
@@ -184,7 +192,7 @@ namespace PrireMex.Tests
                     Assert.Equal(down, App.Unix(main.GetLocalPath()));
                     string saved = File.ReadAllText(Path.Combine(App.BaseDir, "LocalDB", "SiteAccount.xml"));
                     Assert.DoesNotContain(FtpServer.Pass, saved);
-                    Assert.DoesNotContain("unwanted", saved + File.ReadAllText(Path.Combine(App.BaseDir, "LocalDB", "GroupTree.xml")));
+                    Assert.DoesNotContain("dropped", saved + File.ReadAllText(Path.Combine(App.BaseDir, "LocalDB", "GroupTree.xml")));
                     App.ClickTool(main, "BUTTONTOOL_FTPCLOSE");
 
                     // A new site manager reads the saved sites back, the password decrypted; a double-click connects.
