@@ -149,8 +149,8 @@ namespace PrireMex.Tests
         }
 
         // P2: a group and a site in it, its account saved with the password encrypted, a download folder chosen,
-        // a renamed site and a deleted one sorting before it, a click on the site left; connect by button; after a restart the site comes back and a
-        // double-click connects.
+        // a renamed site and a deleted one sorting before it, a click on the site left; connect by button; after a
+        // restart the site comes back and a double-click connects.
         [Fact]
         public void SiteManagerKeepsSitesAndConnects()
         {
