@@ -40,7 +40,7 @@ namespace renteNex
         {
             if (Contain(pT))
             {
-                m_strList = (m_strList + ",").Replace("," + pT.ToString() + ",", ",").TrimEnd(',');
+                m_strList = GEI.EG_Remove(m_strList, pT.ToString());
             }
         }
         public void Clear()
@@ -52,7 +52,7 @@ namespace renteNex
         /// </summary>
         public bool Contain(T pT)
         {
-            return ("," + m_strList + ",").Contains("," + pT.ToString() + ",");
+            return GEI.EG_Is(m_strList, pT.ToString());
         }
         public int GetEnumCount()
         {
