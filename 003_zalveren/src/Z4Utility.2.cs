@@ -536,7 +536,7 @@ namespace zalveren
 				pRLen = pRight.Length;
 			}
 			// Returns only the text between the markers, while still removing the markers too.
-			string sPicked = pSource.Substring(pos0 + pLeft.Length, pos99 - pos0 - pLeft.Length);
+			string sPicked = pSource.Substring(pos0 + pLeft.Length, (pRight.Length == 0 ? pSource.Length : pos99) - pos0 - pLeft.Length);
 			pSource = pSource.Remove(pos0, pos99 - pos0 + pRLen);
 			return sPicked;
 		}
