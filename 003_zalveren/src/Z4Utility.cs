@@ -1180,8 +1180,9 @@ namespace zalveren
 				pos2 = pStr.IndexOf(pRight, pos1 + pLeft.Length);
 				if (pos2 == -1) break;
 
-				// If pEnd is missing, pos3 is -1 and the Substring below throws.
+				// If pEnd is missing, pos3 is -1 and the scan ends.
 				pos3 = pStr.IndexOf(pEnd, pos2 + pRight.Length);
+				if (pos3 == -1) break;
 
 				string sLeft = pStr.Substring(pos1 + pLeft.Length, pos2 - (pos1 + pLeft.Length));
 				string sRight = pStr.Substring(pos2 + pRight.Length, pos3 - (pos2 + pRight.Length));
