@@ -116,6 +116,14 @@ namespace zalveren
                     rp.pArgsResult
                 );
             }
+            catch (Exception ex)
+            {
+                Z4Log.WriteException(ex);
+                if (rp.pArgsResult.RV == null)
+                    rp.pArgsResult.RV = new Z4Result();
+                rp.pArgsResult.RV.Error = true;
+                rp.pArgsResult.RV.ErrorDesc = ex.Message;
+            }
             finally
             {
                 // Without ManualClose, the worker marks the end and waits for the progress form to
