@@ -92,7 +92,7 @@ namespace zalveren
             if (pStr.ToLower().Contains("name="))
             {
                 int fPos = pStr.ToLower().IndexOf("name=");
-                if (fPos != -1)
+                if (fPos != -1 && fPos + 5 + 2 <= pStr.Length)
                 {
                     int fPos2 = pStr.ToLower().IndexOf("\"", fPos + 5 + 2);
                     if (fPos2 != -1)
@@ -105,7 +105,7 @@ namespace zalveren
             if (pStr.ToLower().Contains("value="))
             {
                 int fPos = pStr.ToLower().IndexOf("value=");
-                if (fPos != -1)
+                if (fPos != -1 && fPos + 6 + 2 <= pStr.Length)
                 {
                     int fPos2 = pStr.ToLower().IndexOf("\"", fPos + 6 + 2);
                     if (fPos2 != -1)
@@ -118,7 +118,7 @@ namespace zalveren
             if (pStr.ToLower().Contains("id="))
             {
                 int fPos = pStr.ToLower().IndexOf("id=");
-                if (fPos != -1)
+                if (fPos != -1 && fPos + 3 + 2 <= pStr.Length)
                 {
                     int fPos2 = pStr.ToLower().IndexOf("\"", fPos + 3 + 2);
                     if (fPos2 != -1)
@@ -394,13 +394,13 @@ namespace zalveren
                     {
                         if (posFind == -1)
                             break;
-                        if (posFind > iLimitPos)
+                        if (posFind >= iLimitPos)
                             break;
                     }
                 }
 
             }
-            else if (posFind != -1 && posFind < iLimitPos)
+            else if ((posFind = pText.IndexOf(pFounders[0], iStartPos)) != -1 && posFind < iLimitPos)
             {
                 return posFind;
             }
