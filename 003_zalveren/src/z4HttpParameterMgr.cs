@@ -183,15 +183,20 @@ namespace zalveren
             sb.Append('{');
             foreach (Z4HttpParameters4 item in m_arrayPostData)
             {
-                // Values are written unescaped and always as strings, so quotes or backslashes in
-                // them break the JSON.
-                sb.AppendFormat("\"{0}\":\"{1}\",", item.Name,item.Value);
+                // Values are always written as strings, with quotes and backslashes escaped.
+                sb.AppendFormat("\"{0}\":\"{1}\",", JsonEscape(item.Name), JsonEscape(item.Value));
             }
             // Drops the trailing comma; an empty list gives "{}".
             if (m_arrayPostData.Count > 0)
                 sb.Remove(sb.Length - 1, 1);
             sb.Append('}');
             return p_End.GetBytes(sb.ToString());
+        }
+        private static String JsonEscape(String s)
+        {
+            if (s == null)
+                return s;
+            return s.Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
         public void AddByString(String pStr)
         {
