@@ -12,6 +12,9 @@ namespace zalveren
         string m_lbText3;
         int m_limitSec;
         z4SplashScreenG m_ss;
+        readonly object m_lock = new object();
+        bool m_stopRequested;
+        bool m_closePosted;
 
         public static z4SplashScreenMgrG Start(string pTitle, string pContents, string pLbText3, int pLimitSec)
         {
@@ -29,17 +32,38 @@ namespace zalveren
         }
         public void Stop()
         {
-            if (m_ss != null && !m_ss.IsClosed)
+            lock (m_lock)
             {
                 // Close must run on the splash thread that owns the form, so it is marshalled with
-                // BeginInvoke and the caller does not wait. Before ThreadProcess has built the
-                // form, m_ss is still null and Stop does nothing.
+                // BeginInvoke and the caller does not wait. Before the form's handle exists, the
+                // request is remembered and posted once the handle is created.
+                m_stopRequested = true;
+                PostClose();
+            }
+        }
+        private void PostClose()
+        {
+            if (m_ss != null && !m_closePosted && m_ss.IsHandleCreated && !m_ss.IsClosed)
+            {
+                m_closePosted = true;
                 m_ss.BeginInvoke((MethodInvoker)m_ss.Close);
             }
         }
         public void ThreadProcess()
         {
-            m_ss = new z4SplashScreenG(m_Title, m_Contents, m_lbText3, m_limitSec);
+            z4SplashScreenG ss = new z4SplashScreenG(m_Title, m_Contents, m_lbText3, m_limitSec);
+            ss.HandleCreated += (s, e) =>
+            {
+                lock (m_lock)
+                {
+                    if (m_stopRequested)
+                        PostClose();
+                }
+            };
+            lock (m_lock)
+            {
+                m_ss = ss;
+            }
             // ShowDialog runs the message loop for this thread and returns only when the form
             // closes.
             m_ss.ShowDialog();
