@@ -128,6 +128,10 @@ namespace zalveren
                 return null;
             }
             System.Data.DataTable table = this.MakeDataTableColum(tables[0]);
+            if (table == null)
+            {
+                return null;
+            }
             tables = this.GetElementByTagWithExpression("table", pTableBody);
             if (tables.Length == 0)
             {
@@ -150,9 +154,9 @@ namespace zalveren
                     {
                         row[TRHTML] = rows[i].SourceLine;
                     }
-                    // Cells are written by position; a row with more td cells than there are
-                    // columns makes the indexer throw.
-                    for (int j = 0; j < cells.Length; j++)
+                    // Cells are written by position; td cells beyond the header columns are
+                    // skipped.
+                    for (int j = 0; (j < cells.Length) && (j < (table.Columns.Count - (bTRHTML ? 1 : 0))); j++)
                     {
                         row[j] = Z4Utility.HtmlDecode(cells[j].GetText(true).Trim());
                     }
@@ -245,11 +249,11 @@ namespace zalveren
                         if (cells.Length > count)
                         {
                             row = table.NewRow();
-                            for (col = 0; col < table.Columns.Count; col++)
+                            for (col = 0; col < count; col++)
                             {
                                 row[col] = Z4Utility.HtmlDecode(cells[col].GetText(true).Trim());
                             }
-                            for (col = 0; col < (cells.Length - table.Columns.Count); col++)
+                            for (col = 0; col < (cells.Length - count); col++)
                             {
                                 string columnName = "ex" + col.ToString();
                                 if (!table.Columns.Contains(columnName))
