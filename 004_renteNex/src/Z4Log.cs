@@ -19,6 +19,8 @@ namespace renteNex
         /// removed. Reads and writes go through SyncRoot.
         /// </summary>
         private static Hashtable hashLock = new Hashtable();
+        [ThreadStatic]
+        private static bool m_bInWriteException;
         #region const
         private static string m_strLogDir                   = string.Empty;
 
@@ -208,9 +210,20 @@ namespace renteNex
             }
             catch (Exception ex)
             {
-                // If writing to the default channel fails, WriteException writes to that channel
-                // again and can recurse.
-                WriteException(ex);
+                // Failures raised while already logging an exception on this thread are not
+                // logged again, so a failing channel does not recurse.
+                if (!m_bInWriteException)
+                {
+                    m_bInWriteException = true;
+                    try
+                    {
+                        WriteException(ex);
+                    }
+                    finally
+                    {
+                        m_bInWriteException = false;
+                    }
+                }
             }
         }
         /// <summary>
