@@ -90,10 +90,10 @@ namespace renteNex
 
         public static string GetResourceDir(string pResourceName)
         {
-            if (string.IsNullOrEmpty(m_strReourceDir))
+            if (string.IsNullOrEmpty(m_strReourceDir) || m_strReourceDir != GetResourceSourceDir() + pResourceName + @"\")
             {
-                // The first pResourceName is cached. Later calls with another name still return
-                // the first folder.
+                // The folder for the latest pResourceName is cached. A call with another name
+                // rebuilds it.
                 m_strReourceDir = GetResourceSourceDir() + pResourceName + @"\";
             }
 
