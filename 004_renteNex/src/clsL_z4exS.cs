@@ -319,9 +319,8 @@ namespace renteNex
         {
             if (bThrow)
             {
-                // The text is formatted here and again in the constructor with no parameters, so
-                // literal braces in the formatted result would throw there.
-                throw new z4exception_old(pKey, e_Z4ErrorCode.Nothing, string.Format(pFommater, pP));
+                // The text is formatted once, in the constructor, with the given parameters.
+                throw new z4exception_old(pKey, e_Z4ErrorCode.Nothing, pFommater, pP);
             }
         }
 
@@ -329,7 +328,7 @@ namespace renteNex
         {
             if (bThrow)
             {
-                throw new z4exception_old(pKey, pError, string.Format(pFommater, pP));
+                throw new z4exception_old(pKey, pError, pFommater, pP);
             }
         }
 
