@@ -315,6 +315,15 @@ namespace renteNex
                         case TypeCode.Single:
                             dr[i] = Single.Parse(value);
                             break;
+                        case TypeCode.Object:
+                            {
+                                Type colType = pDT.Columns[i].DataType;
+                                if (colType == typeof(Guid))
+                                    dr[i] = new Guid(value);
+                                else if (colType == typeof(TimeSpan))
+                                    dr[i] = TimeSpan.Parse(value);
+                            }
+                            break;
                     }
                 }
                 pDT.Rows.Add(dr);
