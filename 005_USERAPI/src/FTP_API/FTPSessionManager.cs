@@ -29,6 +29,9 @@ namespace FTP_API
         //보조 Ftp Session List 
         private ArrayList m_subFtpSessionList;
 
+        //보조 Ftp Session ID 일련번호
+        private int m_subSessionSeq = -1;
+
         //ListView의 Mouse Double Clik의 DoEvent 발생 지연 방지용
         private System.Windows.Forms.Form m_synchForm;
 
@@ -231,8 +234,8 @@ namespace FTP_API
                 subSession.ServerPort = m_mainFtpSession.ServerPort;
                 subSession.Passive = m_mainFtpSession.Passive;
 
-                //Session 인덱스 번호를 ID로 활용 
-                string sessionId = "세션_" + m_subFtpSessionList.Count.ToString();
+                //Session 일련번호를 ID로 활용 
+                string sessionId = "세션_" + System.Threading.Interlocked.Increment(ref m_subSessionSeq).ToString();
                 subSession.Account = sessionId;
 
                 EnvironmentConfig sysConfig = EnvironmentConfig.Instance;
@@ -866,8 +869,7 @@ namespace FTP_API
                             }
                         }
 
-                        // Clearing the pool lets later CreateFtpSession calls start numbering from
-                        // "세션_0" again.
+                        // Clearing the pool frees its slots for later CreateFtpSession calls.
                         m_subFtpSessionList.Clear();
                     }
                 }
