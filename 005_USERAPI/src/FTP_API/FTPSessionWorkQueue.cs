@@ -394,9 +394,8 @@ namespace FTP_API
                 DataTable queusTable = m_ftpModel.TransferDistinction == FTPTRANSFERDISTINCTION.FILE_TRANSFER ?
                                      m_form.FtpTransferQueueTable : m_form.FtpThumbNailQueueTable;
 
-                // Locks the claimed row itself, unlike the file path, which locks the queue
-                // table's SyncRoot.
-                lock (row)
+                // Locks the queue table's SyncRoot, the same as the file path.
+                lock (queusTable.Rows.SyncRoot)
                 {
                     Ftp clnt = null;
 
