@@ -603,9 +603,9 @@ namespace PrireMex
 		{
 			try
 			{
-				// This reads the server view-style popup even though it is the local button's
-				// handler, so clicking either button cycles the same menu.
-				PopupMenuTool popUpItem = (PopupMenuTool)this.ToolbarsManager_Main.Tools["PopupServerViewStyle"];
+				// This reads the local view-style popup, so clicking this button cycles the
+				// local menu.
+				PopupMenuTool popUpItem = (PopupMenuTool)this.ToolbarsManager_Main.Tools["PopupLocalViewStyle"];
 
 				int nextItem = -1;
 				for( int i = 0; i < popUpItem.Tools.Count ; i++ )
