@@ -162,10 +162,11 @@ namespace PrireMex
             try
             {               
 
-                Properties.Settings.Default.WindowWidth = this.Width;
-                Properties.Settings.Default.WindowHeight = this.Height;
-                Properties.Settings.Default.WindowLocationX = this.Location.X;
-                Properties.Settings.Default.WindowLocationY = this.Location.Y;
+                Rectangle bounds = (this.WindowState == FormWindowState.Minimized) ? this.RestoreBounds : this.Bounds;
+                Properties.Settings.Default.WindowWidth = bounds.Width;
+                Properties.Settings.Default.WindowHeight = bounds.Height;
+                Properties.Settings.Default.WindowLocationX = bounds.X;
+                Properties.Settings.Default.WindowLocationY = bounds.Y;
                 // Enum-to-string conversion gives the member name regardless of culture, so the
                 // comparison in _RestoreWindow holds in either language.
                 Properties.Settings.Default.WindowState = Convert.ToString(this.WindowState, CultureInfo.CurrentCulture);
