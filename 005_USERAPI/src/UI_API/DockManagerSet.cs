@@ -26,7 +26,7 @@ namespace UI_API
         public void InitDockMan()
         {
             // Clearing ControlPanes resets the pane indices that the sizing code in
-            // SetStyleVertical and SetStyleHorizontal reads as 0, 1 and 2.
+            // SetStyleVertical (0) and SetStyleHorizontal (0 and 1) reads.
             m_dockMan.LayoutStyle = DockAreaLayoutStyle.SideBySide;
             m_dockMan.ShowCloseButton = false;
             m_dockMan.ShowPinButton = false;
@@ -72,6 +72,7 @@ namespace UI_API
                     dockpan.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
                 }
 
+                DockAreaPane left1Area = areaPane;
                 areaPane = m_dockMan.DockControls(left2Control, DockedLocation.DockedLeft, ChildPaneStyle.VerticalSplit);
                 areaPane.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
                 ((DockableGroupPane)areaPane).Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.True;
@@ -103,10 +104,10 @@ namespace UI_API
                         // Example: a 1200x800 client area gives a bottom strip of 1200x200, and
                         // each left area gets 600x600, half the width and the remaining height.
                         m_dockMan.ControlPanes[0].DockAreaPane.Size = new Size(mainForm.ClientSize.Width, mainForm.ClientSize.Height / 4);
-                        // Pane indices follow DockControls order: 0 is the bottom group, 1 is
-                        // left1Control and 2 is left2Control.
-                        m_dockMan.ControlPanes[1].DockAreaPane.Size = new Size(mainForm.ClientSize.Width / 2, mainForm.ClientSize.Height - m_dockMan.ControlPanes[0].DockAreaPane.Size.Height);
-                        m_dockMan.ControlPanes[2].DockAreaPane.Size = new Size(mainForm.ClientSize.Width / 2, mainForm.ClientSize.Height - m_dockMan.ControlPanes[0].DockAreaPane.Size.Height);
+                        // Pane index 0 is in the bottom group; the left areas are the ones
+                        // returned by DockControls for left1Control and left2Control.
+                        left1Area.Size = new Size(mainForm.ClientSize.Width / 2, mainForm.ClientSize.Height - m_dockMan.ControlPanes[0].DockAreaPane.Size.Height);
+                        areaPane.Size = new Size(mainForm.ClientSize.Width / 2, mainForm.ClientSize.Height - m_dockMan.ControlPanes[0].DockAreaPane.Size.Height);
                     }
                 }
             }
