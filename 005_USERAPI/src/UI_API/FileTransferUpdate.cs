@@ -100,10 +100,18 @@ namespace UI_API
 					// Events for files no longer in the queue are ignored.
 					if(transferDistinction == FTP_API.FTPTRANSFERDISTINCTION.FILE_TRANSFER && findRow != null)
 					{
-						findRow[QUEUEGRIDHEADER.FILE_PROGRESS.ToString()] = USER_API.CommonFunc.GetPercentage(m_eventParameter.EventArgs.Position,m_eventParameter.EventArgs.Length);
-						findRow[QUEUEGRIDHEADER.FILE_STATUS.ToString()] = m_Resource.GetString("UI_TRANSFER_START");
-						findRow[QUEUEGRIDHEADER.TRANSFER_STATE.ToString()] = TRANSFERSTATE.TRANSFER_START.ToString();
-						findRow[QUEUEGRIDHEADER.SEND_SPEED.ToString()]   = USER_API.CommonFunc.GetTransferRate(m_eventParameter.EventArgs.TransferRate);
+						lock(this.m_queueTable.Rows.SyncRoot)
+						{
+							string state = findRow[QUEUEGRIDHEADER.TRANSFER_STATE.ToString()].ToString();
+							// 취소 또는 완료된 작업은 무시
+							if(state != TRANSFERSTATE.TRANSFER_CANCEL.ToString() && state != TRANSFERSTATE.TRANSFER_COMPLETE.ToString())
+							{
+								findRow[QUEUEGRIDHEADER.FILE_PROGRESS.ToString()] = USER_API.CommonFunc.GetPercentage(m_eventParameter.EventArgs.Position,m_eventParameter.EventArgs.Length);
+								findRow[QUEUEGRIDHEADER.FILE_STATUS.ToString()] = m_Resource.GetString("UI_TRANSFER_START");
+								findRow[QUEUEGRIDHEADER.TRANSFER_STATE.ToString()] = TRANSFERSTATE.TRANSFER_START.ToString();
+								findRow[QUEUEGRIDHEADER.SEND_SPEED.ToString()]   = USER_API.CommonFunc.GetTransferRate(m_eventParameter.EventArgs.TransferRate);
+							}
+						}
 					}
 				}
 				#endregion
