@@ -132,7 +132,8 @@ namespace UI_API
 				// under the key. Call this method once: a second call adds the same columns again,
 				// which throws and returns false.
 				_CreateGroupSchema();
-				_CreateSiteAccountSchema();
+				if(m_siteAccount.Columns.Count == 0)
+					_CreateSiteAccountSchema();
 
 				// BaseDirectory normally ends with a backslash, so the built path has a doubled
 				// separator, which Windows path handling accepts.
@@ -333,7 +334,6 @@ namespace UI_API
 		{
 			try
 			{
-				string siteName = "";
 				// Site Delete.
 				foreach(DataRow delRow in m_siteTable.Rows)
 				{
@@ -344,13 +344,11 @@ namespace UI_API
 					if(delRow[SITEHEADER.SITE_PATH.ToString()].ToString() == "")
 					{
 						curFullPath = delRow[SITEHEADER.SITE_NAME.ToString()].ToString();
-						siteName = curFullPath;
 					}
 					else
 					{
 						curFullPath = delRow[SITEHEADER.SITE_PATH.ToString()].ToString() + "/" + 
 							delRow[SITEHEADER.SITE_NAME.ToString()].ToString();
-						siteName = delRow[SITEHEADER.SITE_NAME.ToString()].ToString();
 					}
 
 					if(curFullPath == fullPathName)
@@ -364,9 +362,8 @@ namespace UI_API
 				}
 				foreach(DataRow delRow in m_siteAccount.Rows)
 				{
-					// Accounts are matched on SITE_NAME alone. The first account with that name is
-					// removed, whatever its group.
-					if(siteName == delRow[SITEACCOUNT.SITE_NAME.ToString()].ToString())
+					// Accounts are matched on SITE_KEY, which equals the requested full path.
+					if(fullPathName == delRow[SITEACCOUNT.SITE_KEY.ToString()].ToString())
 					{
 						m_siteAccount.Rows.Remove(delRow);
 						m_siteAccount.WriteXml(m_accountDataFile);
