@@ -712,6 +712,8 @@ namespace UI_API
         private void _GetMyComputerList(string myComputerFolderText)
         {
             IntPtr pProgramfilesSF = _GetISellFolder(myComputerFolderText);
+            if (pProgramfilesSF == IntPtr.Zero)
+                return;
 
             IShellFolder progiramfileShell = (IShellFolder)Marshal.GetObjectForIUnknown(pProgramfilesSF);
 
