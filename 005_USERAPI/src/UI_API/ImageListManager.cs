@@ -118,9 +118,10 @@ namespace UI_API
             try
             {
                 // Equal counts are taken to mean the thumbnails are already built; a null
-                // thumbnail is skipped, which leaves the counts unequal and makes the next call
-                // append the whole set again.
+                // thumbnail is replaced by the large image so indices stay aligned, and an
+                // unequal set is rebuilt from scratch.
                 if (m_imageLarge_Local.Images.Count == m_imageThumbNail_Local.Images.Count == true) return;
+                m_imageThumbNail_Local.Images.Clear();
                 ImageUtils iuti = new ImageUtils();
                 for (int i = 0; i < m_imageLarge_Local.Images.Count; ++i)
                 {
@@ -128,6 +129,10 @@ namespace UI_API
                     if (img != null)
                     {
                         m_imageThumbNail_Local.Images.Add(img);
+                    }
+                    else
+                    {
+                        m_imageThumbNail_Local.Images.Add(m_imageLarge_Local.Images[i]);
                     }
                 }
             }
@@ -139,6 +144,7 @@ namespace UI_API
             try
             {
                 if (m_imageLarge_Ftp.Images.Count == m_imageThumbNail_Server.Images.Count == true) return;
+                m_imageThumbNail_Server.Images.Clear();
                 ImageUtils iuti = new ImageUtils();
                 for (int i = 0; i < m_imageLarge_Ftp.Images.Count; ++i)
                 {
@@ -146,6 +152,10 @@ namespace UI_API
                     if (img != null)
                     {
                         m_imageThumbNail_Server.Images.Add(img);
+                    }
+                    else
+                    {
+                        m_imageThumbNail_Server.Images.Add(m_imageLarge_Ftp.Images[i]);
                     }
                 }
             }
