@@ -142,12 +142,12 @@ namespace UI_API
             // Size 정렬
             if (column.Key == ((ListViewConst.LocalListViewHeader.COL_SIZE).ToString()))
             {
-                int xSize;
-                int ySize;
-                // The byte count is read from the Tag, not the displayed text. int.Parse throws on
-                // a non-numeric Tag or on a value above Int32.MaxValue.
-                xSize = int.Parse(itemX.SubItems[column].Tag.ToString());
-                ySize = int.Parse(itemY.SubItems[column].Tag.ToString());
+                long xSize;
+                long ySize;
+                // The byte count is read from the Tag, not the displayed text. long.Parse throws on
+                // a non-numeric Tag or on a value above Int64.MaxValue.
+                xSize = long.Parse(itemX.SubItems[column].Tag.ToString());
+                ySize = long.Parse(itemY.SubItems[column].Tag.ToString());
 
                 // 상위 디렉토리는 정렬 순서에 따라 맨 상단 혹은 하단으로 이동
                 if (itemX.SubItems[COL_TYPE].Value.ToString() == ((ListViewConst.ListViewItemType.UP_ITEM).ToString()))
@@ -253,12 +253,12 @@ namespace UI_API
             // Size 정렬
             if (column.Key == ((ListViewConst.FtpListViewHeader.COL_SIZE).ToString()))
             {
-                int xSize;
-                int ySize;
+                long xSize;
+                long ySize;
                 // The byte count is parsed from the Tag before the type checks, so a non-numeric
                 // Tag throws even for the parent entry.
-                xSize = int.Parse(itemX.SubItems[column].Tag.ToString());
-                ySize = int.Parse(itemY.SubItems[column].Tag.ToString());
+                xSize = long.Parse(itemX.SubItems[column].Tag.ToString());
+                ySize = long.Parse(itemY.SubItems[column].Tag.ToString());
 
                 // 상위 디렉토리는 정렬 순서에 따라 맨 상단 혹은 하단으로 이동
                 ListViewConst.ListViewItemType typeX = (ListViewConst.ListViewItemType)itemX.SubItems[COL_TYPE].Tag;
