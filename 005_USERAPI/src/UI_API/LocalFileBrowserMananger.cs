@@ -455,7 +455,7 @@ namespace UI_API
                         UltraNavigationBarLocation naviLocation 
                             = m_naviBar.FromFullPath(
                             ((UltraTreeNodeCollection)targetNode.Nodes)[i].FullPath);
-                        if (rootNaviLocation != null)
+                        if (naviLocation != null)
                         {
                             naviLocation.Dispose();
                             naviLocation.Parent.Locations.Remove(naviLocation);
@@ -787,8 +787,9 @@ namespace UI_API
                     }
 
                     // 목록에 폴더를 삭제된 사항 검색
-                    foreach (UltraTreeNode subNode in targetNode.Nodes)
+                    for (int n = ((UltraTreeNodeCollection)targetNode.Nodes).Count - 1; n >= 0; n--)
                     {
+                        UltraTreeNode subNode = targetNode.Nodes[n];
                         string path = GetRealLocalPath(subNode);
                     
                         // 물리적으로 삭제됨
