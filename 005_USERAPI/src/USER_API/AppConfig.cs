@@ -132,10 +132,13 @@ namespace USER_API
             {
                 _AddFieldValue(APPENVIRMENTKEY.START_PATH.ToString(), m_startPath);
                 _AddFieldValue(APPENVIRMENTKEY.IMAGE_HOSTID.ToString(), m_imageHostid);
-                // Write errors are swallowed, so a failed save is silent to the caller.
+                // Write errors are logged and not rethrown to the caller.
                 m_appDatabase.WriteXml(m_dbfilePath);
             }
-            catch { }
+            catch (Exception excp)
+            {
+                AppEventLog.WriteLog(LOGMSG_TYPE.MSG_ERROR, typeof(AppConfig), "[SaveConfig]" + excp.Message);
+            }
         }
 
         /// <summary>
