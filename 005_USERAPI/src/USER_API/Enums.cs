@@ -120,10 +120,10 @@ namespace USER_API
 	}
 
 	/// <summary>
-	/// Pack = 1 leaves no padding between fields. The layout the shell receives depends on this
+	/// Default packing aligns fields as the native structure does in a 64-bit process. The layout the shell receives depends on this
 	/// attribute as much as on field order.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Auto)]
+	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
 	public struct SHFILEOPSTRUCT
 	{
 		public IntPtr hwnd;
