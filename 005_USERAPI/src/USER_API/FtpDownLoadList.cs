@@ -251,7 +251,18 @@ namespace USER_API
 
             string _localPath = "";
 
-            if ( serverFileList.Count == 0 )
+            // UNIX listings also hold "." and "..", which do not count as folder contents.
+            int _entryCount = 0;
+            foreach ( ListEntry _countEntry in serverFileList )
+            {
+                if ( serverFileList.Format != ListingFormat.Unix ||
+                     ( _countEntry.Name != "." && _countEntry.Name != ".." ) )
+                {
+                    _entryCount++;
+                }
+            }
+
+            if ( _entryCount == 0 )
             {
                 _localPath = this._GetDownloadPath( curPath + "/" );
                 if ( this._IsInsideLocalPath( _localPath ) )
