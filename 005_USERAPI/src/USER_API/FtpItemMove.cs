@@ -187,6 +187,7 @@ namespace USER_API
                 // Sub-item 9 carries the row's item type in its Tag. UP_ITEM rows are skipped,
                 // so they are never sent to the server.
                 int subItemIndex = 9;
+                bool allMoved = true;
 
                 foreach(ListViewItem item in sourceCtrl.Items)
                 {
@@ -205,22 +206,28 @@ namespace USER_API
                             // "/a.txt", while "/home" + "/" + "a.txt" gives "/home/a.txt".
                             file = m_serverPath == "/" ? m_serverPath + item.Text : m_serverPath + "/" + item.Text;
 
-                            // The ItemMove result is not examined. True from this method means
-                            // only that the loop ran without an exception.
-                            cmd.ItemMove(file,destPath + item.Text,FTPCOMMANDTYPE.MOVE_DIR);
+                            // A failed ItemMove does not stop the other selected items; it makes
+                            // this method return false.
+                            if(!cmd.ItemMove(file,destPath + item.Text,FTPCOMMANDTYPE.MOVE_DIR))
+                            {
+                                allMoved = false;
+                            }
                         }
                         else
                         {
                             file = m_serverPath == "/" ? m_serverPath + item.Text : m_serverPath + "/" + item.Text;
                             
-                            cmd.ItemMove(file,destPath + item.Text,FTPCOMMANDTYPE.MOVE_FILE);
+                            if(!cmd.ItemMove(file,destPath + item.Text,FTPCOMMANDTYPE.MOVE_FILE))
+                            {
+                                allMoved = false;
+                            }
                         }
                     }
                 }
 
                 #endregion
 					
-                return true;
+                return allMoved;
             }
             catch(Exception err)
             {
