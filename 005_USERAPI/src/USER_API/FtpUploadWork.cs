@@ -250,6 +250,7 @@ namespace USER_API
         private CHECKFILERESULT _ExistsFile(string serverPath, string uploadFileName)
         {
             CHECKFILERESULT result = CHECKFILERESULT.FILE_NOTEXISTS;
+            string dirPath = serverPath;
             try
             {
                 _ClearPreWork(m_connectedFtp);
@@ -266,11 +267,10 @@ namespace USER_API
                 {
                     result = CHECKFILERESULT.FILE_EXISTS;
                 }
-                else
+                else if (_ExistsDir(dirPath) == false)
                 {
                     // No such file: a folder the server cannot enter is made before the upload.
-                    try { m_connectedFtp.Invoke(FtpCommand.Cwd, serverPath.Substring(0, serverPath.LastIndexOf('/') + 1)); }
-                    catch { result = CHECKFILERESULT.DIR_NOTEXISTS; }
+                    result = CHECKFILERESULT.DIR_NOTEXISTS;
                 }
 
                 return result;
@@ -278,9 +278,27 @@ namespace USER_API
             catch (Exception ex)
             {
                 m_errorMsg = ex.Message;
-                // A failed listing is reported as FILE_NOTEXISTS, so the upload goes ahead without
-                // asking about overlap.
+                // A failed listing is reported as FILE_NOTEXISTS when the server can enter the
+                // folder, so the upload goes ahead without asking about overlap; else the folder is made.
+                if (_ExistsDir(dirPath) == false)
+                {
+                    result = CHECKFILERESULT.DIR_NOTEXISTS;
+                }
                 return result;
+            }
+        }
+
+        // 서버에 해당 디렉토리가 존재하는지 확인하는 메서드
+        private bool _ExistsDir(string hostDir)
+        {
+            try
+            {
+                m_connectedFtp.Invoke(FtpCommand.Cwd, hostDir);
+                return true;
+            }
+            catch
+            {
+                return false;
             }
         }
 
