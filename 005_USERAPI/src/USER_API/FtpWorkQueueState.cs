@@ -523,7 +523,7 @@ namespace USER_API
 			{
 				foreach(DataRow dRow in m_workTable.Rows)
 				{
-					if(dRow[UI_API.QUEUEGRIDHEADER.SERVER_NAME.ToString()].ToString() == "")
+					if(_isWorkableRow(dRow))
 					{
 						dRow[UI_API.QUEUEGRIDHEADER.SERVER_NAME.ToString()] = ftpSessionId;
 						dRow[UI_API.QUEUEGRIDHEADER.FILE_STATUS.ToString()] = m_Resource.GetString("UI_TRANSFER_START");
