@@ -444,21 +444,27 @@ namespace USER_API
 				if(m_clipboardList.Count == 0)
 					return "MSG_PASTE_SUBFOLDER";
 
-                ClipBoardItem item = (ClipBoardItem)m_clipboardList[0];
-				
-                string orgPath = item.LocalPath;
-			
-                // This searches every subdirectory of the source; a large tree makes the paste
-                // check slow.
-                string[] directories = Directory.GetDirectories(orgPath + "\\", "*", SearchOption.AllDirectories);
-                for(int i=0; i<directories.Length; i++)
+                // Only a copied folder can hold the target: a tree folder is LocalPath itself (empty
+                // ItemName), a list item is LocalPath + "\\" + ItemName.
+                foreach(ClipBoardItem item in m_clipboardList)
                 {
-                	// The exact string must match what Directory.GetDirectories returns, including
-                	// case and a trailing slash.
-                	if( targetPath == directories[i])
-					{
-						return "MSG_PASTE_SUBFOLDER";
-					}
+                    if(item.ItemType != ListViewConst.ListViewItemType.FOLDER_ITEM)
+                        continue;
+
+                    string orgPath = (item.ItemName == "") ? item.LocalPath : item.LocalPath + "\\" + item.ItemName;
+			
+                    // This searches every subdirectory of the source; a large tree makes the paste
+                    // check slow.
+                    string[] directories = Directory.GetDirectories(orgPath + "\\", "*", SearchOption.AllDirectories);
+                    for(int i=0; i<directories.Length; i++)
+                    {
+                        // The exact string must match what Directory.GetDirectories returns, including
+                        // case and a trailing slash.
+                        if( targetPath == directories[i])
+                        {
+                            return "MSG_PASTE_SUBFOLDER";
+                        }
+                    }
                 }
 			
                 return "";
