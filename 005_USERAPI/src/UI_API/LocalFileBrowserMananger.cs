@@ -246,9 +246,10 @@ namespace UI_API
         //-----------------------------------------------------------------------------------
         private void _GetLocalDiskList(UltraTreeNode parentNode)
         {
-            // Resolves My Computer by display name; if no desktop child matches, an IntPtr.Zero
-            // pointer is passed to GetObjectForIUnknown.
+            // Resolves My Computer by display name; if no desktop child matches, no drive is added.
             IntPtr pidlMyComputer = _GetISellFolder(m_myComputerName);
+            if (pidlMyComputer == IntPtr.Zero)
+                return;
 
             IShellFolder isfMyComputer 
                 = (IShellFolder)Marshal.GetObjectForIUnknown(
@@ -350,6 +351,8 @@ namespace UI_API
         public void RefreshMyComputerNode()
         {
             IntPtr pidlMyComputer = _GetISellFolder(m_myComputerName);
+            if (pidlMyComputer == IntPtr.Zero)
+                return;
 
             IShellFolder isfMyComputer 
                 = (IShellFolder)Marshal.GetObjectForIUnknown(
