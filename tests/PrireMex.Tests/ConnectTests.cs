@@ -214,6 +214,31 @@ namespace PrireMex.Tests
             }
         }
 
+        // Deleting a site removes its own account, not that of a same-named site in another group, and a path
+        // that names no site removes none.
+        [Fact]
+        public void DeletingASiteKeepsOtherGroupsAccounts()
+        {
+            ForgetSites();
+            var sites = new UI_API.FtpSiteManager();
+            Assert.True(sites.LoadGroupInfo());
+            foreach (string group in new[] { "g1", "g2" })
+            {
+                sites.InsertGroup(group);
+                sites.InsertSite(group, "s");
+                System.Data.DataRow row = sites.GetNewAccountRow();
+                row["SITE_KEY"] = group + "/s";
+                row["SITE_NAME"] = "s";
+                Assert.True(sites.InsertNewAccount(group + "/s", row));
+            }
+            sites.DeleteSite("g3/none");
+            Assert.NotNull(sites.FindAccount("g1/s"));
+            Assert.True(sites.DeleteSite("g2/s"));
+            Assert.NotNull(sites.FindAccount("g1/s"));
+            Assert.Null(sites.FindAccount("g2/s"));
+            ForgetSites();
+        }
+
         // P3: quick connect with host, id, password, port and passive opens the server's folder.
         [Fact]
         public void QuickConnectOpensTheServer()

@@ -241,6 +241,20 @@ namespace PrireMex.Tests
             });
         }
 
+        // A list move that the server refuses (a folder of that name is in the way) is reported as failed.
+        [Fact]
+        public void RefusedListMoveReportsFailure()
+        {
+            Run((main, server, local) =>
+            {
+                Directory.CreateDirectory(Path.Combine(server.Dir, "box", "f.txt"));
+                Select(main, "lsv_Server", "f.txt");
+                var move = new USER_API.FtpItemMove { MovePath = "/box", CurrPath = "/", ServerPath = "/", SourceCtrl = Lsv(main, "lsv_Server") };
+                Assert.False(move.MoveItem());
+                Assert.True(File.Exists(Path.Combine(server.Dir, "f.txt")));
+            });
+        }
+
         // A server that refuses SITE CHMOD (pyftpdlib without -w: no 'M' permission) leaves the mode as it was.
         [Fact]
         public void ChmodRefusedByTheServerChangesNothing()

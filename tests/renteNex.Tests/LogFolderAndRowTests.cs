@@ -35,6 +35,20 @@ namespace renteNex.Tests
             Assert.Throws<NullReferenceException>(() => Z4Timer.Stop2(new LogChannel("never-started")));
         }
 
+        // A log folder that is gone makes the write fail: that failure is logged once, not endlessly.
+        [Fact]
+        public void WriteAfterTheLogFolderIsGoneReturns()
+        {
+            string dir = Z4Log.GetLogDir();
+            Directory.Delete(dir, true);
+            try
+            {
+                Z4Log.Write("gone {0}", 1);
+                Assert.False(Directory.Exists(dir));
+            }
+            finally { Directory.CreateDirectory(dir); }
+        }
+
         [Fact]
         public void L23_AppFolders()
         {

@@ -94,6 +94,18 @@ namespace renteNex.Tests
         }
 
         [Fact]
+        public void GuidAndTimeSpanCellsRoundTrip()
+        {
+            var dt = new DataTable("T25o");
+            dt.Columns.Add("G", typeof(Guid));
+            dt.Columns.Add("T", typeof(TimeSpan));
+            var g = new Guid("0f8fad5b-d9cb-469f-a165-70867728950e");
+            dt.Rows.Add(g, TimeSpan.FromMinutes(90));
+            DataTable back = z4STDTUtility.GetDataTable(z4STDTUtility.SerializeToString(dt));
+            Assert.Equal(new object[] { g, TimeSpan.FromMinutes(90) }, back.Rows[0].ItemArray);
+        }
+
+        [Fact]
         public void ReadingIntoATableWithoutTheColumnsIsRefused()
         {
             var rv = z4exResult.Create("Job25");

@@ -73,6 +73,22 @@ namespace zalveren.Tests
             }
         }
 
+        // A task whose work throws ends with an error result instead of ending the process.
+        [Fact]
+        public void BackgroundTaskThatThrowsReturnsAnErrorResult()
+        {
+            using (var caller = new Form())
+            {
+                z4async_EventArgs r = z4AsyncStarter.Open(
+                    e_Z4AsyncStarterTypes.ManualProcessing1 | e_Z4AsyncStarterTypes.ProgressBar2 | e_Z4AsyncStarterTypes.Message_,
+                    0, 100, caller, (s, a) => { throw new InvalidOperationException("boom"); },
+                    new[] { "title", "l1", "l2", "l3" });
+                Assert.True(r.RV.Error);
+                Assert.Equal("boom", r.RV.ErrorDesc);
+                Assert.False(z4AsyncStarter.IsAleadyRunning);
+            }
+        }
+
         [Fact]
         public void ManualCloseKeepsTheTaskLockUntilCloseProcessForm()
         {

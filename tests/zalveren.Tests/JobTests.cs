@@ -118,6 +118,18 @@ namespace zalveren.Tests
             Assert.Equal("v1", h.Rows[0]["h1"]);
         }
 
+        // HTML rows wider than their header: surplus cells are skipped, or kept in ex columns.
+        [Fact]
+        public void L14_HtmlRowsWiderThanTheHeader()
+        {
+            var h = z4html3.CreateByString("<table id=h><tr><th>a</th><th>b</th></tr></table><table id=d><tr><td>1</td><td>2</td><td>3</td></tr></table>");
+            Assert.Equal("2", h.MakeDataTable("id=h", "id=d", false).Rows[0][1]);
+            var g = z4html3.CreateByString("<table><tr><th>a</th><th>b</th></tr><tr><td>1</td><td>2</td><td>3</td><td>4</td><td>5</td></tr><tr><td>6</td><td>7</td><td>8</td></tr></table>");
+            DataTable t = g.MakeDataTable(null, 0, null, true, "td");
+            Assert.Equal(5, t.Columns.Count);
+            Assert.Equal("7", t.Rows[1][1]);
+        }
+
         // L15: DataRow defaults and typed writes, string cutting.
         [Fact]
         public void L15_DataRowAndStringHelpers()
@@ -156,6 +168,17 @@ namespace zalveren.Tests
             Task<string> t = Task.Run(() => z4str.GetSurroundByChar(ref s, '{', '}', ref pos));
             Assert.Same(t, await Task.WhenAny(t, Task.Delay(10000)));
             Assert.Equal("{\"a\":{\"b\":1}}", await t);
+        }
+
+        // A short unquoted attribute at a tag's end, and a JSON separator found right at the limit.
+        [Fact]
+        public async Task L15_HtmlAndJsonScansEndOnEdgeInput()
+        {
+            Assert.NotNull(z4Html2.ParseImdiate("<input name=q>"));
+            string s = "\"a\",\"b\"";
+            Task<int> t = Task.Run(() => z4str.FindPosFirstAppearJSON(ref s, 0, 2, "\",", "\"]"));
+            Assert.Same(t, await Task.WhenAny(t, Task.Delay(10000)));
+            Assert.Equal(-1, await t);
         }
 
         [Fact]
