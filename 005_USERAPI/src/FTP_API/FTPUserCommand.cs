@@ -287,7 +287,8 @@ namespace FTP_API
                     // (root is passed as "").
                     fileList.Add(curPath + "/" + subEntry.Name);
                 }
-                else if (subEntry.Type == EntryType.Directory)
+                // A UNIX listing's "." and ".." are no subfolders to delete.
+                else if (subEntry.Type == EntryType.Directory && subEntry.Name != "." && subEntry.Name != "..")
                 {
                     cPath = curPath + "/" + subEntry.Name;
                     dirList.Add(curPath + "/" + subEntry.Name);
