@@ -4,7 +4,7 @@
 set -u
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
-dotnet build 005_USERAPI/PrireMex.csproj -c Release -nologo -v q || exit 1
+dotnet build PrireMex/PrireMex.csproj -c Release -nologo -v q || exit 1
 mkdir -p try-ftp
 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d try-ftp -u demo -P demo >/dev/null 2>&1 & ftp_pid=$!
 # The image-hosting stand-in, reached as the program's HTTP proxy (account demo/demo over try-ftp).
@@ -17,6 +17,6 @@ if [ -z "${DISPLAY:-}" ]; then
   Xvfb :$n -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb_pid=$!
   sleep 2
 fi
-(cd 005_USERAPI/bin/Release/net48 && mono PrireMex.exe)
+(cd PrireMex/bin/Release/net48 && mono PrireMex.exe)
 kill "$ftp_pid" "$host_pid"; [ -n "$xvfb_pid" ] && kill "$xvfb_pid"
 exit 0

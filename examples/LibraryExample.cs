@@ -9,12 +9,12 @@ class LibraryExample
 {
     static void Main(string[] args)
     {
-        _st.Init();                                                    // 004: string tables beside the exe
-        Z4CommandLine.Parse(args);                                     // 003: "/key:value" switches
+        _st.Init();                                                    // renteNex: string tables beside the exe
+        Z4CommandLine.Parse(args);                                     // zalveren: "/key:value" switches
         var inventory = new UpdaterImpCS { SourcePath = Z4CommandLine.GetValue("src"), ExExtensions = "pdb" };
-        inventory.ReadSource();                                        // 002: files with their times
+        inventory.ReadSource();                                        // UpdaterImp: files with their times
         Console.WriteLine("{0} files, {1}", inventory.ListUFI.Count, _st._s(e_ss.EX_RCT_Normal));
-        string secret = new FtpCryptAPI.CryptAPI().Encrypt("password", "ftpuser", 2, 256); // 001
+        string secret = new FtpCryptAPI.CryptAPI().Encrypt("password", "ftpuser", 2, 256); // FtpCryptAPI
         Console.WriteLine(new FtpCryptAPI.CryptAPI().Decrypt(secret, "ftpuser", 2, 256));
     }
 }

@@ -1,6 +1,6 @@
 #!/usr/bin/python3
 """Stand-in for the image-hosting service that PrireMex signs in to (written from its callers,
-005_USERAPI/src/USER_API/ImageHostingUserInfo.cs and HttpCaller.cs; the real service can't be had).
+PrireMex/src/USER_API/ImageHostingUserInfo.cs and HttpCaller.cs; the real service can't be had).
 
 It serves one account given on the command line and refuses every other. Run it as the HTTP proxy
 of the program (http_proxy=http://127.0.0.1:PORT): it gets the program's absolute URLs unchanged

@@ -1,5 +1,5 @@
 // Replacement for the PowerTCP FTP component (Dart.PowerTCP.Ftp), built on FluentFTP: one FTP session, written
-// from its callers in 005_USERAPI. FluentFTP does the protocol work; this class gives it the component's face.
+// from its callers in PrireMex. FluentFTP does the protocol work; this class gives it the component's face.
 using System;
 using System.ComponentModel;
 using System.IO;

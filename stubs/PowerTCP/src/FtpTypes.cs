@@ -1,5 +1,5 @@
 // Replacement for the PowerTCP FTP component (Dart.PowerTCP.Ftp), built on FluentFTP: the result, listing,
-// enum and event types that the callers in 005_USERAPI use, written from those callers.
+// enum and event types that the callers in PrireMex use, written from those callers.
 using System;
 using System.Collections;
 using Dart.PowerTCP.Sockets;

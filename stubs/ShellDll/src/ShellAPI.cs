@@ -1,4 +1,4 @@
-// Replacement for the shell library ShellDll (Windows shell calls), answered from the file system; written from its callers in 005_USERAPI.
+// Replacement for the shell library ShellDll (Windows shell calls), answered from the file system; written from its callers in PrireMex.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,5 @@
 // Stand-in for the Windows shell's SHFileOperation (shell32.dll: delete, copy, move), done on the file system; written
-// from its caller in 005_USERAPI (USER_API/LocalFileSystemManager.cs). The recycle bin is the user's freedesktop.org
+// from its caller in PrireMex (USER_API/LocalFileSystemManager.cs). The recycle bin is the user's freedesktop.org
 // trash (~/.local/share/Trash: files/ and info/*.trashinfo), where desktop file managers find and restore items.
 using System;
 using System.IO;
