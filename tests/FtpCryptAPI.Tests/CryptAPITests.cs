@@ -5,7 +5,7 @@ namespace FtpCryptAPI.Tests
 {
     public class CryptAPITests
     {
-        // L1: the site manager stores a password encrypted with the user id as pass phrase.
+        // The site manager stores a password encrypted with the user id as pass phrase.
         [Fact]
         public void EncryptThenDecryptGivesThePlainText()
         {

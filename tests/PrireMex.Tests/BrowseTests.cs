@@ -81,7 +81,7 @@ namespace PrireMex.Tests
             main.Close();
         }
 
-        // P7: the local tree fills a folder on expand; double-click enters a folder and ".." goes up,
+        // The local tree fills a folder on expand; double-click enters a folder and ".." goes up,
         // the navigation bar following.
         [Fact]
         public void LocalPaneBrowsesFolders()
@@ -115,7 +115,7 @@ namespace PrireMex.Tests
             finally { main.Close(); }
         }
 
-        // P8: the server tree fills a folder on expand; double-click enters a folder, ".." goes up,
+        // The server tree fills a folder on expand; double-click enters a folder, ".." goes up,
         // the path history keeps both; a server image opens from its cached thumbnail copy.
         [Fact]
         public void ServerPaneBrowsesFoldersAndOpensACachedImage()
@@ -182,7 +182,7 @@ namespace PrireMex.Tests
             return Names(List(main, list));
         }
 
-        // P9: a click on a column header sorts by it, a second click turns the order round;
+        // A click on a column header sorts by it, a second click turns the order round;
         // ".." stays first.
         [Fact]
         public void ListsSortByAColumn()
@@ -213,7 +213,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P10: the view modes; the thumbnail view shows local images and fetches the server's
+        // The view modes; the thumbnail view shows local images and fetches the server's
         // through the thumbnail session into the thumbnail cache.
         [Fact]
         public void ViewModesAndThumbnails()
@@ -244,7 +244,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P11: the two panes dock side by side (vertical) or one above the other (horizontal).
+        // The two panes dock side by side (vertical) or one above the other (horizontal).
         [Fact]
         public void LayoutTurnsHorizontalAndVertical()
         {
@@ -262,7 +262,7 @@ namespace PrireMex.Tests
             finally { main.Close(); }
         }
 
-        // P12: refresh (F5) shows what changed on the server; select all / invert / clear leave ".." out.
+        // Refresh (F5) shows what changed on the server; select all / invert / clear leave ".." out.
         [Fact]
         public void RefreshAndSelection()
         {

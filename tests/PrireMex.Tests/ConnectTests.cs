@@ -148,7 +148,7 @@ namespace PrireMex.Tests
             main.Close();
         }
 
-        // P2: a group and a site in it, its account saved with the password encrypted, a download folder chosen,
+        // A group and a site in it, its account saved with the password encrypted, a download folder chosen,
         // a renamed site and a deleted one sorting before it, a click on the site left; connect by button; after a
         // restart the site comes back and a double-click connects.
         [Fact]
@@ -239,7 +239,7 @@ namespace PrireMex.Tests
             ForgetSites();
         }
 
-        // P3: quick connect with host, id, password, port and passive opens the server's folder.
+        // Quick connect with host, id, password, port and passive opens the server's folder.
         [Fact]
         public void QuickConnectOpensTheServer()
         {
@@ -261,7 +261,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P4: no password given: the connecting dialog asks for it and the next attempt logs in.
+        // No password given: the connecting dialog asks for it and the next attempt logs in.
         [Fact]
         public void ConnectingDialogAsksForThePassword()
         {
@@ -280,7 +280,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P5: after connecting: FEAT and SYST are sent, the site's local and server start folders open, the status
+        // After connecting: FEAT and SYST are sent, the site's local and server start folders open, the status
         // bar shows site and user, and the keep-alive timer sends NOOP.
         [Fact]
         public void ConnectingOpensTheSiteFoldersAndKeepsAlive()
@@ -317,7 +317,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P6: disconnect from the toolbar and from the File menu.
+        // Disconnect from the toolbar and from the File menu.
         [Fact]
         public void DisconnectFromToolbarAndMenu()
         {

@@ -10,10 +10,10 @@ using Xunit;
 
 namespace PrireMex.Tests
 {
-    /// <summary>P21-P26: folders and files made, renamed, deleted, copied, moved and chmod-ed from the main window.</summary>
+    /// <summary>Folders and files made, renamed, deleted, copied, moved and chmod-ed from the main window.</summary>
     public class FileManagementTests
     {
-        // P21: Edit > New folder, with the server list and then the local list in focus.
+        // Edit > New folder, with the server list and then the local list in focus.
         [Fact]
         public void NewFolderOnServerAndLocally()
         {
@@ -28,7 +28,7 @@ namespace PrireMex.Tests
             });
         }
 
-        // P21: right after connecting to a site at server path "/", New folder on the server list makes the folder.
+        // Right after connecting to a site at server path "/", New folder on the server list makes the folder.
         [Fact]
         public void NewFolderOnServerRightAfterConnectingAtRoot()
         {
@@ -39,7 +39,7 @@ namespace PrireMex.Tests
             }, serverPath: "/");
         }
 
-        // P22: Edit > Rename, typing the new name in place, in the local list and tree and the server list and tree.
+        // Edit > Rename, typing the new name in place, in the local list and tree and the server list and tree.
         [Fact]
         public void RenameInPlaceInTheFourPanes()
         {
@@ -67,7 +67,7 @@ namespace PrireMex.Tests
             });
         }
 
-        // P23: Edit > Delete, answered Yes: server files and folders with their contents (list, then tree), local
+        // Edit > Delete, answered Yes: server files and folders with their contents (list, then tree), local
         // items to the trash as the setting says, and a local folder from the tree for good.
         [Fact]
         public void DeleteOnServerAndLocally()
@@ -105,7 +105,7 @@ namespace PrireMex.Tests
             });
         }
 
-        // P24: Edit > Copy, Cut and Paste in the local pane.
+        // Edit > Copy, Cut and Paste in the local pane.
         [Fact]
         public void LocalCopyCutAndPaste()
         {
@@ -133,7 +133,7 @@ namespace PrireMex.Tests
             });
         }
 
-        // P24: Copy and Cut from the right-click menu of a local file already selected (Mono starts its label edit).
+        // Copy and Cut from the right-click menu of a local file already selected (Mono starts its label edit).
         [Fact]
         public void LocalCopyAndCutFromTheMenuOfASelectedFile()
         {
@@ -154,7 +154,7 @@ namespace PrireMex.Tests
             });
         }
 
-        // P25: Tools > Move, the server path typed in frm_NewFolderName: list items, then a folder from the tree.
+        // Tools > Move, the server path typed in frm_NewFolderName: list items, then a folder from the tree.
         [Fact]
         public void MoveServerItemsToATypedPath()
         {
@@ -174,7 +174,7 @@ namespace PrireMex.Tests
             });
         }
 
-        // P26: Tools > Permission on a server file: frm_PermissionSet shows its mode, the change is sent as
+        // Tools > Permission on a server file: frm_PermissionSet shows its mode, the change is sent as
         // SITE CHMOD and the server list shows the new mode.
         [Fact]
         public void ChangePermissions()

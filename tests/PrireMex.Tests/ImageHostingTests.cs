@@ -91,7 +91,7 @@ namespace PrireMex.Tests
             return App.Field<UltraLabel>(main, name).Text;
         }
 
-        // P30: the File menu's login checks the account with the hosting service, connects to its FTP
+        // The File menu's login checks the account with the hosting service, connects to its FTP
         // server and shows the hosting tab; refresh reads the space again; the server list's popup
         // copies an HTML tag for an image.
         [Fact]

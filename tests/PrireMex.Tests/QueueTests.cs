@@ -16,7 +16,7 @@ namespace PrireMex.Tests
 {
     public class QueueTests
     {
-        // P16: each queued upload waits, then runs with its session, progress and speed shown, and leaves
+        // Each queued upload waits, then runs with its session, progress and speed shown, and leaves
         // the list when done; the server pane shows the files when the batch ends.
         [Fact]
         public void QueueShowsEachTransferAndRefreshesTheServerPane()
@@ -44,7 +44,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P16: connected to a site at server path "/", an upload into "/" shows the files when the batch ends.
+        // Connected to a site at server path "/", an upload into "/" shows the files when the batch ends.
         [Fact]
         public void UploadIntoRootRefreshesTheServerPane()
         {
@@ -62,7 +62,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P17: a download cancelled from the queue's menu stops mid-way and leaves the list; "cancel all"
+        // A download cancelled from the queue's menu stops mid-way and leaves the list; "cancel all"
         // stops the rest, and nothing more arrives.
         [Fact]
         public void CancelSelectedThenAllStopsTheTransfers()
@@ -91,7 +91,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P18: for each file already on the server the dialog asks; overwrite makes it equal the source,
+        // For each file already on the server the dialog asks; overwrite makes it equal the source,
         // skip leaves it untouched, resume completes a partial file.
         [Fact]
         public void ExistingFileDialogOverwritesSkipsAndResumes()
@@ -117,7 +117,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P18: "apply to all" answers the other files without asking; "cancel all" stops the whole queue.
+        // "apply to all" answers the other files without asking; "cancel all" stops the whole queue.
         [Fact]
         public void ExistingFileDialogAppliesToAllOrCancelsAll()
         {
@@ -139,7 +139,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P19: the transfer-type tools: ASCII sends even a .bin file as text (the server stores its CRLF as
+        // The transfer-type tools: ASCII sends even a .bin file as text (the server stores its CRLF as
         // LF), Binary sends even a .txt file byte for byte.
         [Fact]
         public void TransferTypeToolsChooseAsciiOrBinary()
@@ -163,7 +163,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P19 rule: in Auto mode a file goes as ASCII when its extension is in the ASCII list, else as binary.
+        // In Auto mode a file goes as ASCII when its extension is in the ASCII list, else as binary.
         [Fact]
         public void AutoModeChoosesAsciiByExtension()
         {
@@ -182,7 +182,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P20: the command log tab shows the commands and replies of every session, the password masked.
+        // The command log tab shows the commands and replies of every session, the password masked.
         [Fact]
         public void CommandLogMasksThePassword()
         {
@@ -204,7 +204,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P16 rule: a transfer the server refuses is retried as often as the setting says, then listed in
+        // A transfer the server refuses is retried as often as the setting says, then listed in
         // the error window when the batch ends; the other files still go.
         [Fact]
         public void RefusedUploadIsRetriedThenListedAsError()

@@ -13,7 +13,7 @@ namespace PrireMex.Tests
 {
     public class SettingsTests
     {
-        // P27: the server list's right-click menu and the File menu follow the connection and the selection.
+        // The server list's right-click menu and the File menu follow the connection and the selection.
         [Fact]
         public void ServerMenuItemsFollowConnectionAndSelection()
         {
@@ -52,7 +52,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P28: settings chosen in the dialog are saved, come back after a restart and take effect.
+        // Settings chosen in the dialog are saved, come back after a restart and take effect.
         [Fact]
         public void SettingsAreSavedAndApplied()
         {
@@ -106,7 +106,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P29: About shows the program's name; a Help link is handed to the system's opener.
+        // About shows the program's name; a Help link is handed to the system's opener.
         [Fact]
         public void AboutShowsAndHelpLinkGoesToTheOpener()
         {
@@ -131,10 +131,10 @@ namespace PrireMex.Tests
             }
         }
 
-        // P31: a start deletes logs older than three days; with "write log" on, an error (here a
+        // A start deletes logs older than three days; with "write log" on, an error (here a
         // settings value that doesn't parse) is written to today's log, and the load falls back to
         // defaults from that value on. (Old logs go through LocalFileSystemManager's SHFileOperation,
-        // which issue-9a joins to the ShellDll stand-in.)
+        // which the ShellDll stand-in answers from the file system.)
         [Fact]
         public void ErrorsAreLoggedAndOldLogsDeleted()
         {

@@ -12,7 +12,7 @@ namespace PrireMex.Tests
 {
     public class StartTests
     {
-        // P1: the splash gives way to the main window; closing saves its place and start folder,
+        // The splash gives way to the main window; closing saves its place and start folder,
         // and the next start restores them.
         [Fact]
         public void MainWindowOpensAndComesBackWhereItWasLeft()

@@ -11,7 +11,7 @@ namespace PrireMex.Tests
 {
     public class TransferTests
     {
-        // P13: the selected local files go up through the toolbar's upload button, in one session.
+        // The selected local files go up through the toolbar's upload button, in one session.
         [Fact]
         public void UploadSelection()
         {
@@ -34,7 +34,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P13: a whole local folder goes up from the local tree's right-click menu, in parallel sessions (at most 3).
+        // A whole local folder goes up from the local tree's right-click menu, in parallel sessions (at most 3).
         [Fact]
         public void UploadFolderInParallelSessions()
         {
@@ -69,7 +69,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P14: the selected server files come down through the main menu into the local folder.
+        // The selected server files come down through the main menu into the local folder.
         [Fact]
         public void DownloadSelection()
         {
@@ -94,7 +94,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P14: a whole server folder comes down from the server tree by the toolbar.
+        // A whole server folder comes down from the server tree by the toolbar.
         [Fact]
         public void DownloadFolder()
         {
@@ -123,7 +123,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P15: local items dragged onto the server tree and files dropped from outside onto the
+        // Local items dragged onto the server tree and files dropped from outside onto the
         // server list go up; a server item dragged onto the local list comes down.
         [Fact]
         public void DragAndDropTransfers()
@@ -160,7 +160,7 @@ namespace PrireMex.Tests
             }
         }
 
-        // P15: a server item dragged onto a server folder moves there.
+        // A server item dragged onto a server folder moves there.
         [Fact]
         public void DragOntoServerFolderMoves()
         {

@@ -35,9 +35,9 @@ namespace UpdaterImp.Tests
             return u;
         }
 
-        // L2: filters drop folders, names and extensions (and any "updater" folder); versions come with each file.
+        // Filters drop folders, names and extensions (and any "updater" folder); versions come with each file.
         [Fact]
-        public void L2_ReadSourceInventoriesTheFolderWithFilters()
+        public void ReadSourceInventoriesTheFolderWithFilters()
         {
             UpdaterImpCS u = Inventory();
             Assert.Equal(new[] { "main.exe.config", "renteNex.dll" }, u.ListUFI.Select(f => f.FileName).OrderBy(n => n).ToArray());
@@ -48,7 +48,7 @@ namespace UpdaterImp.Tests
             Assert.Equal("", u.ListUFI.Single(f => f.FileName == "main.exe.config").AsmVer);
         }
 
-        // L2: filters match whatever their case; a source path may end in a separator.
+        // Filters match whatever their case; a source path may end in a separator.
         [Fact]
         public void FiltersIgnoreCaseAndSourcePathMayEndInASeparator()
         {
@@ -59,9 +59,9 @@ namespace UpdaterImp.Tests
             Assert.Equal("", u.ListUFI.Single(f => f.FileName == "main.exe.config").Folder);
         }
 
-        // L3: the inventory is saved to ProjectPath (its folder made) and loaded back; no file gives null.
+        // The inventory is saved to ProjectPath (its folder made) and loaded back; no file gives null.
         [Fact]
-        public void L3_SaveAndLoadTheUpdateInfoXml()
+        public void SaveAndLoadTheUpdateInfoXml()
         {
             UpdaterImpCS u = Inventory();
             u.ProjectPath = Path.Combine(m_dir, "new", UpdaterImpCS.UpdateXMLNameOnLocal);
@@ -72,9 +72,9 @@ namespace UpdaterImp.Tests
             Assert.Null(UpdaterImpCS.Load(Path.Combine(m_dir, "none.xml")));
         }
 
-        // L4: changed and new files are uploaded; files missing or changed under the main exe's folder are downloaded.
+        // Changed and new files are uploaded; files missing or changed under the main exe's folder are downloaded.
         [Fact]
-        public void L4_ComparesInventoriesForUploadDownloadAndReinstall()
+        public void ComparesInventoriesForUploadDownloadAndReinstall()
         {
             UpdaterImpCS server = Inventory();
             File.SetLastWriteTime(Path.Combine(m_src, "main.exe.config"), DateTime.Now.AddDays(1));

@@ -9,7 +9,7 @@ namespace renteNex.Tests
     public class ErrorTests
     {
         [Fact]
-        public void L26_ErrorResultTravelsAsXml()
+        public void ErrorResultTravelsAsXml()
         {
             var rv = z4exResult.Create("Job26", e_se.Work_XmlDeserialize, "f.xml");
             var dt = new DataTable("T26");

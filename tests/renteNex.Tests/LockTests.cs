@@ -25,7 +25,7 @@ namespace renteNex.Tests
         }
 
         [Fact]
-        public void L27_NamedReaderWriterLocks()
+        public void NamedReaderWriterLocks()
         {
             Holding(() => z4lock.LockW<KeyA>(TimeSpan.FromSeconds(5)), z4lock.UnLockW<KeyA>, () =>
             {

@@ -10,7 +10,7 @@ namespace renteNex.Tests
     public class LogFolderAndRowTests
     {
         [Fact]
-        public void L22_LogPerRunAndTimedSteps()
+        public void LogPerRunAndTimedSteps()
         {
             var ch = new LogChannel("t22", null, 1);
             Z4Timer.Start2(ch, "step {0}", "A");
@@ -50,7 +50,7 @@ namespace renteNex.Tests
         }
 
         [Fact]
-        public void L23_AppFolders()
+        public void AppFolders()
         {
             string exe = ZalnoRel.GetExeDir();
             Assert.Equal(exe + @"Data\", ZalnoRel.GetData2Dir());
@@ -70,7 +70,7 @@ namespace renteNex.Tests
         }
 
         [Fact]
-        public void L29_RowsDatesSharedInstancesAndTimedMessages()
+        public void RowsDatesSharedInstancesAndTimedMessages()
         {
             var when = new DateTime(2013, 5, 9, 13, 24, 15);
             Assert.Equal("201305-09132415", pelvazaUtility.DateFormat(when, pelvazaUtility.e_GDP.NS_15D));

@@ -9,7 +9,7 @@ namespace renteNex.Tests
     public class StringTableTests
     {
         [Fact]
-        public void L20_TextByEnumKey()
+        public void TextByEnumKey()
         {
             Assert.Equal("파일 a.xml의 로딩에 실패 했습니다.", _st._s(e_se.CantLoadFile, "a.xml"));
             Assert.Equal("내부 작업", _st._sto("renteNex.e_ss", "EX_RCT_Async"));
@@ -65,7 +65,7 @@ namespace renteNex.Tests
         }
 
         [Fact]
-        public void L21_ParametersOnEnumMembers()
+        public void ParametersOnEnumMembers()
         {
             Assert.Equal("서버 작업", GEI.GetAsString(e_z4exResultCoreType.Server, 0));
             Assert.Equal(e_ss.EX_RCT_Async, GEIT.GetParameter<GEI, e_z4exResultCoreType>(e_z4exResultCoreType.Async, 0));
@@ -87,7 +87,7 @@ namespace renteNex.Tests
         }
 
         [Fact]
-        public void L28_EnumStringTablesAndSets()
+        public void EnumStringTablesAndSets()
         {
             Assert.Equal(e_Z4ErrorSolution.Retry, z4en<e_Z4ErrorSolution>.StE("Retry"));
             Assert.Equal("Update", z4en<e_Z4ErrorSolution>.EtS(e_Z4ErrorSolution.Update));

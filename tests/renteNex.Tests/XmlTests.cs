@@ -11,7 +11,7 @@ namespace renteNex.Tests
     public class XmlTests
     {
         [Fact]
-        public void L24_XmlFileStringAndDictionary()
+        public void XmlFileStringAndDictionary()
         {
             var list = new List<string> { "a", "b" };
             z4xml.XmlSerializeToFile("t24.xml", list);
@@ -71,7 +71,7 @@ namespace renteNex.Tests
         }
 
         [Fact]
-        public void L25_DataTableCompactStringRoundTrip()
+        public void DataTableCompactStringRoundTrip()
         {
             var dt = new DataTable("T25");
             dt.Columns.Add("I", typeof(int));

@@ -33,9 +33,9 @@ namespace zalveren.Tests
             return Application.OpenForms.OfType<z4SplashScreenG>().Any(f => f.IsHandleCreated && f.Visible && !f.IsClosed);
         }
 
-        // L6: the options dialog applies the choices to Z4CommandLine and saves them for LoadSetDefault.
+        // The options dialog applies the choices to Z4CommandLine and saves them for LoadSetDefault.
         [Fact]
-        public void L6_SwitchOptionsDialogAppliesAndSavesTheChoices()
+        public void SwitchOptionsDialogAppliesAndSavesTheChoices()
         {
             DialogResult r = Env.Modal<z4CommandLineView>(z4CommandLineView.Open, f =>
             {
@@ -51,9 +51,9 @@ namespace zalveren.Tests
             Assert.Equal(e_CL_SVR.local, Z4CommandLine.GetValueT<e_CL_SVR>(eCL.Svr));
         }
 
-        // L7: the work runs on the pool with its parameters while the progress dialog shows its reports.
+        // The work runs on the pool with its parameters while the progress dialog shows its reports.
         [Fact]
-        public void L7_BackgroundTaskRunsBehindTheProgressDialog()
+        public void BackgroundTaskRunsBehindTheProgressDialog()
         {
             using (var caller = new Form())
             {
@@ -101,9 +101,9 @@ namespace zalveren.Tests
             }
         }
 
-        // L8: the splash runs on its own thread until Stop, or closes itself after its limit.
+        // The splash runs on its own thread until Stop, or closes itself after its limit.
         [Fact]
-        public void L8_SplashShowsOnItsOwnThreadUntilStopped()
+        public void SplashShowsOnItsOwnThreadUntilStopped()
         {
             z4SplashScreenMgrG mgr = z4SplashScreenMgrG.Start("z4", "loading", "v1", 0);
             Assert.True(WaitFor(SplashShown));
@@ -135,9 +135,9 @@ namespace zalveren.Tests
             Assert.Equal(2, sols.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Length);
         }
 
-        // L9: the exception dialogs open; z4exResultView shows the user view unless Admin is on.
+        // The exception dialogs open; z4exResultView shows the user view unless Admin is on.
         [Fact]
-        public void L9_ExceptionDialogsOpen()
+        public void ExceptionDialogsOpen()
         {
             var err = new InvalidOperationException("outer", new Exception("inner"));
             string code = null, chain = null;
@@ -150,7 +150,7 @@ namespace zalveren.Tests
             Assert.Contains("inner", chain);
             Env.Modal<z4exceptionStackForm>(() => z4exceptionStackForm.Open(" at a\n at b"), f => { });
 
-            z4exResult ex = z4exResult.Create("L9");
+            z4exResult ex = z4exResult.Create("ExDialogs");
             Assert.Equal(DialogResult.OK, Env.Modal<z4exResultUserView>(() => z4exResultView.Open(ex), f => ((Form)f).AcceptButton.PerformClick()));
             Z4CommandLine.Add(eCL.Admin, "");
             string work1 = null;
@@ -159,7 +159,7 @@ namespace zalveren.Tests
         }
 
         [Fact]
-        public void L9_ExceptionSummaryShowsTheInnermostErrorAndSendsTheDetails()
+        public void ExceptionSummaryShowsTheInnermostErrorAndSendsTheDetails()
         {
             var err = new InvalidOperationException("outer", new Exception("inner"));
             string desc = null, sent = null;
@@ -175,26 +175,26 @@ namespace zalveren.Tests
             Assert.Equal("outer", sent);
         }
 
-        // L10: the log goes to the support FTP folder and the error is recorded with its name.
+        // The log goes to the support FTP folder and the error is recorded with its name.
         [Fact]
-        public void L10_ErrorLogIsUploadedAndRecorded()
+        public void ErrorLogIsUploadedAndRecorded()
         {
             using (var ftp = new FtpServer())
             {
                 z4File.FtpDir = ftp.Url;
-                Z4Log.Write("L10 log line");
+                Z4Log.Write("support log line");
                 z4exResult recorded = null;
                 z4exResultView.delImp_InsertExceptionInfo = e => recorded = e;
                 z4exResultView.LogPreFix = "pre";
                 z4exResultView.m_CurVer = "1.2";
-                z4exResult ex = z4exResult.Create("L10");
+                z4exResult ex = z4exResult.Create("LogUpload");
                 z4exResultView.UploadNInsertLogEx(ex);
                 z4exResultView.delImp_InsertExceptionInfo = null;
                 Assert.Same(ex, recorded);
                 string[] parts = ex.R_LogFileName.Split(';');
                 Assert.Equal("ver:1.2", parts[2]);
                 Assert.StartsWith("pre", parts[1]);
-                Assert.Contains("L10 log line", File.ReadAllText(Path.Combine(ftp.Dir, parts[1]), Encoding.GetEncoding(949)));
+                Assert.Contains("support log line", File.ReadAllText(Path.Combine(ftp.Dir, parts[1]), Encoding.GetEncoding(949)));
             }
         }
     }

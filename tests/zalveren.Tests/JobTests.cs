@@ -16,9 +16,9 @@ namespace zalveren.Tests
     {
         public JobTests() { Env.Init(); }
 
-        // L5: "/key:value" switches split at the first ':', keys in any case, a bare switch has "".
+        // "/key:value" switches split at the first ':', keys in any case, a bare switch has "".
         [Fact]
-        public void L5_CommandLineSwitchesAreParsedAndQueried()
+        public void CommandLineSwitchesAreParsedAndQueried()
         {
             Z4CommandLine.Parse(new[] { "/Setup:c:\\s.xml", "jwtest", "", "/StartPosX:30" });
             Assert.Equal("c:\\s.xml", Z4CommandLine.GetValue(eCL.setup));
@@ -29,9 +29,9 @@ namespace zalveren.Tests
             Assert.Equal("", Z4CommandLine.GetValue("none"));
         }
 
-        // L11: the template setup.xml is written beside the exe and its keys read back.
+        // The template setup.xml is written beside the exe and its keys read back.
         [Fact]
-        public void L11_StyleKeysComeFromSetupXml()
+        public void StyleKeysComeFromSetupXml()
         {
             z4Stylist2.SaveDefault("z4t_setup.xml");
             string file = ZalnoRel.GetExeDir() + "z4t_setup.xml";
@@ -43,9 +43,9 @@ namespace zalveren.Tests
             Assert.ThrowsAny<Exception>(() => z4Stylist2.LoadIni(file));
         }
 
-        // L12: query strings, multipart and JSON bodies.
+        // Query strings, multipart and JSON bodies.
         [Fact]
-        public void L12_HttpBodiesAndQueryStrings()
+        public void HttpBodiesAndQueryStrings()
         {
             var p = new Z4HttpParameterMgr4("id", "kim", "name", "가 나");
             Assert.Equal("id=kim&name=%ea%b0%80+%eb%82%98&", p.GetUrlEncodedParams(Encoding.UTF8));
@@ -70,9 +70,9 @@ namespace zalveren.Tests
             Assert.Equal("{\"k\":\"w\",\"n\":\"2\"}", d.ToJson());
         }
 
-        // L13: input values through each HTML reader, and tag removal.
+        // Input values through each HTML reader, and tag removal.
         [Fact]
-        public void L13_HtmlIsParsedAndCleaned()
+        public void HtmlIsParsedAndCleaned()
         {
             string html = "<html><body><form><input type=\"text\" name=\"q\" value=\"abc\"><input name='p' value='x y'></form></body></html>";
             Assert.Equal("abc", z4htmlSimple.GetInputValue("q", ref html));
@@ -89,16 +89,16 @@ namespace zalveren.Tests
         }
 
         [Fact]
-        public async Task L13_Html2ParseReturnsOnAnOrdinaryPage()
+        public async Task Html2ParseReturnsOnAnOrdinaryPage()
         {
             string page = string.Concat(Enumerable.Repeat("<p>text</p>", 12));
             Task t = Task.Run(() => z4Html2.Parse(page));
             Assert.Same(t, await Task.WhenAny(t, Task.Delay(10000)));
         }
 
-        // L14: tables from JSON, a cell grid, tab text and an HTML table (Excel needs Jet OLEDB).
+        // Tables from JSON, a cell grid, tab text and an HTML table (Excel needs Jet OLEDB).
         [Fact]
-        public void L14_DataTablesFromJsonGridsTabTextAndHtml()
+        public void DataTablesFromJsonGridsTabTextAndHtml()
         {
             string json = "{\"list\":[{\"no\":\"1\",\"name\":\"kim\",\"cnt\":3},{\"no\":\"2\",\"name\":\"lee\",\"cnt\":4}],\"total\":\"2\"}";
             DataTable t = Z4Utility.MakeDataTableByJSON(ref json);
@@ -120,7 +120,7 @@ namespace zalveren.Tests
 
         // HTML rows wider than their header: surplus cells are skipped, or kept in ex columns.
         [Fact]
-        public void L14_HtmlRowsWiderThanTheHeader()
+        public void HtmlRowsWiderThanTheHeader()
         {
             var h = z4html3.CreateByString("<table id=h><tr><th>a</th><th>b</th></tr></table><table id=d><tr><td>1</td><td>2</td><td>3</td></tr></table>");
             Assert.Equal("2", h.MakeDataTable("id=h", "id=d", false).Rows[0][1]);
@@ -130,9 +130,9 @@ namespace zalveren.Tests
             Assert.Equal("7", t.Rows[1][1]);
         }
 
-        // L15: DataRow defaults and typed writes, string cutting.
+        // DataRow defaults and typed writes, string cutting.
         [Fact]
-        public void L15_DataRowAndStringHelpers()
+        public void DataRowAndStringHelpers()
         {
             var t = new DataTable();
             t.Columns.Add("s", typeof(string));
@@ -161,7 +161,7 @@ namespace zalveren.Tests
         }
 
         [Fact]
-        public async Task L15_SurroundByCharReturnsANestedPair()
+        public async Task SurroundByCharReturnsANestedPair()
         {
             string s = "x{\"a\":{\"b\":1}}";
             int pos = 1;
@@ -172,7 +172,7 @@ namespace zalveren.Tests
 
         // A short unquoted attribute at a tag's end, and a JSON separator found right at the limit.
         [Fact]
-        public async Task L15_HtmlAndJsonScansEndOnEdgeInput()
+        public async Task HtmlAndJsonScansEndOnEdgeInput()
         {
             Assert.NotNull(z4Html2.ParseImdiate("<input name=q>"));
             string s = "\"a\",\"b\"";
@@ -182,7 +182,7 @@ namespace zalveren.Tests
         }
 
         [Fact]
-        public void L15_LongTextIsCutToTheColumnsMaxLength()
+        public void LongTextIsCutToTheColumnsMaxLength()
         {
             var t = new DataTable();
             DataColumn c = t.Columns.Add("s", typeof(string));
@@ -192,9 +192,9 @@ namespace zalveren.Tests
             Assert.Equal("abcde", r["s"]);
         }
 
-        // L16: XML and SOAP files in the Data folder; a rooted name is used as given.
+        // XML and SOAP files in the Data folder; a rooted name is used as given.
         [Fact]
-        public void L16_XmlAndSoapFilesInTheDataFolder()
+        public void XmlAndSoapFilesInTheDataFolder()
         {
             var list = new List<string> { "a", "b" };
             Z4Utility.XmlSerializeToFile("z4t.xml", list);
@@ -216,9 +216,9 @@ namespace zalveren.Tests
             Assert.Equal(new ArrayList { "x", 3 }, obj);
         }
 
-        // L17: HTTP download from a local server; FTP upload and download through pyftpdlib.
+        // HTTP download from a local server; FTP upload and download through pyftpdlib.
         [Fact]
-        public void L17_HttpAndFtpDownloadAndUpload()
+        public void HttpAndFtpDownloadAndUpload()
         {
             using (var http = new HttpServer(Encoding.UTF8.GetBytes("hello")))
             using (var ftp = new FtpServer())
@@ -239,9 +239,9 @@ namespace zalveren.Tests
             }
         }
 
-        // L18: date formats and points, dates from text, base64 text.
+        // Date formats and points, dates from text, base64 text.
         [Fact]
-        public void L18_DatesAndBase64Text()
+        public void DatesAndBase64Text()
         {
             var d = new DateTime(2008, 12, 12, 12, 42, 25);
             Assert.Equal("20081212124225", Z4Utility.DateFormat(d, GDP.NS_14D));
@@ -255,9 +255,9 @@ namespace zalveren.Tests
             Assert.Equal("한글 abc", Z4Utility.GetFromSixFour(Z4Utility.WriteToSF("한글 abc")));
         }
 
-        // L19: seller credentials encrypted with a market code decrypt only with the same code.
+        // Seller credentials encrypted with a market code decrypt only with the same code.
         [Fact]
-        public void L19_CredentialsEncryptAndDecryptWithAMarketCode()
+        public void CredentialsEncryptAndDecryptWithAMarketCode()
         {
             var c = new CryptAPI();
             string enc = c.Encrypt("seller-pw", "seller-id", "A", 2, 256);

@@ -8,7 +8,7 @@ namespace UI_API
     /// "Browse only mode", "Checkboxes mode" 등을 현재 PowerTCP에서 지원되지 않기 때문에
     /// Kernel을 이용용하여 식설한다.
     /// FullRowSelect를 true로 하면 TreeListView처리가 되기 때문에 Secect가 동작 하지 안어서 사용
-    /// LVS_EX_TRACKSELECT를 이용해 TreeListView을 식현한다.  Issue10
+    /// LVS_EX_TRACKSELECT를 이용해 TreeListView을 식현한다.
     /// 
     /// 참고 URL
     /// http://www.developer.com/net/csharp/article.php/2229031
