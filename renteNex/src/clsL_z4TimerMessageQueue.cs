@@ -102,11 +102,11 @@ namespace renteNex
         {
             Stack stack = null;
 
-            string eccoFommat = pLogChannel.ToString();
+            string channelKey = pLogChannel.ToString();
             
             lock (hashTable.SyncRoot)
             {
-                stack = (Stack)hashTable[eccoFommat];
+                stack = (Stack)hashTable[channelKey];
             }
 
 

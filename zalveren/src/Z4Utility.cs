@@ -369,7 +369,7 @@ namespace zalveren
 				// Moves the outer cursor past this row before its fields are read, so the outer
 				// loop always advances.
 				nPos1 = nEndRowTag + 1;
-				DataRow rrr = rDT.NewRow();
+				DataRow newRow = rDT.NewRow();
 
 				while (nPos2 != -1 && nPos2 <= nEndRowTag)
 				{
@@ -439,9 +439,9 @@ namespace zalveren
 					{
 						sVal = z4str.GetStrRightAnyNearest(ref pText, ref nPos2, nEndRowTag, ":", ",", "}");
 					}
-					rrr[colname] = sVal;
+					newRow[colname] = sVal;
 				}
-				rDT.Rows.Add(rrr);
+				rDT.Rows.Add(newRow);
 			}
 			return rDT;
 		}
@@ -470,7 +470,7 @@ namespace zalveren
 
 				nPos2 += 2;
 
-				DataRow rrr = rDT.NewRow();
+				DataRow newRow = rDT.NewRow();
 
 				int gCol = 0;
 				while (nPos2 != -1 && nPos2 < nEndRowTag) // row
@@ -494,7 +494,7 @@ namespace zalveren
 					{
 						rDT.Columns.Add(gCol.ToString(), typeof(string));
 					}
-					rrr[gCol.ToString()] = sVal;
+					newRow[gCol.ToString()] = sVal;
 					gCol++;
 
 					// Skips the comma, then the closing bracket, so the next value starts on its
@@ -502,7 +502,7 @@ namespace zalveren
 					if (pText[nPos2] == ',') nPos2++;
 					if (pText[nPos2] == ']') nPos2++;
 				}
-				rDT.Rows.Add(rrr);
+				rDT.Rows.Add(newRow);
 			}
 			#region col name
 			// 컬럼 명
@@ -592,7 +592,7 @@ namespace zalveren
 		/// </summary>
 		public static DataTable MakeDataTableByAuctionCellGrid(string pText)
 		{
-			int iii = 0;
+			int unnamedCellIndex = 0;
 			DataTable rDT = new DataTable("rv");
 
 			// 컬럼 모링	
@@ -606,8 +606,8 @@ namespace zalveren
 				string cellName = GetStringBetweenDel(ref rv, "<Cell>", "</Cell>");
 				if (cellName.Length == 0)
 				{
-					cellName = iii.ToString();
-					iii++;
+					cellName = unnamedCellIndex.ToString();
+					unnamedCellIndex++;
 				}
 
 				rDT.Columns.Add(cellName);
@@ -644,7 +644,7 @@ namespace zalveren
 		/// </summary>
 		public static DataTable MakeDataTableByAuctionCellGridColum(string pText)
 		{
-			int iii = 0;
+			int unnamedCellIndex = 0;
 			string strColName = GetStringBetweenNOR(pText, "arrHeader = new Array(", ");");
 
 			DataTable rDT = new DataTable("rv");
@@ -660,8 +660,8 @@ namespace zalveren
 				string cellName = GetStringBetweenDel(ref rv, "<Cell>", "</Cell>");
 				if (cellName.Length == 0)
 				{
-					cellName = iii.ToString();
-					iii++;
+					cellName = unnamedCellIndex.ToString();
+					unnamedCellIndex++;
 				}
 
 				rDT.Columns.Add(cellName);
@@ -815,7 +815,7 @@ namespace zalveren
 				{
 					currentRow = table.NewRow();
 				}
-				int iiii = 0;
+				int colIndex = 0;
 
 				while (true)
 				{
@@ -835,9 +835,9 @@ namespace zalveren
 					}
 					else
 					{
-						currentRow[iiii] = colContents;
+						currentRow[colIndex] = colContents;
 					}
-					iiii++;
+					colIndex++;
 				}
 
 				bInputCol = true;
@@ -872,7 +872,7 @@ namespace zalveren
 				{
 					currentRow = table.NewRow();
 				}
-				int iiii = 0;
+				int colIndex = 0;
 				int zpos = 0;
 				while (true)
 				{
@@ -887,9 +887,9 @@ namespace zalveren
 					}
 					else
 					{
-						currentRow[iiii] = colContents;
+						currentRow[colIndex] = colContents;
 					}
-					iiii++;
+					colIndex++;
 				}
 				bInputCol = true;
 				if (currentRow != null) table.Rows.Add(currentRow);
@@ -919,7 +919,7 @@ namespace zalveren
 				{
 					currentRow = table.NewRow();
 				}
-				int iiii = 0;
+				int colIndex = 0;
 
 				while (true)
 				{
@@ -941,9 +941,9 @@ namespace zalveren
 					}
 					else
 					{
-						currentRow[iiii] = colContents;
+						currentRow[colIndex] = colContents;
 					}
-					iiii++;
+					colIndex++;
 				}
 
 				bInputCol = true;

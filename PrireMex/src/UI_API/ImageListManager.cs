@@ -122,10 +122,10 @@ namespace UI_API
                 // unequal set is rebuilt from scratch.
                 if (m_imageLarge_Local.Images.Count == m_imageThumbNail_Local.Images.Count == true) return;
                 m_imageThumbNail_Local.Images.Clear();
-                ImageUtils iuti = new ImageUtils();
+                ImageUtils imageUtils = new ImageUtils();
                 for (int i = 0; i < m_imageLarge_Local.Images.Count; ++i)
                 {
-                    System.Drawing.Image img = iuti.GetThumbnaiImage(120, m_imageLarge_Local.Images[i]);
+                    System.Drawing.Image img = imageUtils.GetThumbnaiImage(120, m_imageLarge_Local.Images[i]);
                     if (img != null)
                     {
                         m_imageThumbNail_Local.Images.Add(img);
@@ -145,10 +145,10 @@ namespace UI_API
             {
                 if (m_imageLarge_Ftp.Images.Count == m_imageThumbNail_Server.Images.Count == true) return;
                 m_imageThumbNail_Server.Images.Clear();
-                ImageUtils iuti = new ImageUtils();
+                ImageUtils imageUtils = new ImageUtils();
                 for (int i = 0; i < m_imageLarge_Ftp.Images.Count; ++i)
                 {
-                    System.Drawing.Image img = iuti.GetThumbnaiImage(120, m_imageLarge_Ftp.Images[i]);
+                    System.Drawing.Image img = imageUtils.GetThumbnaiImage(120, m_imageLarge_Ftp.Images[i]);
                     if (img != null)
                     {
                         m_imageThumbNail_Server.Images.Add(img);

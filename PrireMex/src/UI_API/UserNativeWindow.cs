@@ -67,7 +67,7 @@ namespace UI_API
 
         protected override void WndProc(ref System.Windows.Forms.Message message)
         {
-            bool bbase = true;
+            bool callBase = true;
 
             switch (message.Msg)
             {
@@ -85,7 +85,7 @@ namespace UI_API
                             if (hdr.iItem > 3)
                             {
                                 message.Result = (IntPtr)1;
-                                bbase = false;
+                                callBase = false;
                             }
                             break;
                     }
@@ -93,7 +93,7 @@ namespace UI_API
             }
             // Messages not cancelled above must reach the base handler, or the list view stops
             // receiving default processing.
-            if (bbase)
+            if (callBase)
             {
                 base.WndProc(ref message);
             }

@@ -55,11 +55,11 @@ namespace USER_API
             try
             {
                 bool IsEng = false;
-                char[] ascic = stringValue.ToCharArray();
+                char[] chars = stringValue.ToCharArray();
 
                 // Only the first character is tested; an empty or null string throws and is caught
                 // as false.
-                if ((('a' <= ascic[0]) && (ascic[0] <= 'z')) || (('A' <= ascic[0]) && (ascic[0] <= 'Z')))
+                if ((('a' <= chars[0]) && (chars[0] <= 'z')) || (('A' <= chars[0]) && (chars[0] <= 'Z')))
                 {
                     IsEng = true;
                 }
