@@ -71,8 +71,7 @@ namespace UpdaterImp
 			// A missing file gives null, not an empty instance, so callers must check for null.
 			if (File.Exists(pFullPathOrName))
 			{
-				UpdaterImpCS obj = z4xml.XmlDeSerializeFromFile<UpdaterImpCS>(pFullPathOrName);
-				return obj;
+				return z4xml.XmlDeSerializeFromFile<UpdaterImpCS>(pFullPathOrName);
 			}
 			else
 			{

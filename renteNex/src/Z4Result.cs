@@ -61,8 +61,7 @@ namespace renteNex
 		}
         public static Z4Result Create(string pChIndex, string pKey)
         {
-            Z4Result result = new Z4Result(pChIndex, pKey);
-            return result;
+            return new Z4Result(pChIndex, pKey);
         }
 
 		/// <summary>

@@ -89,8 +89,7 @@ namespace renteNex
 
                 XmlSerializer deserializer = new XmlSerializer(typeof(T));
                 stream = File.OpenRead(xmlFileName);
-                T o = (T)deserializer.Deserialize(stream);
-                return o;
+                return (T)deserializer.Deserialize(stream);
             }
             catch (InvalidOperationException ee)
             {

@@ -242,9 +242,7 @@ namespace zalveren
 				if (pos3 == -1) return String.Empty;
 			}
 
-			string rResult = pSource.Substring(pos2 + pLeft.Length, pos3 - pos2 - pLeft.Length);
-
-			return rResult;
+			return pSource.Substring(pos2 + pLeft.Length, pos3 - pos2 - pLeft.Length);
 		}
 		public static string GetFindStringNoCase(ref string pSource, string pFind, string pLeft, string pRight)
 		{
@@ -274,8 +272,7 @@ namespace zalveren
 			}
 
 
-			string rResult = pSource.Substring(pos2 + pLeft.Length, pos3 - pos2 - pLeft.Length);
-			return rResult;
+			return pSource.Substring(pos2 + pLeft.Length, pos3 - pos2 - pLeft.Length);
 		}
 		public static string GetFindStringNoCasePick(ref string pSource, string pFind, string pLeft, string pRight)
 		{
@@ -694,9 +691,7 @@ namespace zalveren
 				return string.Empty;
 			}
 
-			string sAZC = pSource.Substring(pos1, pos2 - pos1);
-
-			return sAZC;
+			return pSource.Substring(pos1, pos2 - pos1);
 		}
 		public static string GetStringBetweenSameWord(ref string pSource, string pWord)
 		{
@@ -1302,8 +1297,7 @@ namespace zalveren
 		public static string WriteToSF(string pStr)
 		{
 			byte[] item = Encoding.Unicode.GetBytes(pStr);
-			string rResult = Convert.ToBase64String(item);
-			return rResult;
+			return Convert.ToBase64String(item);
 		}
 		#endregion //
 		#region dataset

@@ -169,7 +169,7 @@ namespace zalveren
             // Trailer Form BouRadry Form
             String szTrailer = "--" + pBoundary + "--\r\n";
             Byte[] bFooter = p_enc.GetBytes(szTrailer);
-            strm.Write(bFooter, 0, (int)bFooter.GetLength(0));
+            strm.Write(bFooter, 0, bFooter.GetLength(0));
 
 
 

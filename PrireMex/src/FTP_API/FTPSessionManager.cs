@@ -351,8 +351,7 @@ namespace FTP_API
         {
             try
             {
-                string path = subSession.GetDirectory();
-                return path;
+                return subSession.GetDirectory();
             }
             catch (Exception ex)
             {
@@ -369,8 +368,7 @@ namespace FTP_API
         {
             try
             {
-                string path = ftpSession.GetDirectory();
-                return path;
+                return ftpSession.GetDirectory();
             }
             catch (Exception ex)
             {

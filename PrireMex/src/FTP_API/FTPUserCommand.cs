@@ -419,8 +419,7 @@ namespace FTP_API
         {
             try
             {
-                Listing myListing = m_mainFtpSession.List(ftpPath, true);
-                return myListing;
+                return m_mainFtpSession.List(ftpPath, true);
             }
             catch
             {

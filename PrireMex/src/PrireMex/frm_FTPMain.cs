@@ -644,13 +644,13 @@ namespace PrireMex
 
 
             //상단 툴바 설정
-            UltraToolbar tool1 = (UltraToolbar)ToolbarsManager_Main.Toolbars["Toolbar_Main"];
+            UltraToolbar tool1 = ToolbarsManager_Main.Toolbars["Toolbar_Main"];
             tool1.Settings.GrabHandleStyle = GrabHandleStyle.None;
             tool1.Settings.AllowCustomize = DefaultableBoolean.False;
             
 
             //메뉴 툴바 설정
-            UltraToolbar tool2 = (UltraToolbar)ToolbarsManager_Main.Toolbars["UltraToolbar_Menu"];
+            UltraToolbar tool2 = ToolbarsManager_Main.Toolbars["UltraToolbar_Menu"];
             tool2.Settings.GrabHandleStyle = GrabHandleStyle.None;
             tool2.Settings.AllowCustomize = DefaultableBoolean.False;
 

@@ -54,18 +54,18 @@ namespace UI_API
                 // Docked first, so this group becomes ControlPanes[0], the full-width strip sized
                 // a quarter of the window height below.
                 areaPane = m_dockMan.DockControls(bottomControl, DockedLocation.DockedBottom, ChildPaneStyle.VerticalSplit);
-                ((DockableGroupPane)areaPane).Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.False;
+                areaPane.Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.False;
 
                 // Each left group must hold at least two controls, because Panes[0] and Panes[1]
                 // are read directly and fewer would throw.
                 areaPane = m_dockMan.DockControls(left1Control, DockedLocation.DockedLeft, ChildPaneStyle.VerticalSplit);
                 areaPane.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
-                ((DockableGroupPane)areaPane).Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.True;
-                ((DockableGroupPane)areaPane).Panes[0].Text = "";
-                ((DockableGroupPane)areaPane).Panes[1].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.False;
+                areaPane.Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.True;
+                areaPane.Panes[0].Text = "";
+                areaPane.Panes[1].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.False;
                 // Locking close, drag and float on every pane keeps the layout fixed, so the size
                 // rules below stay valid.
-                foreach (DockableControlPane dockpan in ((DockableGroupPane)areaPane).Panes)
+                foreach (DockableControlPane dockpan in areaPane.Panes)
                 {
                     dockpan.Settings.AllowClose = Infragistics.Win.DefaultableBoolean.False;
                     dockpan.Settings.AllowDragging = Infragistics.Win.DefaultableBoolean.False;
@@ -75,10 +75,10 @@ namespace UI_API
                 DockAreaPane left1Area = areaPane;
                 areaPane = m_dockMan.DockControls(left2Control, DockedLocation.DockedLeft, ChildPaneStyle.VerticalSplit);
                 areaPane.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
-                ((DockableGroupPane)areaPane).Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.True;
-                ((DockableGroupPane)areaPane).Panes[0].Text = "";
-                ((DockableGroupPane)areaPane).Panes[1].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.False;
-                foreach (DockableControlPane dockpan in ((DockableGroupPane)areaPane).Panes)
+                areaPane.Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.True;
+                areaPane.Panes[0].Text = "";
+                areaPane.Panes[1].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.False;
+                foreach (DockableControlPane dockpan in areaPane.Panes)
                 {
                     dockpan.Settings.AllowClose = Infragistics.Win.DefaultableBoolean.False;
                     dockpan.Settings.AllowDragging = Infragistics.Win.DefaultableBoolean.False;
@@ -136,16 +136,16 @@ namespace UI_API
                 // All three groups dock at the bottom, so they stack, and the docking order sets
                 // their ControlPanes indices.
                 areaPane = m_dockMan.DockControls(bottom1Control, DockedLocation.DockedBottom, ChildPaneStyle.HorizontalSplit);
-                ((DockableGroupPane)areaPane).Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.False;
+                areaPane.Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.False;
 
                 // bottom2Control and bottom3Control must each hold two or more controls, because
                 // Panes[1] is read without a check.
                 areaPane = m_dockMan.DockControls(bottom2Control, DockedLocation.DockedBottom, ChildPaneStyle.HorizontalSplit);
                 areaPane.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
-                ((DockableGroupPane)areaPane).Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.True;
-                ((DockableGroupPane)areaPane).Panes[0].Text = "";
-                ((DockableGroupPane)areaPane).Panes[1].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.False;
-                foreach (DockableControlPane dockpan in ((DockableGroupPane)areaPane).Panes)
+                areaPane.Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.True;
+                areaPane.Panes[0].Text = "";
+                areaPane.Panes[1].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.False;
+                foreach (DockableControlPane dockpan in areaPane.Panes)
                 {
                     dockpan.Settings.AllowClose = Infragistics.Win.DefaultableBoolean.False;
                     dockpan.Settings.AllowDragging = Infragistics.Win.DefaultableBoolean.False;
@@ -154,10 +154,10 @@ namespace UI_API
 
                 areaPane = m_dockMan.DockControls(bottom3Control, DockedLocation.DockedBottom, ChildPaneStyle.HorizontalSplit);
                 areaPane.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
-                ((DockableGroupPane)areaPane).Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.True;
-                ((DockableGroupPane)areaPane).Panes[0].Text = "";
-                ((DockableGroupPane)areaPane).Panes[1].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.False;
-                foreach (DockableControlPane dockpan in ((DockableGroupPane)areaPane).Panes)
+                areaPane.Panes[0].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.True;
+                areaPane.Panes[0].Text = "";
+                areaPane.Panes[1].Settings.ShowCaption = Infragistics.Win.DefaultableBoolean.False;
+                foreach (DockableControlPane dockpan in areaPane.Panes)
                 {
                     dockpan.Settings.AllowClose = Infragistics.Win.DefaultableBoolean.False;
                     dockpan.Settings.AllowDragging = Infragistics.Win.DefaultableBoolean.False;

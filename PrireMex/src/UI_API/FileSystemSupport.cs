@@ -15,7 +15,7 @@ namespace UI_API
             DriveInfo drive = new DriveInfo(path);
             if (drive.DriveType == System.IO.DriveType.Removable && (drive.Name.StartsWith("A:") || drive.Name.StartsWith("B:")))
                 return DriveType.Floppy;
-            return (DriveType)(int)drive.DriveType;
+            return (DriveType)drive.DriveType;
         }
     }
 }

@@ -96,8 +96,7 @@ namespace UI_API
 			if(m_siteAccount.Columns.Count == 0)
 				_CreateSiteAccountSchema();
 
-			DataRow emptyRow = m_siteAccount.NewRow();
-			return emptyRow;
+			return m_siteAccount.NewRow();
 		}
 
 		/// <summary>
@@ -429,8 +428,7 @@ namespace UI_API
 		public DataRow FindAccount(string accountKey)
 		{
 			// Returns null when no account has this key.
-			DataRow findRow = m_siteAccount.Rows.Find(accountKey);
-			return findRow;
+			return m_siteAccount.Rows.Find(accountKey);
 		}
 
 		/// <summary>

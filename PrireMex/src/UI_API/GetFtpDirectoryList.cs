@@ -257,7 +257,7 @@ namespace UI_API
 						isUnixFormat = true;//UX 형태
 					}
 
-                    foreach (ListEntry entry in (ArrayList)ftpServerList)
+                    foreach (ListEntry entry in ftpServerList)
 					{
 						if (entry.Type == EntryType.Directory)
 						{
@@ -395,7 +395,7 @@ namespace UI_API
 						isUnixFormat = true;//UX 형태
 					}
 
-                    foreach (ListEntry entry in (ArrayList)ftpServerList)
+                    foreach (ListEntry entry in ftpServerList)
 					{
 						if (entry.Type == EntryType.Directory)
 						{

@@ -277,7 +277,7 @@ namespace UI_API
                     }
 
 
-                    foreach (ListEntry item in (ArrayList)serverDirectoryList)
+                    foreach (ListEntry item in serverDirectoryList)
                     {                        
                         if (item.Type == EntryType.Directory)
                         {
@@ -430,7 +430,7 @@ namespace UI_API
                         useExtension = true;
                     }
 
-                    foreach (ListEntry item in (ArrayList)serverDirectoryList)
+                    foreach (ListEntry item in serverDirectoryList)
                     {
                         if (item.Type == EntryType.Directory)
                         {

@@ -42,8 +42,8 @@ namespace UI_API
             }
 
             // 값 검사
-            object value = ((UltraListViewItemBase)xItem).Value;
-            object value2 = ((UltraListViewItemBase)yItem).Value;
+            object value = xItem.Value;
+            object value2 = yItem.Value;
 
             if (value == null || value2 == null)
             {
@@ -91,9 +91,7 @@ namespace UI_API
             }
 
             // string.Compare is culture-sensitive, so Hangul ordering follows the current culture.
-            int result = string.Compare(str, str2);
-
-            return result;
+            return string.Compare(str, str2);
         }
 	}
 
@@ -137,8 +135,8 @@ namespace UI_API
             }
 
             // 값 검사
-            object value = ((UltraListViewItemBase)xItem.SubItems[this.column]).Value;
-            object value2 = ((UltraListViewItemBase)yItem.SubItems[this.column]).Value;
+            object value = xItem.SubItems[this.column].Value;
+            object value2 = yItem.SubItems[this.column].Value;
 
             if (value == null || value2 == null)
             {
@@ -191,8 +189,7 @@ namespace UI_API
                 }
 
                 // StrCmpLogicalW compares the digit strings numerically, so "9" sorts before "10".
-                int comparision = StrCmpLogicalW(xLength.ToString(), yLength.ToString());
-                return comparision;
+                return StrCmpLogicalW(xLength.ToString(), yLength.ToString());
             }
             else if (column.Key == ListViewConst.LocalListViewHeader.COL_DISPLAYTYPE.ToString())
             {
@@ -303,8 +300,8 @@ namespace UI_API
             }
 
             // 값 검사
-            object value = ((UltraListViewItemBase)xItem.SubItems[this.column]).Value;
-            object value2 = ((UltraListViewItemBase)yItem.SubItems[this.column]).Value;
+            object value = xItem.SubItems[this.column].Value;
+            object value2 = yItem.SubItems[this.column].Value;
 
             if (value == null || value2 == null)
             {
@@ -353,28 +350,27 @@ namespace UI_API
                     }
                 }
 
-                int comparision = StrCmpLogicalW(xLength.ToString(),yLength.ToString());
-                return comparision;
+                return StrCmpLogicalW(xLength.ToString(),yLength.ToString());
             }
             else if(column.Key == ListViewConst.FtpListViewHeader.COL_DISPLAYTYPE.ToString())
             {
                 // Here the type is read from the sub-item Value text, not its Tag as elsewhere.
-                if(((UltraListViewItemBase)xItem.SubItems[subItemIndex]).Value.ToString() == ListViewConst.ListViewItemType.FOLDER_ITEM.ToString())
+                if(xItem.SubItems[subItemIndex].Value.ToString() == ListViewConst.ListViewItemType.FOLDER_ITEM.ToString())
                 {
                     str = CommonFunc.IsEnglish(str) ? CommonConst.FOLDER_ENGLISH_STEP + str : CommonConst.FOLDER_HANGUL_STEP + str;
                 }
 
-                if(((UltraListViewItemBase)yItem.SubItems[subItemIndex]).Value.ToString() == ListViewConst.ListViewItemType.FOLDER_ITEM.ToString())
+                if(yItem.SubItems[subItemIndex].Value.ToString() == ListViewConst.ListViewItemType.FOLDER_ITEM.ToString())
                 {
                     str2 = CommonFunc.IsEnglish(str2) ? CommonConst.FOLDER_ENGLISH_STEP + str2 : CommonConst.FOLDER_HANGUL_STEP + str2;
                 }
 
-                if(((UltraListViewItemBase)xItem.SubItems[subItemIndex]).Value.ToString() == ListViewConst.ListViewItemType.FILE_ITEM.ToString())
+                if(xItem.SubItems[subItemIndex].Value.ToString() == ListViewConst.ListViewItemType.FILE_ITEM.ToString())
                 {
                     str = CommonFunc.IsEnglish(str) ? CommonConst.FILE_ENGLISH_STEP + str : CommonConst.FILE_HANGUL_STEP + str;
                 }
 
-                if(((UltraListViewItemBase)yItem.SubItems[subItemIndex]).Value.ToString() == ListViewConst.ListViewItemType.FILE_ITEM.ToString())
+                if(yItem.SubItems[subItemIndex].Value.ToString() == ListViewConst.ListViewItemType.FILE_ITEM.ToString())
                 {
                     str2 = CommonFunc.IsEnglish(str2) ? CommonConst.FILE_ENGLISH_STEP + str2 : CommonConst.FILE_HANGUL_STEP + str2;
                 }

@@ -90,9 +90,7 @@ namespace UI_API
 
             // This is a culture-sensitive ordinal-free comparison of the prefixed strings, so the
             // prefixes decide the groups and the names decide the order within each group.
-            int result = string.Compare(xValue, yValue);
-
-            return result;
+            return string.Compare(xValue, yValue);
         }
     }
     #endregion
@@ -275,8 +273,7 @@ namespace UI_API
                 if (typeY == ListViewConst.ListViewItemType.UP_ITEM)
                     return columnSorting == Sorting.Ascending ? -1 : 1;
 
-                int result = StrCmpLogicalW(xSize.ToString(), ySize.ToString());
-                return result;
+                return StrCmpLogicalW(xSize.ToString(), ySize.ToString());
             }
 
             if (column.Key == (ListViewConst.FtpListViewHeader.COL_DISPLAYTYPE).ToString())

@@ -447,9 +447,9 @@ namespace UI_API
                 // '내 컴퓨터' 노드에 등록되어 있으나
                 // 제공 목록에(new enumeration) 없을 경우 노드를 삭제 한다.
 
-                for (int i = ((UltraTreeNodeCollection)targetNode.Nodes).Count-1; i >= 0; i--)
+                for (int i = targetNode.Nodes.Count-1; i >= 0; i--)
                 {
-                    string listBoxItem = ((UltraTreeNodeCollection)targetNode.Nodes)[i].Key;
+                    string listBoxItem = targetNode.Nodes[i].Key;
                 
                     // A drive node whose key was not in this enumeration, such as a removed
                     // device, is dropped from both the tree and the bar.
@@ -457,14 +457,14 @@ namespace UI_API
                     {
                         UltraNavigationBarLocation naviLocation 
                             = m_naviBar.FromFullPath(
-                            ((UltraTreeNodeCollection)targetNode.Nodes)[i].FullPath);
+                            targetNode.Nodes[i].FullPath);
                         if (naviLocation != null)
                         {
                             naviLocation.Dispose();
                             naviLocation.Parent.Locations.Remove(naviLocation);
                         }
 
-                        ((UltraTreeNodeCollection)targetNode.Nodes)[i].Remove();
+                        targetNode.Nodes[i].Remove();
                     }
                 }
             }
@@ -754,7 +754,7 @@ namespace UI_API
                         // 해당 노드의 하위 디렉토리 노드에 이미 추가 되어 있으면
                         // 처리 하지 않는다.
                         bool hasNode = false;
-                        for (int i = 0; i < ((UltraTreeNodeCollection)targetNode.Nodes).Count; i++)
+                        for (int i = 0; i < targetNode.Nodes.Count; i++)
                         {
                             // Existing children are matched by display text rather than key, so a
                             // folder already listed is not added again.
@@ -790,7 +790,7 @@ namespace UI_API
                     }
 
                     // 목록에 폴더를 삭제된 사항 검색
-                    for (int n = ((UltraTreeNodeCollection)targetNode.Nodes).Count - 1; n >= 0; n--)
+                    for (int n = targetNode.Nodes.Count - 1; n >= 0; n--)
                     {
                         UltraTreeNode subNode = targetNode.Nodes[n];
                         string path = GetRealLocalPath(subNode);
@@ -966,7 +966,7 @@ namespace UI_API
             foreach (UltraTreeNode node in m_myComputerNode.Nodes)
             {
                 // Drive keys are compared case-insensitively, so "c:\" matches the "C:\" node.
-                if (((string)node.Key).ToUpper() == driveLetter.ToUpper())
+                if (node.Key.ToUpper() == driveLetter.ToUpper())
                 {
                     startNode = node;
                     break;
@@ -1050,7 +1050,7 @@ namespace UI_API
                     isEnd = false;
                     pathName = path[i];                
 
-                    for (int j = 0; j < ((UltraTreeNodeCollection)newNode.Nodes).Count; j++)
+                    for (int j = 0; j < newNode.Nodes.Count; j++)
                     {
                         UltraTreeNode innNode = newNode.Nodes[j];
 

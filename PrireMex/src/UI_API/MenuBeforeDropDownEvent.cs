@@ -317,8 +317,7 @@ namespace UI_API
 
         public bool IsSelectedList(UltraListView sender)
         {
-            bool ischeck = CheckSelectedItem.IsSelectedListView(sender);
-            return ischeck;
+            return CheckSelectedItem.IsSelectedListView(sender);
         }
 
         /// <summary>
