@@ -252,7 +252,7 @@ namespace zalveren.Tests
             Assert.Equal(DateTime.Today.AddDays(2) + new TimeSpan(23, 59, 59), Z4Utility.GetDatePoint(2, true));
             Assert.Equal(new DateTime(2008, 1, 12, 1, 50, 10), Z4Utility.MakeDateFromString(" 2008-01-12 (01:50:10) "));
             Assert.Null(Z4Utility.MakeDateFromString("no date"));
-            Assert.Equal("한글 abc", Z4Utility.GetFromSixFour(Z4Utility.WriteToSF("한글 abc")));
+            Assert.Equal("한글 abc", Z4Utility.GetFromBase64(Z4Utility.WriteToBase64("한글 abc")));
         }
 
         // Seller credentials encrypted with a market code decrypt only with the same code.

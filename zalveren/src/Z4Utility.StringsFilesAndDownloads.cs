@@ -1281,20 +1281,20 @@ namespace zalveren
 		}
 		#endregion
 		#region Convert (string <-> base64 string)
-		public static string GetFromSixFour(string base64XmlBody)
+		public static string GetFromBase64(string base64XmlBody)
 		{
 			byte[] base64DecodeBuffer = Convert.FromBase64String(base64XmlBody);
-			// Expects UTF-16LE bytes, matching WriteToSF.
+			// Expects UTF-16LE bytes, matching WriteToBase64.
 			base64XmlBody = Encoding.Unicode.GetString(base64DecodeBuffer);
 			return base64XmlBody;
 		}
-		public static string GetFromSixFour(string base64XmlBody, Encoding pEnc)
+		public static string GetFromBase64(string base64XmlBody, Encoding pEnc)
 		{
 			byte[] base64DecodeBuffer = Convert.FromBase64String(base64XmlBody);
 			base64XmlBody = pEnc.GetString(base64DecodeBuffer);
 			return base64XmlBody;
 		}
-		public static string WriteToSF(string pStr)
+		public static string WriteToBase64(string pStr)
 		{
 			byte[] item = Encoding.Unicode.GetBytes(pStr);
 			return Convert.ToBase64String(item);

@@ -511,7 +511,7 @@ namespace zalveren
 				// pColStr is URL-decoded as code page 949 and then base64-decoded as UTF-8. Column
 				// entries are split by U+0008 and fields by U+007F.
 				pColStr = HttpUrlDecode(pColStr, Encoding.GetEncoding(949));
-				pColStr = GetFromSixFour(pColStr, Encoding.UTF8);
+				pColStr = GetFromBase64(pColStr, Encoding.UTF8);
 
 				string[] arrCol = pColStr.Split('\u0008');
 				string[] arrColInfo;
