@@ -433,7 +433,7 @@ namespace PrireMex
 
 			// SubItems[6] on the local list and SubItems[9] on the server list hold the item type
 			// in Tag. Both lists must keep those column counts for this cast to work.
-			ListViewConst.ListViewItemType itemType = (ListViewConst.ListViewItemType)InfoItemHit.Item.SubItems[6].Tag;
+			ListViewConst.ListViewItemType itemType = (ListViewConst.ListViewItemType)InfoItemHit.Item.SubItems[(int)ListViewConst.LocalListViewHeader.COL_TYPE].Tag;
 
 			if( itemType ==  ListViewConst.ListViewItemType.UP_ITEM )
 			{
@@ -461,7 +461,7 @@ namespace PrireMex
 			ListViewHitTestInfo InfoItemHit = this.lsv_Server.HitTest(e.X, e.Y);
 			if ( InfoItemHit.Item == null) return;
 
-			ListViewConst.ListViewItemType itemType = (ListViewConst.ListViewItemType)InfoItemHit.Item.SubItems[9].Tag;
+			ListViewConst.ListViewItemType itemType = (ListViewConst.ListViewItemType)InfoItemHit.Item.SubItems[(int)ListViewConst.FtpListViewHeader.COL_TYPE].Tag;
 			if( itemType ==  ListViewConst.ListViewItemType.UP_ITEM )
 			{
 				this._MoveFtpParentNode();
@@ -841,7 +841,7 @@ namespace PrireMex
 		{
 			try
 			{
-				int subIndex = 6;
+				int subIndex = (int)ListViewConst.LocalListViewHeader.COL_TYPE;
 				// The parent ("..") row can never stay selected, so it is left out of any
 				// multi-select transfer. If the column or Tag is missing, the exception is
 				// swallowed.
@@ -857,7 +857,7 @@ namespace PrireMex
 		{
 			try
 			{
-				int subIndex = 9;
+				int subIndex = (int)ListViewConst.FtpListViewHeader.COL_TYPE;
 				if( (ListViewConst.ListViewItemType)e.Item.SubItems[subIndex].Tag == ListViewConst.ListViewItemType.UP_ITEM )
 				{
 					e.Item.Selected = false;

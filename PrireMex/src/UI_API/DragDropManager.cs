@@ -89,7 +89,7 @@ namespace UI_API
 
             if (existSourceString.ToString() == BASIC_SERVER_LISTVIEW_NAME)
             {
-                ((Control)sourceObj).Focus();
+                sourceObj.Focus();
                 // Remembers the selection from before the drag so the reset can put it back.
                 if (sourceObj.SelectedNodes.Count > 0)
                     m_lastlocalTreeSelectedNode = sourceObj.SelectedNodes[0];
@@ -224,7 +224,7 @@ namespace UI_API
             {
                 e.Effect = DragDropEffects.Move;
 
-                ((Control)sourceObj).Focus();
+                sourceObj.Focus();
                 if (sourceObj.SelectedNodes.Count > 0)
                     m_lastFtpTreeSelectedNode = sourceObj.SelectedNodes[0];
             }
@@ -507,7 +507,7 @@ namespace UI_API
                 ListViewItem hoverItem = targetObj.GetItemAt(targetPoint.X, targetPoint.Y);
                 // In the local list the item type is kept in the Tag of subitem 6. A move within
                 // the local list is allowed only onto folder items.
-                int iItemType = 6;
+                int iItemType = (int)ListViewConst.LocalListViewHeader.COL_TYPE;
                 if (hoverItem != null)
                 {
                     if ((ListViewConst.ListViewItemType)hoverItem.SubItems[iItemType].Tag ==
@@ -584,7 +584,7 @@ namespace UI_API
                 Point targetPoint = targetObj.PointToClient(new Point(e.X, e.Y));
                 ListViewItem hoverItem = targetObj.GetItemAt(targetPoint.X, targetPoint.Y);
                 // In the server list the item type is kept in subitem 9, not 6.
-                int iItemType = 9;
+                int iItemType = (int)ListViewConst.FtpListViewHeader.COL_TYPE;
                 if (hoverItem != null)
                 {
                     if ((ListViewConst.ListViewItemType)hoverItem.SubItems[iItemType].Tag ==
@@ -642,7 +642,7 @@ namespace UI_API
                 {
                     // Here the type is compared by subitem text against the enum's name, while
                     // DragOver compares the subitem Tag.
-                    string itemType = dropItem.SubItems[6].Text;
+                    string itemType = dropItem.SubItems[(int)ListViewConst.LocalListViewHeader.COL_TYPE].Text;
                     if (itemType == ListViewConst.ListViewItemType.FOLDER_ITEM.ToString())
                     {
                         itemName = dropItem.Text;
@@ -661,7 +661,7 @@ namespace UI_API
 
                 if (dropItem != null)
                 {
-                    string itemType = dropItem.SubItems[6].Text;
+                    string itemType = dropItem.SubItems[(int)ListViewConst.LocalListViewHeader.COL_TYPE].Text;
                     if (itemType == ListViewConst.ListViewItemType.FOLDER_ITEM.ToString())
                     {
                         itemName = dropItem.Text;
@@ -691,7 +691,7 @@ namespace UI_API
 
                 if (dropItem != null)
                 {
-                    string itemType = dropItem.SubItems[9].Text;
+                    string itemType = dropItem.SubItems[(int)ListViewConst.FtpListViewHeader.COL_TYPE].Text;
                     if (itemType == ListViewConst.ListViewItemType.FOLDER_ITEM.ToString())
                     {
                         itemName = dropItem.Text;
@@ -710,7 +710,7 @@ namespace UI_API
                 ListViewItem dropItem = targetObj.GetItemAt(tartgetPoint.X, tartgetPoint.Y);
                 if (dropItem != null)
                 {
-                    string itemType = dropItem.SubItems[9].Text;
+                    string itemType = dropItem.SubItems[(int)ListViewConst.FtpListViewHeader.COL_TYPE].Text;
                     if (itemType == ListViewConst.ListViewItemType.FOLDER_ITEM.ToString())
                     {
                         string itemName = dropItem.Text;
@@ -836,16 +836,16 @@ namespace UI_API
             UltraTree treeView = (UltraTree)sender;
 
             TRANSFERMODE mode = TRANSFERMODE.FILE_DOWNLOAD;
-            if (((Control)treeView).Name == LOCAL_TREEVIEW_NAME)
+            if (treeView.Name == LOCAL_TREEVIEW_NAME)
                 mode = TRANSFERMODE.FILE_UPLOAD;
-            else if (((Control)treeView).Name == SERVER_TREEVIEW_NAME)
+            else if (treeView.Name == SERVER_TREEVIEW_NAME)
                 mode = TRANSFERMODE.FILE_DOWNLOAD;
 
 
             bool isEnabled = false;
             if (treeView.SelectedNodes.Count > 0)
             {
-                if (((Control)treeView).Name == LOCAL_TREEVIEW_NAME)
+                if (treeView.Name == LOCAL_TREEVIEW_NAME)
                 {
                     // The local tree assumes each selected node's Tag is a DriveType, as IsCanDrop
                     // does.
@@ -879,9 +879,9 @@ namespace UI_API
             UltraTree treeView = (UltraTree)sender;
 
             TRANSFERMODE mode = TRANSFERMODE.FILE_DOWNLOAD;
-            if (((Control)treeView).Name == LOCAL_TREEVIEW_NAME)
+            if (treeView.Name == LOCAL_TREEVIEW_NAME)
                 mode = TRANSFERMODE.FILE_UPLOAD;
-            else if (((Control)treeView).Name == SERVER_TREEVIEW_NAME)
+            else if (treeView.Name == SERVER_TREEVIEW_NAME)
                 mode = TRANSFERMODE.FILE_DOWNLOAD;
 
             frm_FTPMain form = (frm_FTPMain)Application.OpenForms["frm_FTPMain"];

@@ -180,7 +180,7 @@ namespace UI_API {
 				}
 
 				DataTable queueTable = m_form.FtpTransferQueueTable;
-				string itemType = ftpItem.Items[e.Item].SubItems[9].Text;
+				string itemType = ftpItem.Items[e.Item].SubItems[(int)ListViewConst.FtpListViewHeader.COL_TYPE].Text;
 				string serverPath = m_form.GetServerPath();
 				string fullPath = string.Empty;
 				if (serverPath == "/") {

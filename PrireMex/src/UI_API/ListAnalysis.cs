@@ -44,7 +44,7 @@ namespace UI_API
 
             // Column 0 is the name column and uses the parent, folder and file prefixes. Every
             // other column goes through the sub-item comparer.
-            compareResult = (this.ColumnToSort == 0) ? _mainColumnCompare(x, y) : _subColumnCompare(x, y);
+            compareResult = (this.ColumnToSort == (int)ListViewConst.FtpListViewHeader.COL_NAME) ? _mainColumnCompare(x, y) : _subColumnCompare(x, y);
 
             // Return the correct result depending on whether the sort is ascending or descending
             if (this.OrderOfSort == System.Windows.Forms.SortOrder.Ascending)
@@ -120,7 +120,7 @@ namespace UI_API
                 string stringy = objecty.ToString();
 
                 // 최상위와 폴더,파일은 일정 문자열로 예약
-                const int ItemTypeColumn = 9;
+                const int ItemTypeColumn = (int)ListViewConst.FtpListViewHeader.COL_TYPE;
                 // Sub-item 9 holds the item type in its Tag. A row with fewer than ten sub-items,
                 // or a Tag that is not a ListViewItemType, throws, and the catch below turns that
                 // into "equal".
@@ -196,10 +196,10 @@ namespace UI_API
             string stringy = objecty.ToString();
             int result;
 
-            const int ItemTypeColumn = 9;
+            const int ItemTypeColumn = (int)ListViewConst.FtpListViewHeader.COL_TYPE;
 
             // 크기 비교...
-            if (this.ColumnToSort == 1)
+            if (this.ColumnToSort == (int)ListViewConst.FtpListViewHeader.COL_SIZE)
             {
                 // The size is read from the sub-item Tag, not its display text, and is parsed
                 // before the parent check below. Every row, the parent included, needs a Tag in

@@ -130,11 +130,11 @@ namespace UI_API {
 			}
 
 			// Columns are found by index here, not by enum name as in the other setups.
-			sender.Columns[1].TextAlign = HorizontalAlignment.Right;
+			sender.Columns[(int)ListViewConst.FtpListViewHeader.COL_SIZE].TextAlign = HorizontalAlignment.Right;
 
-			sender.Columns[7].Width = 0;
-			sender.Columns[8].Width = 0;
-			sender.Columns[9].Width = 0;
+			sender.Columns[(int)ListViewConst.FtpListViewHeader.COL_SORT].Width = 0;
+			sender.Columns[(int)ListViewConst.FtpListViewHeader.COL_PATH].Width = 0;
+			sender.Columns[(int)ListViewConst.FtpListViewHeader.COL_TYPE].Width = 0;
 		}
 	}
 }

@@ -80,8 +80,8 @@ namespace UI_API
 
                 // SubItems[6].Tag must hold a ListViewItemType. Any cast failure is caught and the
                 // pair counts as equal.
-                ListViewConst.ListViewItemType typeX = (ListViewConst.ListViewItemType)listItemX.SubItems[6].Tag;
-                ListViewConst.ListViewItemType typeY = (ListViewConst.ListViewItemType)listItemY.SubItems[6].Tag;
+                ListViewConst.ListViewItemType typeX = (ListViewConst.ListViewItemType)listItemX.SubItems[(int)ListViewConst.LocalListViewHeader.COL_TYPE].Tag;
+                ListViewConst.ListViewItemType typeY = (ListViewConst.ListViewItemType)listItemY.SubItems[(int)ListViewConst.LocalListViewHeader.COL_TYPE].Tag;
 
                 if (typeX == ListViewConst.ListViewItemType.UP_ITEM)
                 {
@@ -150,9 +150,9 @@ namespace UI_API
             String stringX = objectX.ToString();
             String stringY = objectY.ToString();
 
-            int tagField = 6;
+            int tagField = (int)ListViewConst.LocalListViewHeader.COL_TYPE;
 
-            if (ColumnToSort == 1)
+            if (ColumnToSort == (int)ListViewConst.LocalListViewHeader.COL_SIZE)
             {
                 // The sizes are compared by value: 9 before 100.
                 Int64 tagX = Int64.Parse(listItemX.SubItems[ColumnToSort].Tag.ToString());
@@ -180,7 +180,7 @@ namespace UI_API
 
                 return tagX.CompareTo(tagY);
             }
-            else if (ColumnToSort == 2)
+            else if (ColumnToSort == (int)ListViewConst.LocalListViewHeader.COL_DISPLAYTYPE)
             {
                 ListViewConst.ListViewItemType typeX = (ListViewConst.ListViewItemType)listItemX.SubItems[tagField].Tag;
                 ListViewConst.ListViewItemType typeY = (ListViewConst.ListViewItemType)listItemY.SubItems[tagField].Tag;

@@ -217,7 +217,7 @@ namespace UI_API
 
                 // Sub-item 6 holds the item type name as text. Up and folder rows never get
                 // thumbnails.
-                string itemType = item.SubItems[6].Text;
+                string itemType = item.SubItems[(int)ListViewConst.LocalListViewHeader.COL_TYPE].Text;
 
                 if(itemType == ListViewConst.ListViewItemType.UP_ITEM.ToString() || itemType == ListViewConst.ListViewItemType.FOLDER_ITEM.ToString())
                 {

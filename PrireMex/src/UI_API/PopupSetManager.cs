@@ -378,7 +378,7 @@ namespace UI_API
             else
             { 
                 //선택된 아이템이 파일이 아니라면
-                int itemIndex = 9;
+                int itemIndex = (int)ListViewConst.FtpListViewHeader.COL_TYPE;
                 // Reads the item type from the Tag of subitem 9, so every server list row needs at
                 // least ten subitems with a ListViewItemType tag there.
                 ListViewConst.ListViewItemType nItemType = (ListViewConst.ListViewItemType)sender.SelectedItems[0].SubItems[itemIndex].Tag;

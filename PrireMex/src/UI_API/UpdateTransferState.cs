@@ -46,7 +46,7 @@ namespace UI_API
             try
             {
                 //전송 진행중이 아니면 리턴
-                if ((int)e.Status != 0) return;
+                if (e.Status != FtpFileStatus.Progress) return;
 
                 //파일명으로 해당열을 찾아 지점한다
                 string fileName = e.FileName;

@@ -130,7 +130,7 @@ namespace USER_API
                     }
 
                     //dir,file인지 파악한다.
-                    string itemType = lvim.SubItems[9].Text;
+                    string itemType = lvim.SubItems[(int)ListViewConst.FtpListViewHeader.COL_TYPE].Text;
                     if (itemType == ListViewConst.ListViewItemType.UP_ITEM.ToString())
                     {
                         continue;
@@ -150,7 +150,7 @@ namespace USER_API
                     else
                     {
                         _temp.FtpMetaType = MetaType.FTP_FILE;
-                        _temp.Size = long.Parse(lvim.SubItems[1].Tag.ToString());
+                        _temp.Size = long.Parse(lvim.SubItems[(int)ListViewConst.FtpListViewHeader.COL_SIZE].Tag.ToString());
                     }
 
                     _temp.FtpServer = ftpSessionManager.MainFtpSession.Server;
@@ -326,7 +326,7 @@ namespace USER_API
                     }
 
                     //dir,file인지 파악한다.
-                    string itemType = lvim.SubItems[6].Text;
+                    string itemType = lvim.SubItems[(int)ListViewConst.LocalListViewHeader.COL_TYPE].Text;
                     if (itemType == ListViewConst.ListViewItemType.UP_ITEM.ToString())
                     {
                         continue;
@@ -343,7 +343,7 @@ namespace USER_API
                     else
                     {
                         _temp.FtpMetaType = MetaType.FTP_FILE;
-                        _temp.Size = long.Parse(lvim.SubItems[1].Tag.ToString());
+                        _temp.Size = long.Parse(lvim.SubItems[(int)ListViewConst.LocalListViewHeader.COL_SIZE].Tag.ToString());
                     }
 
                     _temp.FtpServer = ftpSessionManager.MainFtpSession.Server;

@@ -38,7 +38,7 @@ namespace USER_API
 
 				m_serverPath = serverPath;
 
-				int itemTypeIndex = 9;
+				int itemTypeIndex = (int)UI_API.ListViewConst.FtpListViewHeader.COL_TYPE;
 
 				foreach(ListViewItem listItem in m_serverListView.Items)
 				{

@@ -186,7 +186,7 @@ namespace USER_API
 
                 // Sub-item 9 carries the row's item type in its Tag. UP_ITEM rows are skipped,
                 // so they are never sent to the server.
-                int subItemIndex = 9;
+                int subItemIndex = (int)ListViewConst.FtpListViewHeader.COL_TYPE;
                 bool allMoved = true;
 
                 foreach(ListViewItem item in sourceCtrl.Items)

@@ -163,7 +163,7 @@ namespace USER_API
 			{
 				// Column 9 holds the item type as text; every row must have at least ten subitems
 				// or this indexer throws.
-				string subItemKey = item.SubItems[9].Text;
+				string subItemKey = item.SubItems[(int)ListViewConst.FtpListViewHeader.COL_TYPE].Text;
 
 				// Up Folder Pass 
 				if( subItemKey == ListViewConst.ListViewItemType.UP_ITEM.ToString() )

@@ -38,7 +38,7 @@ namespace USER_API
 
 				// Subitem 9 holds the item type in its Tag; a listview with fewer subitems throws
 				// and lands in the catch.
-				int _index = 9;
+				int _index = (int)ListViewConst.FtpListViewHeader.COL_TYPE;
 
 				if ( (ListViewConst.ListViewItemType)sender.SelectedItems[ 0 ].SubItems[ _index ].Tag
 					!= ListViewConst.ListViewItemType.FILE_ITEM )

@@ -204,7 +204,7 @@ namespace USER_API
 		public void InsertClipBoard(System.Windows.Forms.ListView sender, EDITMODE editMode, string localPath)
 		{
 			// Subitem 6 must carry the ListViewItemType in its Tag for this view's column layout.
-			int nColIndex = 6;
+			int nColIndex = (int)ListViewConst.LocalListViewHeader.COL_TYPE;
 			lock(m_clipboardList.SyncRoot)
 			{
 				// List Item 개수만큼 체크하여 해당 Item에 보낸다. 
@@ -251,7 +251,7 @@ namespace USER_API
 		/// <param name="localPath"></param>
 		public void InsertClipBoard(ListView sender, EDITMODE editMode, string targetFolder,  string localPath)
 		{
-			int nColIndex = 6;
+			int nColIndex = (int)ListViewConst.LocalListViewHeader.COL_TYPE;
 			lock(m_clipboardList.SyncRoot)
 			{
 				// List Item 개수만큼 체크하여 해당 Item에 보낸다. 

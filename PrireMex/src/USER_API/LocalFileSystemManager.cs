@@ -80,7 +80,7 @@ namespace USER_API
             {
                 string strCurrentContent = string.Empty;
                 // Column 6 is assumed to hold the item type tag in this plain list view.
-                int iTypeIndex = 6;
+                int iTypeIndex = (int)ListViewConst.LocalListViewHeader.COL_TYPE;
                 foreach (System.Windows.Forms.ListViewItem item in sender.Items)
                 {
                     if (item.Selected == true)

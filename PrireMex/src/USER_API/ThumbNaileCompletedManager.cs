@@ -155,12 +155,12 @@ namespace USER_API
                 {
                     // Subitem 9 is read as the item type and subitem 8 as the server directory,
                     // the roles COL_TYPE and COL_PATH play in the other overload.
-                    string type = listItem.SubItems[9].Text;
+                    string type = listItem.SubItems[(int)ListViewConst.FtpListViewHeader.COL_TYPE].Text;
                     if (type != ListViewConst.ListViewItemType.UP_ITEM.ToString()
                      && type != ListViewConst.ListViewItemType.FOLDER_ITEM.ToString())
                     {
                         // SERVER FUllPATH
-                        string partPath = listItem.SubItems[8].Text;
+                        string partPath = listItem.SubItems[(int)ListViewConst.FtpListViewHeader.COL_PATH].Text;
                         if (partPath == "/")
                             path = partPath + listItem.Text;
                         else
