@@ -88,6 +88,15 @@ namespace zalveren.Tests
             Assert.Equal("ab c", Z4Utility.RemoveHTMLTAG("<b>a</b>b <br/>c"));
         }
 
+        // A script whose body holds a '<' is removed whole.
+        [Fact]
+        public void UnnecessaryElementsAreRemovedWhole()
+        {
+            string js = "<script>if (n<2) location.href = \"http://www.auction.co.kr/a\";</script><b>keep</b>";
+            new Z4Html().RemoveAllUnnecessaryElement(ref js, "G");
+            Assert.Equal("<b>keep</b>", js);
+        }
+
         [Fact]
         public async Task Html2ParseReturnsOnAnOrdinaryPage()
         {

@@ -284,8 +284,9 @@ namespace zalveren
         {
             char[] data = l_data.ToCharArray();
 
-        	while (data[iPos] != '\0') {
-        		if (data[iPos] == '<' && data[iPos+1] == '/' && IsScript(l_data + iPos + 2)) {
+        	// An unclosed script runs to the end of the caller's text, short of the root end tag.
+        	while (iPos + 1 < data.Length - _Text_ROOT_EL_E_.Length && data[iPos] != '\0') {
+        		if (data[iPos] == '<' && data[iPos+1] == '/' && IsScript(l_data.Substring(iPos + 2))) {
         			while (true) {
         				iPos++;
         				
@@ -571,7 +572,7 @@ namespace zalveren
             // recognised tag opening becomes text.
             l_tag.m_enumTag = ENUM_TAG.TAG_Z_FORCE_DWORD ;
             if (l_data[iPos] == '<') {
-                if (IsScript(l_data + iPos + 1)) {
+                if (IsScript(l_data.Substring(iPos + 1))) {
                     l_tag.m_enumTag = ENUM_TAG.TAG_4_SCRIPT;
                 }
                 else if( l_data[iPos+1] == '/' && IsCharAZ(l_data[iPos + 2])) {
@@ -677,7 +678,7 @@ namespace zalveren
 
             int nSpacePos;
 			
-            nSpacePos = l_tag.m_strFullHtml.IndexOf(' ');
+            nSpacePos = l_tag.m_strFullHtml.IndexOfAny(" >".ToCharArray());
             if( nSpacePos != -1 )
             {
                 nSpacePos += l_tag.m_nStartPos;
@@ -688,7 +689,7 @@ namespace zalveren
 			case ENUM_TAG.TAG_4_SCRIPT:
                 {
                 int nTempLength;
-                // The tag name runs from after '<' up to the first space or the closing position.
+                // The tag name runs from after '<' up to the first space or '>', else the closing position.
                 // For "<DIV class=x>" at 0, the space is at 4: 4-0-1 = 3 gives "DIV".
                 nTempLength = (nSpacePos == -1 ? l_tag.m_nEndPos : nSpacePos)
                                         - l_tag.m_nStartPos - 1;
