@@ -88,13 +88,16 @@ namespace zalveren.Tests
             Assert.Equal("ab c", Z4Utility.RemoveHTMLTAG("<b>a</b>b <br/>c"));
         }
 
-        // A script whose body holds a '<' is removed whole.
+        // A script whose body holds a '<', and a lone blocked frame, are removed whole.
         [Fact]
         public void UnnecessaryElementsAreRemovedWhole()
         {
             string js = "<script>if (n<2) location.href = \"http://www.auction.co.kr/a\";</script><b>keep</b>";
             new Z4Html().RemoveAllUnnecessaryElement(ref js, "G");
             Assert.Equal("<b>keep</b>", js);
+            string frame = "<iframe src=\"http://www.auction.co.kr/x\"></iframe>";
+            new Z4Html().RemoveAllUnnecessaryElement(ref frame, "G");
+            Assert.Equal("", frame);
         }
 
         [Fact]

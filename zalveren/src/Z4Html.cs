@@ -986,8 +986,8 @@ namespace zalveren
             }
 
             // The result is the root's inner HTML, so the synthetic root tags never reach the
-            // caller. With no children left, strHtml is returned unchanged.
-            if (m_pRoot.m_vectorChild.Count != 0) {
+            // caller. With no children and nothing evicted, strHtml is returned unchanged.
+            if (m_pRoot.m_vectorChild.Count != 0 || evictList.Count != 0) {
                 strHtml = MakeHtml(m_pRoot);
                 strHtml = m_pRoot.m_strInnerHtml;
             }
