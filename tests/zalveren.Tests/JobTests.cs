@@ -88,7 +88,7 @@ namespace zalveren.Tests
             Assert.Equal("ab c", Z4Utility.RemoveHTMLTAG("<b>a</b>b <br/>c"));
         }
 
-        // A script whose body holds a '<', and a lone blocked frame, are removed whole.
+        // A script whose body holds a '<' and a lone blocked frame go whole; two blocked texts leave one tag.
         [Fact]
         public void UnnecessaryElementsAreRemovedWhole()
         {
@@ -98,6 +98,9 @@ namespace zalveren.Tests
             string frame = "<iframe src=\"http://www.auction.co.kr/x\"></iframe>";
             new Z4Html().RemoveAllUnnecessaryElement(ref frame, "G");
             Assert.Equal("", frame);
+            string img = "<img src=\"http://www.11st.co.kr/a.gif\" alt=\"플레이오토\">";
+            new Z4Html().RemoveAllUnnecessaryElement(ref img, "G");
+            Assert.Equal("<img src=\"http://wwwco.kr/a.gif\" alt=\"\">", img);
         }
 
         [Fact]

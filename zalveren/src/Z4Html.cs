@@ -969,6 +969,7 @@ namespace zalveren
                         }
                         // remove search value
                         pElement.m_sTag.m_strFullHtml = pElement.m_sTag.m_strFullHtml.Remove(pos, value.Length);
+                        fullHtml = fullHtml.Remove(pos, value.Length);
                     }
                 }
             }
