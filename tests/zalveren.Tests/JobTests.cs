@@ -103,6 +103,15 @@ namespace zalveren.Tests
             Assert.Equal("<img src=\"http://wwwco.kr/a.gif\" alt=\"\">", img);
         }
 
+        // Elements are found by their name.
+        [Fact]
+        public void NamedElementsAndSynelinDivsOnAReusedParser()
+        {
+            var z = new Z4Html();
+            z.Parser("<form><div id=\"zsr\"><input name=\"q\"></div></form>", true);
+            Assert.Equal("<input name=\"q\">", z.GetElement("q").m_sTag.m_strFullHtml);
+        }
+
         [Fact]
         public async Task Html2ParseReturnsOnAnOrdinaryPage()
         {

@@ -219,6 +219,7 @@ namespace zalveren
 
                         nPos++;
                     }
+                    m_strName = m_hashAttr["name"] ?? "";
                 }
                 catch (System.Exception ex)
                 {
