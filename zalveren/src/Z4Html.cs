@@ -220,6 +220,7 @@ namespace zalveren
                         nPos++;
                     }
                     m_strName = m_hashAttr["name"] ?? "";
+                    m_strID = m_hashAttr["id"] ?? "";
                 }
                 catch (System.Exception ex)
                 {
@@ -782,7 +783,7 @@ namespace zalveren
         /// </summary>
         HTML_ELEMENT GetSynelinSourceElement(string strHtml)
         {
-            Parser(strHtml, false);
+            Parser(strHtml, true);
 
             foreach (HTML_ELEMENT pElement in m_vectorElement)
             {
