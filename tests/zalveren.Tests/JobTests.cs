@@ -103,7 +103,7 @@ namespace zalveren.Tests
             Assert.Equal("<img src=\"http://wwwco.kr/a.gif\" alt=\"\">", img);
         }
 
-        // Elements are found by their name, and a Synelin DIV by its id.
+        // Elements are found by their name, and a reused parser finds a Synelin DIV by its id.
         [Fact]
         public void NamedElementsAndSynelinDivsOnAReusedParser()
         {
@@ -111,7 +111,7 @@ namespace zalveren.Tests
             z.Parser("<form><div id=\"zsr\"><input name=\"q\"></div></form>", true);
             Assert.Equal("<input name=\"q\">", z.GetElement("q").m_sTag.m_strFullHtml);
             string s = "<p>a</p><div id=\"zgr\">b</div>";
-            new Z4Html().RemoveAllSynelinSource_(ref s);
+            z.RemoveAllSynelinSource_(ref s);
             Assert.Equal("<p>a</p>b", s);
         }
 

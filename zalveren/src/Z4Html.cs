@@ -783,6 +783,7 @@ namespace zalveren
         /// </summary>
         HTML_ELEMENT GetSynelinSourceElement(string strHtml)
         {
+            Clear();
             Parser(strHtml, true);
 
             foreach (HTML_ELEMENT pElement in m_vectorElement)
