@@ -155,6 +155,7 @@ namespace zalveren.Tests
             DataTable t = g.MakeDataTable(null, 0, null, true, "td");
             Assert.Equal(5, t.Columns.Count);
             Assert.Equal("7", t.Rows[1][1]);
+            Assert.Equal("3", t.Rows[0]["ex0"]);
         }
 
         // DataRow defaults and typed writes, string cutting.

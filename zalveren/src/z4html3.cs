@@ -260,9 +260,8 @@ namespace zalveren
                                 {
                                     table.Columns.Add(columnName, typeof(string));
                                 }
-                                // The surplus columns read from cells[col] starting at 0, not from
-                                // the cells beyond the header count.
-                                row[columnName] = Z4Utility.HtmlDecode(cells[col].GetText(true).Trim());
+                                // The surplus columns read the cells beyond the header count.
+                                row[columnName] = Z4Utility.HtmlDecode(cells[count + col].GetText(true).Trim());
                             }
                             table.Rows.Add(row);
                         }
