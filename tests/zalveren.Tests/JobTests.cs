@@ -49,6 +49,7 @@ namespace zalveren.Tests
         {
             var p = new Z4HttpParameterMgr4("id", "kim", "name", "가 나");
             Assert.Equal("id=kim&name=%ea%b0%80+%eb%82%98&", p.GetUrlEncodedParams(Encoding.UTF8));
+            Assert.Equal("q=a%26b%3dc&n=%ea%b0%80%20%eb%82%98&", new Z4HttpParameterMgr4("q", "a&b=c", "n", "가 나").GetUrlPathEncodedParams());
             p.SetParam("id", "lee", false);
             p.AddByString("x=%B0%A1&bad&y=a=b", false);
             Assert.Equal("가", p.GetValue("x"));

@@ -96,9 +96,9 @@ namespace zalveren
             {
                 if (item.Name == String.Empty)
                     continue;
-                strRet.Append(System.Web.HttpUtility.UrlPathEncode(item.Name));
+                strRet.Append((System.Web.HttpUtility.UrlPathEncode(item.Name) ?? "").Replace("&", "%26").Replace("=", "%3d"));
                 strRet.Append("=");
-                strRet.Append(System.Web.HttpUtility.UrlPathEncode(item.Value));
+                strRet.Append((System.Web.HttpUtility.UrlPathEncode(item.Value) ?? "").Replace("&", "%26").Replace("=", "%3d"));
                 strRet.Append("&");
             }
 
