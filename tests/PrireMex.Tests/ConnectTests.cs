@@ -239,6 +239,41 @@ namespace PrireMex.Tests
             ForgetSites();
         }
 
+        // Fields typed with no site selected are saved as they were typed; selecting a site shows its own
+        // time limit and password, and none where it saved none.
+        [Fact]
+        public void SiteFieldsFollowTheSelectedSite()
+        {
+            ForgetSites();
+            frm_FTPMain main = App.StartMain();
+            try
+            {
+                string[] shown = SiteManager(main, f =>
+                {
+                    Type(f, "txt_SiteName", "typed");
+                    Type(f, "txt_FtpIP", "127.0.0.1");
+                    Type(f, "txt_UserId", FtpServer.User);
+                    Type(f, "txt_UserPass", FtpServer.Pass);
+                    Type(f, "chk_SavePass", true);
+                    Type(f, "txt_TimeLimit", 60);
+                    Press(f, "cmd_InsertAccount");
+                    NewName(f, "cmd_NewSite", "plain");
+                    Type(f, "txt_FtpIP", "127.0.0.1");
+                    Press(f, "cmd_InsertAccount");
+                    UltraTree tree = App.Field<UltraTree>(f, "Tree_Site");
+                    Func<string, string> select = key =>
+                    {
+                        tree.GetNodeByKey(key).Selected = true;
+                        return App.Field<Control>(f, "txt_UserPass").Text + " " + App.Field<UltraNumericEditor>(f, "txt_TimeLimit").Value;
+                    };
+                    return new[] { select("typed"), select("plain") };
+                });
+                Assert.Equal(new[] { FtpServer.Pass + " 60", " 30" }, shown);
+                Assert.Contains("<USER_ID>" + FtpServer.User + "</USER_ID>", File.ReadAllText(Path.Combine(App.BaseDir, "LocalDB", "SiteAccount.xml")));
+            }
+            finally { Close(main); }
+        }
+
         // Quick connect with host, id, password, port and passive opens the server's folder.
         [Fact]
         public void QuickConnectOpensTheServer()

@@ -949,10 +949,10 @@ namespace SUB_FORM
 				//사이트를 선택된 상태로 만든다.
 				siteNode.Selected = true;
 				
-				// Clears the account fields so the new site does not inherit the values shown for
-				// the previously selected site. Only the name is prefilled.
-				this._InitDefaultValue();
-				this.txt_SiteName.Text = siteName;
+				// Shows the new site's account, so it does not inherit the values shown for the
+				// previously selected site: a new site has none, so the fields are cleared and
+				// only the name is prefilled.
+				this._LoadAccountInfo(siteNode.FullPath, siteName);
 				
 				//노드의 재정렬을 위해 한번 순서를 변경했다가 다시 순차 순으로 만든다.
 				this.Tree_Site.Override.Sort = SortType.Descending;
@@ -1212,12 +1212,14 @@ namespace SUB_FORM
 				else
 				{
 					// With nothing selected, the typed name is used as a root-level site key. The
-					// site node is created only if no node with that key exists yet.
+					// account is saved from the typed fields first, because the new site node
+					// loads its account into the fields; the node is created only if no node with
+					// that key exists yet.
+					_InsertAccount(this.txt_SiteName.Text,this.txt_SiteName.Text);
 					if(this.Tree_Site.GetNodeByKey(this.txt_SiteName.Text) == null)
 					{
 						this._InsertSite(null,this.txt_SiteName.Text);
 					}
-					_InsertAccount(this.txt_SiteName.Text,this.txt_SiteName.Text);
 				}
 			}
 			catch(Exception ex)
@@ -1358,8 +1360,13 @@ namespace SUB_FORM
 						this.txt_UserPass.Text = plainPass;
 						m_selectedSiteRow[UI_API.SITEACCOUNT.USER_PASS.ToString()] = plainPass;
 					}
-					// Port is stored as a string and assigned directly to the numeric editor.
+					else
+					{
+						this.txt_UserPass.Text = "";
+					}
+					// Port and time limit are stored as strings and assigned directly to the numeric editors.
 					this.txt_Port.Value = row[UI_API.SITEACCOUNT.PORT_NUM.ToString()].ToString();
+					this.txt_TimeLimit.Value = row[UI_API.SITEACCOUNT.LIMIT_TIME.ToString()].ToString();
 				}
 				else
 				{
