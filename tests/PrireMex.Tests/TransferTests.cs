@@ -160,6 +160,42 @@ namespace PrireMex.Tests
             }
         }
 
+        // Files dragged in from outside are refused by the local tree and list, and so is a list item held
+        // off the nodes of a tree with nothing selected.
+        [Fact]
+        public void DragsFromOutsideOrOffANodeAreRefused()
+        {
+            using (var ftp = new FtpServer())
+            {
+                string local = LocalFolder("off", "a.dat");
+                frm_FTPMain main = Connect(ftp, local);
+                try
+                {
+                    var files = new DataObject(DataFormats.FileDrop, new[] { Path.Combine(local, "a.dat") });
+                    foreach (string name in new[] { "Tree_Local", "lsv_Local" })
+                        Assert.Equal(DragDropEffects.None, Hover(App.Field<Control>(main, name), files));
+                    foreach (string name in new[] { "Tree_Local", "Tree_Server" })
+                    {
+                        var tree = App.Field<UltraTree>(main, name);
+                        tree.SelectedNodes.Clear();
+                        Assert.Equal(DragDropEffects.None, Hover(tree, new DataObject("lsv_Local")));
+                    }
+                }
+                finally { Close(main); }
+            }
+        }
+
+        /// <summary>Enters, stays below the last row for two ticks and leaves; returns the effect shown.</summary>
+        static DragDropEffects Hover(Control target, DataObject data)
+        {
+            System.Drawing.Point at = target.PointToScreen(new System.Drawing.Point(5, target.ClientSize.Height + 50));
+            var e = new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.All, DragDropEffects.None);
+            App.Call(target, "OnDragEnter", e);
+            App.Call(target, "OnDragOver", e);
+            App.Call(target, "OnDragOver", e);
+            return e.Effect;
+        }
+
         // A server item dragged onto a server folder moves there.
         [Fact]
         public void DragOntoServerFolderMoves()

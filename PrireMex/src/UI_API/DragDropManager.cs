@@ -83,11 +83,11 @@ namespace UI_API
             sourceObj.EventManager.SetEnabled(TreeEventIds.LostFocusEvents, false);
 
             IDataObject dataObject = e.Data;
-            // In-app drags carry the source control's Name as a string payload. If the payload has
-            // no string, GetData returns null and ToString throws.
+            // In-app drags carry the source control's Name as a string payload. Files dragged in
+            // from outside carry none, and GetData returns null.
             Object existSourceString = dataObject.GetData(typeof(string));
 
-            if (existSourceString.ToString() == BASIC_SERVER_LISTVIEW_NAME)
+            if ((existSourceString as string) == BASIC_SERVER_LISTVIEW_NAME)
             {
                 sourceObj.Focus();
                 // Remembers the selection from before the drag so the reset can put it back.
@@ -103,7 +103,7 @@ namespace UI_API
             IDataObject idataObject = e.Data;
             Object existSourceString = idataObject.GetData(typeof(string));
             
-            if (existSourceString.ToString() == BASIC_SERVER_LISTVIEW_NAME)
+            if ((existSourceString as string) == BASIC_SERVER_LISTVIEW_NAME)
             {
                 Point targetPoint = sourceObj.PointToClient(new Point(e.X, e.Y));
                 UltraTreeNode dropNode = sourceObj.GetNodeFromPoint(targetPoint);
@@ -112,9 +112,8 @@ namespace UI_API
                 {
                     e.Effect = DragDropEffects.None;
                     // Off a node, the hover selection is cleared unless it is the node saved at
-                    // DragEnter. This assumes at least one node is selected, because
-                    // SelectedNodes[0] throws on an empty selection.
-                    if(sourceObj.SelectedNodes[0] != m_lastFtpTreeSelectedNode)
+                    // DragEnter. After the first clear, or with no selection, there is none.
+                    if(sourceObj.SelectedNodes.Count > 0 && sourceObj.SelectedNodes[0] != m_lastFtpTreeSelectedNode)
                         sourceObj.SelectedNodes[0].Selected = false;
 
                     return;
@@ -132,7 +131,7 @@ namespace UI_API
             }
             else
             {
-                if (sourceObj.SelectedNodes[0] != m_lastFtpTreeSelectedNode)
+                if (sourceObj.SelectedNodes.Count > 0 && sourceObj.SelectedNodes[0] != m_lastFtpTreeSelectedNode)
                     sourceObj.SelectedNodes[0].Selected = false;
                 e.Effect = DragDropEffects.None;
             }
@@ -145,7 +144,7 @@ namespace UI_API
             IDataObject dataObject = e.Data;
             Object existSourceString = dataObject.GetData(typeof(string));
 
-            if (existSourceString.ToString() == BASIC_SERVER_LISTVIEW_NAME)
+            if ((existSourceString as string) == BASIC_SERVER_LISTVIEW_NAME)
             {
                 Point tartgetPoint = targetObj.PointToClient(new Point(e.X, e.Y));
                 UltraTreeNode dropNode = targetObj.GetNodeFromPoint(tartgetPoint);
@@ -251,9 +250,8 @@ namespace UI_API
             if (dropNode == null)
             {
                 e.Effect = DragDropEffects.None;
-                // This has the same non-empty-selection assumption as the local tree:
-                // SelectedNodes[0] throws if nothing is selected.
-                if (sourceObj.SelectedNodes[0] != m_lastFtpTreeSelectedNode)
+                // As on the local tree, there is no selection left to clear after the first clear.
+                if (sourceObj.SelectedNodes.Count > 0 && sourceObj.SelectedNodes[0] != m_lastFtpTreeSelectedNode)
                     sourceObj.SelectedNodes[0].Selected = false;
                 return;
             }
@@ -319,7 +317,7 @@ namespace UI_API
 
             // local 또는 remote Basic ListView
             Object existSourceString = dataObject.GetData(typeof(string));
-            if (sourceComponentName == existSourceString.ToString())
+            if (sourceComponentName == (existSourceString as string))
                 return true;
 
             return false;
@@ -438,7 +436,7 @@ namespace UI_API
 
             // A list accepts an entering drag only from the other list. Drags within the same list
             // are judged later in DragOver.
-            if (existSourceString.ToString() == BASIC_SERVER_LISTVIEW_NAME)
+            if ((existSourceString as string) == BASIC_SERVER_LISTVIEW_NAME)
             {
                 e.Effect = DragDropEffects.Move;
             }
@@ -470,7 +468,7 @@ namespace UI_API
             IDataObject idataObject = e.Data;
             Object existSourceString = idataObject.GetData(typeof(string));
 
-            if (existSourceString.ToString() == BASIC_SERVER_LISTVIEW_NAME)
+            if ((existSourceString as string) == BASIC_SERVER_LISTVIEW_NAME)
             {
                 e.Effect = DragDropEffects.Move;
 
@@ -500,7 +498,7 @@ namespace UI_API
                     }
                 }
             }
-            else if (existSourceString.ToString() == BASIC_LOCAL_LISTVIEW_NAME)
+            else if ((existSourceString as string) == BASIC_LOCAL_LISTVIEW_NAME)
             {
                 // LocalFile_DragDrop
                 Point targetPoint = targetObj.PointToClient(new Point(e.X, e.Y));
@@ -579,7 +577,7 @@ namespace UI_API
                     }
                 }
             }
-            else if (existSourceString.ToString() == BASIC_SERVER_LISTVIEW_NAME)
+            else if ((existSourceString as string) == BASIC_SERVER_LISTVIEW_NAME)
             {
                 Point targetPoint = targetObj.PointToClient(new Point(e.X, e.Y));
                 ListViewItem hoverItem = targetObj.GetItemAt(targetPoint.X, targetPoint.Y);
@@ -630,7 +628,7 @@ namespace UI_API
             IDataObject dataObject = e.Data;
             Object existSourceString = dataObject.GetData(typeof(string));
 
-            if (existSourceString.ToString() == BASIC_SERVER_LISTVIEW_NAME)
+            if ((existSourceString as string) == BASIC_SERVER_LISTVIEW_NAME)
             {
                 Point tartgetPoint = targetObj.PointToClient(new Point(e.X, e.Y));
                 ListViewItem dropItem = targetObj.GetItemAt(tartgetPoint.X, tartgetPoint.Y);
@@ -652,7 +650,7 @@ namespace UI_API
                 // Invoke marshals the download start onto the form's UI thread.
                 m_form.Invoke(m_form.m_delegateLocalListViewDropEvent, new object[] { itemName });
             }
-            else if (existSourceString.ToString() == BASIC_LOCAL_LISTVIEW_NAME)
+            else if ((existSourceString as string) == BASIC_LOCAL_LISTVIEW_NAME)
             {
                 // file move...
                 Point tartgetPoint = targetObj.PointToClient(new Point(e.X, e.Y));
@@ -703,7 +701,7 @@ namespace UI_API
                 m_form.Invoke(m_form.m_delegateServerListViewDropEvent, new object[] { itemName, dataObject });
 
             }
-            else if (existSourceString.ToString() == BASIC_SERVER_LISTVIEW_NAME)
+            else if ((existSourceString as string) == BASIC_SERVER_LISTVIEW_NAME)
             {
                 // file move...
                 Point tartgetPoint = targetObj.PointToClient(new Point(e.X, e.Y));
@@ -796,7 +794,7 @@ namespace UI_API
 
             // local 또는 remote Basic ListView
             Object existSourceString = dataObject.GetData(typeof(string));
-            if (sourceComponentName == existSourceString.ToString())
+            if (sourceComponentName == (existSourceString as string))
                 return true;
 
             return false;
