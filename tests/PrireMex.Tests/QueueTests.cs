@@ -204,8 +204,8 @@ namespace PrireMex.Tests
             }
         }
 
-        // A transfer the server refuses is retried as often as the setting says, then listed in
-        // the error window when the batch ends; the other files still go.
+        // A transfer the server refuses is retried as often as the setting says, then marked as an
+        // error and listed in the error window when the batch ends; the other files still go.
         [Fact]
         public void RefusedUploadIsRetriedThenListedAsError()
         {
@@ -217,6 +217,11 @@ namespace PrireMex.Tests
                 try
                 {
                     var errors = new List<string>();
+                    var marked = new List<string>();
+                    App.Field<DataTable>(main, "m_ftpQueueTable").RowChanged += (s, e) =>
+                    {
+                        if (e.Row["TRANSFER_STATE"].ToString() == "TRANSFER_ERROR") lock (marked) marked.Add(e.Row["FILE_STATUS"].ToString());
+                    };
                     Assert.True(Answer(() => { Upload(main, local, "f0.bin", "f1.bin"); return Drained(main) && App.WaitUntil(() => errors.Count > 0); }, f =>
                     {
                         if (!(f is frm_FtpWorkError)) return;
@@ -224,6 +229,7 @@ namespace PrireMex.Tests
                         f.Close();
                     }));
                     Assert.Equal(new[] { "[UPLOAD ERROR] f0.bin" }, errors);
+                    Assert.Equal(new[] { "전송오류" }, marked.Distinct());
                     Assert.Equal(3, App.Field<ListBox>(main, "listBox_Msg").Items.Cast<string>().Count(l => l == ">> STOR /f0.bin"));
                     Assert.Equal(File.ReadAllBytes(Path.Combine(local, "f1.bin")), File.ReadAllBytes(Path.Combine(server.Dir, "f1.bin")));
                 }

@@ -231,14 +231,14 @@ namespace USER_API
 				{
 					lock (m_workTable.Rows.SyncRoot)
 					{
-						errorRow[UI_API.QUEUEGRIDHEADER.FILE_STATUS.ToString()] = "전송완료";
+						errorRow[UI_API.QUEUEGRIDHEADER.FILE_STATUS.ToString()] = "전송오류";
 						errorRow[UI_API.QUEUEGRIDHEADER.TRANSFER_STATE.ToString()] = UI_API.TRANSFERSTATE.TRANSFER_ERROR.ToString();
 						errorRow[UI_API.QUEUEGRIDHEADER.SERVER_NAME.ToString()] = "";
 					}
 				}
 				else
 				{
-					errorRow[UI_API.QUEUEGRIDHEADER.FILE_STATUS.ToString()] = "전송완료";
+					errorRow[UI_API.QUEUEGRIDHEADER.FILE_STATUS.ToString()] = "전송오류";
 					errorRow[UI_API.QUEUEGRIDHEADER.TRANSFER_STATE.ToString()] = UI_API.TRANSFERSTATE.TRANSFER_ERROR.ToString();
 					errorRow[UI_API.QUEUEGRIDHEADER.SERVER_NAME.ToString()] = "";
 				}
