@@ -149,5 +149,22 @@ namespace PrireMex.Tests
             }
             finally { main.Close(); }
         }
+
+        // A space of 2 GB or more still fills the hosting tab's space bar in proportion.
+        [Fact]
+        public void LargeSpaceFillsTheBarInProportion()
+        {
+            frm_FTPMain main = App.StartMain();
+            try
+            {
+                USER_API.ImageHostingUserInfo info = USER_API.ImageHostingUserInfo.Instance;
+                foreach (var field in new[] { Tuple.Create("m_receiveSpace", 4096L), Tuple.Create("m_usedSpace", 1L << 30) })
+                    info.GetType().GetField(field.Item1, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(info, field.Item2);
+                App.Call(main, "_LoadImageHost");
+                var bar = App.Field<Infragistics.Win.UltraWinProgressBar.UltraProgressBar>(main, "ProgressBar_Hard");
+                Assert.Equal(4, bar.Maximum / bar.Value);
+            }
+            finally { main.Close(); }
+        }
     }
 }

@@ -460,14 +460,13 @@ namespace PrireMex
 				
 				this.lbl_RefreshTime.Text = string.Format("『{0}에 수집된 정보 입니다』",imageHostInfo.RefreshTime);
 				
-				//저장영역 Mbytes에서 byte로 계산
-				int maxValue = (int)imageHostInfo.GetByteFromMByte(imageHostInfo.ReceiveSpace);
+				//저장영역 Mbytes에서 Kbyte로 계산
+				int maxValue = (int)(imageHostInfo.GetByteFromMByte(imageHostInfo.ReceiveSpace) / 1024);
 				
 				//하드디스크 사용상태
 				this.ProgressBar_Hard.Maximum = maxValue;
-				// The progress value is in bytes against a maximum converted from megabytes. The
-				// int casts limit this to about 2 GB.
-				this.ProgressBar_Hard.Value = (int) imageHostInfo.UsedSpace;
+				// The bar counts kilobytes, so the int casts hold quotas of up to about 2 TB.
+				this.ProgressBar_Hard.Value = (int) (imageHostInfo.UsedSpace / 1024);
 				this.lbl_UseHardDisk.Text = string.Format("총 {0}Mbyte 중 {1}byte 사용중",imageHostInfo.ReceiveSpace,
 										                  imageHostInfo.UsedSpace);
 				
