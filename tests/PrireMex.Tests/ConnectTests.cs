@@ -352,6 +352,28 @@ namespace PrireMex.Tests
             }
         }
 
+        // The connection close dialog in its default mode closes the connection and itself.
+        [Fact]
+        public void CloseDialogClosesTheConnection()
+        {
+            using (var server = new FtpServer())
+            using (AnswerBoxes())
+            {
+                frm_FTPMain main = App.StartMain();
+                try
+                {
+                    QuickConnect(main, server.Port, FtpServer.Pass);
+                    Assert.True(Connected);
+                    var dialog = new frm_ConnectionClose();
+                    // A dialog that stays open is closed after five seconds, so the asserts fail instead of the run waiting.
+                    DialogResult result = App.Modal<frm_ConnectionClose, DialogResult>(dialog.ShowDialog, f => { App.Pump(5000); f.Close(); });
+                    Assert.Equal(DialogResult.OK, result);
+                    Assert.False(Connected);
+                }
+                finally { Close(main); }
+            }
+        }
+
         // Disconnect from the toolbar and from the File menu.
         [Fact]
         public void DisconnectFromToolbarAndMenu()

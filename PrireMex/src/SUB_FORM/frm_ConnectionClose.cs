@@ -76,11 +76,16 @@ namespace SUB_FORM
             // runs on the UI thread.
             Application.DoEvents();
 
-            // Only the thumbnail mode does work here; any other mode leaves the dialog open with
-            // no result set.
+            // The thumbnail mode stops the thumbnail sessions; the default mode closes every
+            // connection. Both end with OK, which closes the dialog.
             if (m_closeMode == CLOSEMODE.THUMBNAIL_CLOSE)
             {
                 _CloseThumbNailSession();
+            }
+            else
+            {
+                FTPSessionManager.Instance.CloseAllSession();
+                this.DialogResult = DialogResult.OK;
             }
         }
 
