@@ -668,8 +668,8 @@ namespace PrireMex
 										nodeSoruce.Remove();
 										if (locSorece != null)
 										{
-											locSorece.Dispose();
 											locSorece.Parent.Locations.Remove(locSorece);
+											locSorece.Dispose();
 										}
 									}
 								}

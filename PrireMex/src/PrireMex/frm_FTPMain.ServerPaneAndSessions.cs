@@ -75,13 +75,12 @@ namespace PrireMex
                     UltraNavigationBarLocation findLocation = this.NavigationBar_Local.FromFullPath(selectedNode.FullPath);
                     if (findLocation != null)
                     {
-                        findLocation.Dispose();
+                        // Parent is read before the location is disposed.
+                        findLocation.Parent.Locations.Remove(findLocation);
                     }
                     if (findLocation != null)
                     {
-                        // Removal follows Dispose, and Parent is read from the already disposed
-                        // location.
-                        findLocation.Parent.Locations.Remove(findLocation);
+                        findLocation.Dispose();
                     }
                     if (parentNode != null)
                     {

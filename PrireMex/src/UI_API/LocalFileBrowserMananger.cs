@@ -460,8 +460,8 @@ namespace UI_API
                             targetNode.Nodes[i].FullPath);
                         if (naviLocation != null)
                         {
-                            naviLocation.Dispose();
                             naviLocation.Parent.Locations.Remove(naviLocation);
+                            naviLocation.Dispose();
                         }
 
                         targetNode.Nodes[i].Remove();
