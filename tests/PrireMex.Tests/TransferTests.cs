@@ -185,7 +185,7 @@ namespace PrireMex.Tests
             }
         }
 
-        /// <summary>Enters, stays below the last row for two ticks and leaves; returns the effect shown.</summary>
+        /// <summary>Enters and stays below the last row for two ticks; returns the effect shown.</summary>
         static DragDropEffects Hover(Control target, DataObject data)
         {
             System.Drawing.Point at = target.PointToScreen(new System.Drawing.Point(5, target.ClientSize.Height + 50));
