@@ -89,7 +89,8 @@ namespace zalveren.Tests
             Assert.Equal("ab c", Z4Utility.RemoveHTMLTAG("<b>a</b>b <br/>c"));
         }
 
-        // A script whose body holds a '<' and a lone blocked frame go whole; two blocked texts leave one tag.
+        // A script whose body holds a '<' and a lone blocked frame go whole; two blocked texts leave one tag;
+        // a comment left open keeps the text.
         [Fact]
         public void UnnecessaryElementsAreRemovedWhole()
         {
@@ -102,6 +103,13 @@ namespace zalveren.Tests
             string img = "<img src=\"http://www.11st.co.kr/a.gif\" alt=\"플레이오토\">";
             new Z4Html().RemoveAllUnnecessaryElement(ref img, "G");
             Assert.Equal("<img src=\"http://wwwco.kr/a.gif\" alt=\"\">", img);
+            string[] open = { "<b>keep</b><!-- note", "<b>keep</b><!- note" };
+            foreach (string o in open)
+            {
+                string kept = o;
+                new Z4Html().RemoveAllUnnecessaryElement(ref kept, "G");
+                Assert.Equal(o, kept);
+            }
         }
 
         // Elements are found by their name, and a reused parser finds a Synelin DIV by its id.

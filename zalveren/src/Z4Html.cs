@@ -599,10 +599,11 @@ namespace zalveren
             {
             case ENUM_TAG.TAG_3_COMMENT:
                 // "<!--" ends at "-->", "<!-" ends at "->", and any other "<!" ends at the first
-                // '>'. m_nEndPos points at the last character of the closer.
+                // '>'. m_nEndPos points at the last character of the closer. An unclosed "<!--" or
+                // "<!-" runs to the end of the caller's text, short of the root end tag.
                 if (l_data[l_tag.m_nStartPos + 2] == '-' && l_data[l_tag.m_nStartPos + 3] == '-') {
                     bool stop = false;
-                    while (l_data[iPos] != '\0' && (l_data[iPos+1] != '\0' && l_data[iPos+2] != '\0')) {
+                    while (iPos < l_data.Length - _Text_ROOT_EL_E_.Length && l_data[iPos] != '\0' && (l_data[iPos+1] != '\0' && l_data[iPos+2] != '\0')) {
                         if (l_data[iPos] == '-' && l_data[iPos+1] == '-' && l_data[iPos+2] == '>') {
                             l_tag.m_nEndPos = iPos+2;
                             if (l_data[iPos + 3] != '\0') {
@@ -617,12 +618,12 @@ namespace zalveren
                         iPos++;
                     }
                     if (stop == false) {
-                        l_tag.m_nEndPos = iPos;
+                        l_tag.m_nEndPos = iPos - 1;
                     }
                 }
                 else if (l_data[l_tag.m_nStartPos + 2] == '-') {
                     bool stop = false;
-                    while (l_data[iPos] != '\0' && l_data[iPos+1] != '\0') {
+                    while (iPos < l_data.Length - _Text_ROOT_EL_E_.Length && l_data[iPos] != '\0' && l_data[iPos+1] != '\0') {
                         if (l_data[iPos] == '-' && l_data[iPos+1] == '>') {
                             l_tag.m_nEndPos = iPos+1;
                             if (l_data[iPos + 2] != '\0') {
@@ -637,7 +638,7 @@ namespace zalveren
                         iPos++;
                     }
                     if (stop == false) {
-                        l_tag.m_nEndPos = iPos;
+                        l_tag.m_nEndPos = iPos - 1;
                     }
                 }
                 else {
