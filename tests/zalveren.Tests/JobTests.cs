@@ -253,7 +253,7 @@ namespace zalveren.Tests
             Assert.Equal(new ArrayList { "x", 3 }, obj);
         }
 
-        // HTTP download from a local server; FTP upload and download through pyftpdlib.
+        // HTTP download from a local server; FTP upload and download through pyftpdlib; an upload to no server fails.
         [Fact]
         public void HttpAndFtpDownloadAndUpload()
         {
@@ -268,6 +268,7 @@ namespace zalveren.Tests
                 File.WriteAllText(local, "data");
                 Z4Utility.UploadFileToUrl(ftp.Url + "up.txt", local);
                 Assert.Equal("data", File.ReadAllText(Path.Combine(ftp.Dir, "up.txt")));
+                Assert.Throws<System.Net.WebException>(() => Z4Utility.UploadFileToUrl("ftp://127.0.0.1:" + Env.FreePort() + "/up.txt", local));
                 Z4Utility.DownloadFileFromUrl(ftp.Url + "up.txt", local + ".back");
                 Assert.Equal("data", File.ReadAllText(local + ".back"));
                 Assert.Equal("data", File.ReadAllText(Z4Utility.DownLoadFromUrlToLog(ftp.Url + "up.txt")));

@@ -1251,8 +1251,8 @@ namespace zalveren
 			{
 				try
 				{
-					// Upload errors are swallowed, so the caller cannot tell whether the upload
-					// worked.
+					// Only an FTP "file unavailable" response returns quietly; other errors are
+					// rethrown.
 					client.UploadFile(pUrl, pFileName);
 				}
 				catch (WebException ex)
@@ -1265,9 +1265,11 @@ namespace zalveren
 							return;
 						}
 					}
+					throw ex;
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					throw ex;
 				}
 			}
 		}
