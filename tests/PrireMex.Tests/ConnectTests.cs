@@ -476,7 +476,8 @@ namespace PrireMex.Tests
             }
         }
 
-        // Empty names and hosts keep their dialogs open with a warning; an emptied site label is not stored.
+        // Empty names and hosts keep their dialogs open with a warning, and so does a connect whose account can't be
+        // saved (a one-letter ID can't key the password, a name is taken); an emptied site label is not stored.
         [Fact]
         public void EmptyNameOrHostIsRefused()
         {
@@ -492,7 +493,7 @@ namespace PrireMex.Tests
                         Assert.True(f.Visible);
                         Press(f, "cmd_Close");
                     });
-                    SiteManager(main, f =>
+                    DialogResult notSaved = SiteManager(main, f =>
                     {
                         App.Modal<frm_NewSiteName, object>(() => { Press(f, "cmd_NewSite"); return null; }, n =>
                         {
@@ -502,16 +503,27 @@ namespace PrireMex.Tests
                             Press(n, "cmd_OK");
                         });
                         Press(f, "cmd_Connect");
+                        Type(f, "txt_FtpIP", "127.0.0.1");
+                        Type(f, "txt_UserId", "u");
+                        Type(f, "chk_SavePass", true);
+                        Press(f, "cmd_Connect");
+                        NewName(f, "cmd_NewSite", "other");
+                        Type(f, "txt_FtpIP", "127.0.0.1");
+                        Type(f, "txt_SiteName", "named");
+                        Press(f, "cmd_Connect");
+                        DialogResult refused = f.DialogResult;
                         UltraTree tree = App.Field<UltraTree>(f, "Tree_Site");
                         UltraTreeNode node = tree.GetNodeByKey("named");
                         node.BeginEdit();
                         App.AllControls(tree).OfType<TextBox>().Single().Text = "";
                         node.EndEdit(false);
                         Press(f, "cmd_Close");
-                        return 0;
+                        return refused;
                     });
+                    Assert.Equal(DialogResult.None, notSaved);
                     Assert.Contains("<SITE_NAME>named</SITE_NAME>", File.ReadAllText(Path.Combine(App.BaseDir, "LocalDB", "GroupTree.xml")));
-                    Assert.Equal(new[] { Text.GetString("MSG_INPUT_ADDRESS"), Text.GetString("MSG_INPUT_NAME"), Text.GetString("MSG_INPUT_ADDRESS") }, Boxes);
+                    Assert.Equal(new[] { Text.GetString("MSG_INPUT_ADDRESS"), Text.GetString("MSG_INPUT_NAME"), Text.GetString("MSG_INPUT_ADDRESS"),
+                        "Index was outside the bounds of the array.", Text.GetString("MSG_EXISTS_SITE") }, Boxes);
                 }
                 finally { Close(main); }
             }

@@ -1193,11 +1193,11 @@ namespace SUB_FORM
 					if(accountKey != newAccountKey)
 					{
 						updateFlag = true;
-						// A rename to a name that already exists as a node key is dropped
-						// silently, and nothing is saved.
+						// A rename to a name that already exists as a node key is refused, and
+						// nothing is saved.
 						if(this.Tree_Site.GetNodeByKey(this.txt_SiteName.Text) != null)
 						{
-							return;
+							throw new Exception(m_Resource.GetString("MSG_EXISTS_SITE"));
 						}
 					}
 					// The account is saved under the new key first, and only then is the tree node
@@ -1222,9 +1222,10 @@ namespace SUB_FORM
 					}
 				}
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
-				System.Windows.Forms.MessageBox.Show(ex.Message,m_Resource.GetString("APP_TITLE"),System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
+				// The caller shows the error, and a failed save stops what would follow it.
+				throw;
 			}
 		}
 		private void _UpdateSiteName(UltraTreeNode siteNode, string newSiteName)
@@ -1285,9 +1286,10 @@ namespace SUB_FORM
 				this.m_selectedSiteRow[UI_API.SITEACCOUNT.USER_PASS.ToString()] = userPass;
 				m_siteManager.InsertNewAccount(accountKey, row);
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
-				System.Windows.Forms.MessageBox.Show(ex.Message,m_Resource.GetString("APP_TITLE"),System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
+				// The caller shows the error, and a failed save stops what would follow it.
+				throw;
 			}
 		}
 
@@ -1497,7 +1499,8 @@ namespace SUB_FORM
 					}
 				}
 				// The current fields are saved first, which also fills m_selectedSiteRow. OK is
-				// set afterwards so the caller reads up-to-date values.
+				// set afterwards so the caller reads up-to-date values; a save that fails throws,
+				// and the dialog stays open.
 				this._addNewSiteAccount();
 				base.DialogResult = DialogResult.OK;
 			}
